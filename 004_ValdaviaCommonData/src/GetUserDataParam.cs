@@ -1,0 +1,13 @@
+namespace Valdavia.Common.Data
+{
+    /// <summary>
+    /// Request parameters for reading one user's data.
+    /// </summary>
+    public class GetUserDataParam : HttpParams
+    {
+        /// <summary>
+        /// Id of the user to read.
+        /// </summary>
+        public string UserID { get; set; }
+    }
+}
