@@ -538,7 +538,7 @@ namespace Valdavia.Framework.Module
                 // will split.
                 if (Directory.Exists(temp))
                 {
-                    IniFile ini = new IniFile(Path.Combine(temp, @"SplitSet.ini"));
+                    Utility.IniFile ini = new Utility.IniFile(Path.Combine(temp, @"SplitSet.ini"));
                     string delimiter = ini.IniReadValue("SplitSet", "Delimiter");
                     config.Delimiter = delimiter.ToArray().Distinct().ToList();
 
