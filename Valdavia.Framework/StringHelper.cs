@@ -12,5 +12,28 @@ namespace Valdavia.Framework
         {
             return string.IsNullOrWhiteSpace(value);
         }
+
+        /// <summary>
+        /// 字符串长度：a character beyond Latin-1 (Chinese, Japanese, ...) counts 2, any other 1.
+        /// </summary>
+        public static int GetStringLength(string value)
+        {
+            if (value == null) return 0;
+            int len = 0;
+            foreach (char c in value)
+            {
+                len += c > 0xFF ? 2 : 1;
+            }
+            return len;
+        }
+
+        /// <summary>
+        /// 截取：text longer than length is cut to length characters and ends with suffix.
+        /// </summary>
+        public static string SubString(string value, int length, string suffix)
+        {
+            if (value == null || value.Length <= length) return value;
+            return value.Substring(0, length) + suffix;
+        }
     }
 }
