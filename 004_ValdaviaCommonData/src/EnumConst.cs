@@ -18,14 +18,14 @@ namespace Valdavia.Common.Data
         /// Bit flags for checks; ErrAll is 0, so it cannot be tested with a bitwise AND and has to
         /// be compared for equality.
         /// </summary>
-        ErrAll = 0x0,
+        Default = 0x0,
         /// <summary>
         /// Values are separate bits and can be combined, for example 0x4 | 0x8 = 0xC for number and
         /// punctuation checks.
         /// </summary>
-        ErrGlossary = 0x2,
-        ErrNumber = 0x4,
-        ErrPoint = 0x8,
+        Term = 0x2,
+        Number = 0x4,
+        Punctuation = 0x8,
         ErrUnit = 0x10
     }
     /// <summary>
@@ -36,11 +36,11 @@ namespace Valdavia.Common.Data
         /// <summary>
         /// 鼠标悬停在缺失字符上
         /// </summary>
-        OMISSION,
+        Source,
         /// <summary>
         /// 鼠标悬停在错误词汇上
         /// </summary>
-        ERROR
+        Target
     }
 
     /// <summary>
@@ -63,16 +63,16 @@ namespace Valdavia.Common.Data
         /// 用户词库
         /// </summary>
         [AttachData("用户库")]
-        utTcat,
+        Corpus,
         [AttachData("机器")]
-        utMachine,
+        Google,
         /// <summary>
         /// 网络语料库[使用公共语料的翻译结果和已使用译文库翻译的译文完全一样的记录]
         /// </summary>
         [AttachData("网络库")]
-        utNetwork,
+        Client,
         [AttachData("自定义")]
-        utCustom,
+        Document,
         /// <summary>
         /// Has no AttachData label, unlike the others.
         /// </summary>
@@ -96,15 +96,15 @@ namespace Valdavia.Common.Data
     /// </summary>
     public enum KeyboardShortcuts
     {
-        Enter,
-        CtrlEnter
+        EnterKey,
+        CtrlEnterKey
     }
     /// <summary>
     /// The values 3 and 4 are fixed in the source and must not be renumbered.
     /// </summary>
     public enum TransMode
     {
-        WdSentence = 3,
-        WdParagraph = 4
+        BySent = 3,
+        ByParagraph = 4
     }
 }

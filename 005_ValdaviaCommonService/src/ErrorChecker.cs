@@ -79,7 +79,7 @@ namespace Valdavia.Common.Service
 
             if (terms != null && terms.Count > 0)
             {
-                terms = terms.GroupBy(t => t.Item1, t => t).Select(g => new v<string, string>(g.Key, String.Join("|", g.Select(t => t.Item2).ToArray()))).ToList().ConvertAll(a => new Tuple<string, string>(a.Source, a.Target));
+                terms = terms.GroupBy(t => t.Item1, t => t).Select(g => new { Source = g.Key, Target = String.Join("|", g.Select(t => t.Item2).ToArray()) }).ToList().ConvertAll(a => new Tuple<string, string>(a.Source, a.Target));
                 List<string> matchedItem1Lost = null;
                 List<string> matchedItem2Lost = null;
 

@@ -13,7 +13,7 @@ namespace Valdavia.Common.Service
 		/// <summary>
 		/// Records the action on the add-in's own undo list.
 		/// </summary>
-		void CustomUndoRecord(Framework.Business.Action action);
+		void CustomUndoRecord(System.Action action);
 
 		/// <summary>
 		/// Callers should check this before starting to translate the active document.

@@ -4,7 +4,6 @@ using System.Linq;
 using Valdavia.Framework;
 using Valdavia.Framework.Log;
 using Valdavia.Framework.Utility;
-using Valdavia.Framework.Utility.SQlite;
 
 namespace Valdavia.Common.Service
 {

@@ -152,7 +152,7 @@ namespace Valdavia.Common.Service
                             // display.
                             aMatchSent.Target = HttpWeb.HtmlDecode(ms.Target);
                             aMatchSent.MatchRate = ms.MatchRate;
-                            aMatchSent.UseTranslateType = TUseTranslate.TCAT;
+                            aMatchSent.UseTranslateType = TUseTranslate.Corpus;
                             // Every returned match is tagged as a new project match with no user
                             // name, whatever library it came from.
                             aMatchSent.Tmtype = "prjnew";
@@ -218,15 +218,15 @@ namespace Valdavia.Common.Service
         {
             if (String.IsNullOrEmpty(mt.Comefrom))
             {
-                mt.TermFrom = TermComeFrom.Work;
+                mt.TermFrom = TermComeFrom.Local;
                 return;
             }
             if (mt.Comefrom == "工作库")
             {
-                mt.TermFrom = TermComeFrom.Work;
+                mt.TermFrom = TermComeFrom.Local;
                 return;
             }
-            mt.TermFrom = TermComeFrom.Data;
+            mt.TermFrom = TermComeFrom.WTM;
         }
 
         public List<MatchTerm> GetLocalTerm(String SrcText, DocumentConfigBase aDocConfig, int rate)

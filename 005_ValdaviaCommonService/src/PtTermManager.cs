@@ -12,7 +12,6 @@ using Valdavia.Framework.Utility;
 using Newtonsoft.Json;
 using Valdavia.Framework.Controls;
 using System.IO;
-using Valdavia.Framework.Module.Configure;
 using System.Diagnostics.Contracts;
 namespace Valdavia.Common.Service
 {
@@ -1248,13 +1247,13 @@ namespace Valdavia.Common.Service
             string optionType = "";
             switch (type)
             {
-                case PtWindowType.LibManage://术语库管理
+                case PtWindowType.Term://术语库管理
                     optionType = "--goto=term";
                     break;
-                case PtWindowType.CorpusManage://句库管理
+                case PtWindowType.Sentence://句库管理
                     optionType = "--goto=sent";
                     break;
-                case PtWindowType.MatchShow://匹配展示
+                case PtWindowType.Show://匹配展示
                     optionType = "--goto=show";
                     break;
                 case PtWindowType.Regist://注册

@@ -1,7 +1,6 @@
 using Valdavia.Framework.Log;
 using log4net.Core;
 using System.Text;
-using Valdavia.Framework.Data;
 using log4net.Appender;
 using System;
 

@@ -3,7 +3,6 @@ using Valdavia.Framework;
 using Valdavia.Framework.Log;
 using log4net.Core;
 using System.Text;
-using Valdavia.Framework.Data;
 using System.Net;
 using Valdavia.Common.Data;
 using System;

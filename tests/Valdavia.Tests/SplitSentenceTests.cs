@@ -11,7 +11,7 @@ namespace Valdavia.Tests
     /// <summary>Sentence splitting (003 SplitManager) over the rule files the add-in ships.</summary>
     public class SplitSentenceTests
     {
-        private static readonly string DataPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
+        private static readonly string DataPath = AppDomain.CurrentDomain.BaseDirectory;
 
         private static string[] Split(int lanId, string text)
         {

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace Valdavia.Common.Service
+{
+    /// <summary>
+    /// 字符串列表
+    /// </summary>
+    public class StringList : List<string>
+    {
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+using System.Net;
+using Valdavia.Stubs.Services;
+
+namespace Valdavia.Tests
+{
+    /// <summary>
+    /// What the tests share: the desktop client's data folder in a fresh temporary folder, and the
+    /// services stand-in on a free loopback port, reached as the process's proxy (as http_proxy
+    /// does for the add-in).
+    /// </summary>
+    public static class TestEnvironment
+    {
+        public static readonly string Home;
+        public static readonly ServicesServer Services;
+
+        static TestEnvironment()
+        {
+            Home = Path.Combine(Path.GetTempPath(), "valdavia-tests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Home);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Home);
+            string here = AppDomain.CurrentDomain.BaseDirectory;
+            Services = new ServicesServer(0, Path.Combine(here, "data"), Path.Combine(Home, "records"));
+            Services.Start();
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + Services.Port + "/");
+        }
+
+        public static void Init()
+        {
+        }
+    }
+}
