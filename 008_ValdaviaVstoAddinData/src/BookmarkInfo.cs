@@ -15,11 +15,11 @@ namespace Valdavia.VstoAddin.Data
         /// <summary>
         /// 原文TransnBookmark
         /// </summary>
-        SrcValdaviaBookmark = 1,
+        Src = 1,
         /// <summary>
         /// 译文TransnBookmark
         /// </summary>
-        TarValdaviaBookmark = 2,
+        Tar = 2,
     }
 }
 

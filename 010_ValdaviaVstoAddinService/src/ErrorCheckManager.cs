@@ -11,7 +11,7 @@ namespace Valdavia.VstoAddin.Service
     /// 负责列出、过滤出错句段
     /// </summary>
     /// <CreateTime>2014-01-13</CreateTime>
-    public class ErrorCheckManager
+    public partial class ErrorCheckManager
     {
         /// <summary>
         /// 列出错句段-来自文本（字符串）方式检查

@@ -9,7 +9,7 @@ using Valdavia.Common.Service;
 
 namespace Valdavia.VstoAddin.Service
 {
-    public class LeakCheckManager
+    public partial class LeakCheckManager
     {
         /// <summary>
         /// Shared across all calls; AddTextBox increments it and nothing here resets it.

@@ -6,7 +6,7 @@ namespace Valdavia.VstoAddin.Service
     /// <summary>
     /// 文本内容相关对象管理类
     /// </summary>
-    public static class TxtObjManager
+    public static partial class TxtObjManager
     {
         /// <summary>
         /// Returns the next text-frame story when the range lies in a text frame, and null for any

@@ -1023,8 +1023,7 @@ namespace Valdavia.VstoAddin.Service
                 }
             }
 
-            // The inserted text always starts with the literal "a " in front of the translation.
-            tarRange.Text = "a " + tarString;
+            tarRange.Text = tarString;
 
             BookmarkManager.AddValdaviaBookmark(srcRange, tarRange);
 
@@ -1046,7 +1045,7 @@ namespace Valdavia.VstoAddin.Service
 
 
 
-            tarRange.Text = "a " + tarString;
+            tarRange.Text = tarString;
 
             BookmarkManager.AddValdaviaBookmark(srcRange, tarRange, out tarBk);
 
@@ -1502,7 +1501,7 @@ namespace Valdavia.VstoAddin.Service
         ///  清理源文
         /// </summary>
         /// <param name="doc"></param>
-        public static void ClearSourceText(Document doc)
+        public static void ClearSourceText(Document doc, System.Windows.Forms.IWin32Window owner)
         {
             Bookmarks bookmarks = doc.Bookmarks;
             try
@@ -1533,7 +1532,7 @@ namespace Valdavia.VstoAddin.Service
             {
 
             }
-            Valdavia.Framework.Controls.Msg.ShowInfo("清除原文完毕!");
+            Valdavia.Framework.Controls.Msg.ShowInfo("清除原文完毕!", owner);
         }
 
         /// <summary>

@@ -69,6 +69,27 @@ namespace Valdavia.Framework.Log
             if (logError.IsWarnEnabled) logError.Warn(info, ex);
         }
 
+        /// <summary>调试跟踪：a message of the tracing the code does while it runs.</summary>
+        public static void TestMsg(string info)
+        {
+            DebugLog(info);
+        }
+
+        public static void TestMsg(Exception ex)
+        {
+            DebugLog(ex == null ? "" : ex.Message, ex);
+        }
+
+        public static void TestEnterMethod(string method)
+        {
+            DebugLog("Enter " + method);
+        }
+
+        public static void TestExitMethod(string method)
+        {
+            DebugLog("Exit " + method);
+        }
+
         /// <summary>
         /// 记录书签：its name and the span of its range.
         /// </summary>

@@ -67,6 +67,8 @@ namespace Microsoft.Office.Interop.Word
         public Pane ActivePane { get { return pane; } }
         public Panes Panes { get { return new Panes(pane); } }
         public Document Document { get { return doc; } }
+        /// <summary>The handle of the host's window showing the document (0 until it shows it).</summary>
+        public int Hwnd { get; set; }
         public Selection Selection { get { return doc.Application.Selection; } }
         public void SetFocus() { }
         public void Activate() { doc.Activate(); }

@@ -199,7 +199,8 @@ namespace Microsoft.Office.Interop.Word
         }
 
         /// <summary>
-        /// The bookmarks that intersect or enclose this range, in document order.
+        /// The bookmarks that overlap or enclose this range (for a collapsed range, those holding the
+        /// point, their ends included), in document order.
         /// </summary>
         public Bookmarks Bookmarks
         {
@@ -207,7 +208,9 @@ namespace Microsoft.Office.Interop.Word
             {
                 lock (Store.Sync)
                 {
-                    List<Bookmark> list = doc.Bookmarks.Items.FindAll(b => b.Mark.start <= end && b.Mark.end >= start);
+                    List<Bookmark> list = doc.Bookmarks.Items.FindAll(b => start == end || b.Mark.start == b.Mark.end
+                        ? b.Mark.start <= end && b.Mark.end >= start
+                        : b.Mark.start < end && b.Mark.end > start);
                     list.Sort((a, b) => a.Mark.start != b.Mark.start ? a.Mark.start.CompareTo(b.Mark.start) : a.Mark.end.CompareTo(b.Mark.end));
                     return new Bookmarks(doc, list);
                 }

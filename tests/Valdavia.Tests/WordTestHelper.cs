@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Valdavia.Common.Data;
+using Valdavia.Common.Service;
+using Word = Microsoft.Office.Interop.Word;
+
+namespace Valdavia.Tests
+{
+    /// <summary>Documents in the Word stand-in, and answers to the dialogs the code opens.</summary>
+    internal static class WordTestHelper
+    {
+        /// <summary>Opens text (one paragraph a line) as a document, Chinese to English.</summary>
+        public static Word.Document Open(string text, Word.Application app = null)
+        {
+            string path = Path.Combine(TestEnvironment.Home, Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(path, text);
+            object file = path, missing = Type.Missing;
+            Word.Document doc = (app ?? new Word.Application()).Documents.Open(ref file, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing,
+                ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
+            doc.ActiveWindow.View.ShowHiddenText = true;
+            if (ConfigFactory.DocumentConfig == null) ConfigFactory.DocumentConfig = new DocumentConfigBase();
+            ConfigFactory.DocumentConfig.SrcLanID = 2052;
+            ConfigFactory.DocumentConfig.TarLanID = 1033;
+            return doc;
+        }
+
+        /// <summary>Runs the action; each modal dialog it opens is closed with the given answer.</summary>
+        public static void Answer(DialogResult result, Action action)
+        {
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        form.DialogResult = result;
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+        }
+    }
+}
