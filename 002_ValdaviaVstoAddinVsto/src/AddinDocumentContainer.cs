@@ -1,5 +1,4 @@
 using Microsoft.Office.Interop.Word;
-using Microsoft.Office.Tools.Word;
 using System;
 using System.Collections.Generic;
 using Valdavia.Common.Data;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Office.Core;
 using Valdavia.Common.Service;
-using Valdavia.VstoAddin.Data.Word;
 using WindForms = System.Windows.Forms;
 
 namespace Valdavia.VstoAddin.Vsto

@@ -16,7 +16,6 @@ using Valdavia.VstoAddin.Data;
 using System.Runtime.InteropServices;
 using Valdavia.Framework.Utility;
 using Valdavia.Framework.Log;
-using Valdavia.Common.Service.Data;
 using Valdavia.Framework.Controls;
 
 namespace Valdavia.VstoAddin.Vsto

@@ -14,7 +14,6 @@ using Valdavia.Common;
 using System.Diagnostics;
 using Valdavia.Framework.Utility;
 using System.Threading;
-using Valdavia.Common.Dal;
 using Valdavia.Common.Data;
 using System.Web;
 using Newtonsoft.Json;

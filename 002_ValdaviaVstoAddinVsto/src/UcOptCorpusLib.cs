@@ -18,7 +18,6 @@ using Valdavia.Common.Service;
 using Valdavia.VstoAddin.Service;
 using Valdavia.Framework.Business;
 using Valdavia.Framework.Controls;
-using Valdavia.VstoAddin.Data.Word;
 using Valdavia.Framework.Utility;
 
 #endregion

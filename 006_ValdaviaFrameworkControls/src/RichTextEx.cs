@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace Valdavia.Framework.Controls
+{
+    /// <summary>
+    /// 富文本框
+    /// </summary>
+    public class RichTextEx : RichTextBox
+    {
+    }
+}
