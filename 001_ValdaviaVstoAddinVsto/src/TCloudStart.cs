@@ -9,7 +9,6 @@ namespace Valdavia.VstoAddin.Vsto
     using Valdavia.Common.Data;
     using Valdavia.Common.Service;
     using Valdavia.Framework.Business;
-    using Valdavia.Framework.Log;
     using Valdavia.Framework.Utility;
 
     /// <summary>

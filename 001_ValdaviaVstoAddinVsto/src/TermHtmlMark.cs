@@ -7,7 +7,6 @@ using System.Diagnostics;
 using System.Collections.Generic;
 using System;
 using System.Web;
-using Valdavia.Framework.Log;
 
 namespace Valdavia.VstoAddin.Vsto
 {
@@ -114,7 +113,7 @@ namespace Valdavia.VstoAddin.Vsto
                                       <li class='PL17 targetGray'>{5}:{6}</li>";
                         string aStr = string.Empty;
                         // Terms that came from memory get no add button.
-                        if (term.TermFrom != TermComeFrom.Memory)
+                        if (term.TermFrom != TermComeFrom.E7)
                         {
                             // Encoded so quotes and spaces survive inside the onclick attribute;
                             // the click handler decodes them.

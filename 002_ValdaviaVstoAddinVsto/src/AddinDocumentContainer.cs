@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using Valdavia.Common.Data;
 using Valdavia.Common.Service;
-using Valdavia.Framework.Log;
 
 namespace Valdavia.VstoAddin.Vsto
 {
@@ -46,7 +45,7 @@ namespace Valdavia.VstoAddin.Vsto
         {
             // Only the document whose name equals ExcuteName counts as translatable; any other
             // active document returns false.
-            return Globals.Application.ActiveDocument.Name == Valdavia.VstoAddin.Word.Globals.ExcuteName;
+            return Globals.Application.ActiveDocument.Name == Globals.ExcuteName;
         }
 
         public void CheckState(Document doc)

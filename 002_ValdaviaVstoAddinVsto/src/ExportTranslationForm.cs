@@ -16,7 +16,6 @@ using Valdavia.Common.Data;
 using Valdavia.Common.Service;
 using Valdavia.Framework;
 using Valdavia.Framework.Controls;
-using Valdavia.Framework.Log;
 using Valdavia.Framework.Utility;
 using Application = Microsoft.Office.Interop.Word.Application;
 

@@ -882,7 +882,7 @@ namespace Valdavia.VstoAddin.Vsto
         {
             List<ErrorCheckType> list = new List<ErrorCheckType>();
             if (ckbDateTime.Checked == true)
-                list.Add(ErrorCheckType.Digital);
+                list.Add(ErrorCheckType.Number);
             if (ckbPunctuation.Checked == true)
                 list.Add(ErrorCheckType.Punctuation);
             return list;

@@ -5,7 +5,6 @@ namespace Valdavia.VstoAddin.Vsto
     using Valdavia.Common.Service;
     using Valdavia.Framework;
     using Valdavia.Framework.Controls;
-    using Valdavia.Framework.Log;
     using Valdavia.Framework.Utility;
     using Valdavia.VstoAddin.Service;
     using System;

@@ -15,7 +15,6 @@ using Valdavia.Common.Service;
 using Valdavia.VstoAddin.Data;
 using System.Runtime.InteropServices;
 using Valdavia.Framework.Utility;
-using Valdavia.Framework.Log;
 using Valdavia.Framework.Controls;
 
 namespace Valdavia.VstoAddin.Vsto

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Word = Microsoft.Office.Interop.Word;
 using Office = Microsoft.Office.Core;
-using Valdavia.Framework.Log;
 using Valdavia.Common.Service;
 using Valdavia.Framework.Controls;
 using Valdavia.VstoAddin.Service;
@@ -543,7 +542,7 @@ namespace Valdavia.VstoAddin.Vsto
 
         public void btnCorpusMana_Click(IRibbonItem control)
         {
-            Valdavia.Common.Service.PtTermManager.CallPtWindow(PtWindowType.Corpus);
+            Valdavia.Common.Service.PtTermManager.CallPtWindow(PtWindowType.Sentence);
         }
 
         /// <summary>

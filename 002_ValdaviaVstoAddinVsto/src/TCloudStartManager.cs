@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Valdavia.Framework.Utility;
 using System.IO;
 using System.Threading;
-using Valdavia.Framework.Log;
 
 using Valdavia.VstoAddin.Service;
 using Valdavia.Common.Service;
@@ -148,11 +147,11 @@ namespace Valdavia.VstoAddin.Vsto
                         // role unchanged.
                         if (aDocConfig.UserType == "PR")
                         {
-                            aDocConfig.RoleVisitorModeOfTCloud = RoleVisitorMode.Editor;
+                            aDocConfig.RoleVisitorModeOfTCloud = RoleVisitorMode.PR;
                         }
                         else if (aDocConfig.UserType == "TR")
                         {
-                            aDocConfig.RoleVisitorModeOfTCloud = RoleVisitorMode.Visitor; ;
+                            aDocConfig.RoleVisitorModeOfTCloud = RoleVisitorMode.TR; ;
                         }
 
                         aDocConfig.SessionID = ini.IniReadValue("TeamWorkParams", "SessionID");

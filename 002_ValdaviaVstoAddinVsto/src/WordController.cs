@@ -6,7 +6,6 @@ using Microsoft.Office.Interop;
 using Microsoft.Office.Interop.Word;
 using Valdavia.Common.Data;
 using Valdavia.Common.Service;
-using Valdavia.Framework.Log;
 using Valdavia.Framework.Utility;
 using Valdavia.Framework.Controls;
 using Valdavia.VstoAddin.Service;
@@ -135,7 +134,7 @@ namespace Valdavia.VstoAddin.Vsto
         /// <param name="tarRangeXml"></param>
         public void SaveRange(string tarRangeXml)
         {
-            Valdavia.Framework.Business.Action action = null;
+            System.Action action = null;
             // A passage is saved only when it has no bookmarks yet, so a translation is never
             // stored twice. The change runs inside the document's protection scope as one custom
             // undo step, and CurrentRange.End is moved to the end that the helper returns.
@@ -156,7 +155,7 @@ namespace Valdavia.VstoAddin.Vsto
         /// <param name="tarRange"></param>
         public void SaveRange(Word.Range srcRange, Word.Range tarRange)
         {
-            Valdavia.Framework.Business.Action action = null;
+            System.Action action = null;
             // Both source and target must be free of bookmarks before they are linked.
             if (CurrentRange != null && srcRange.Bookmarks.Count == 0 && tarRange.Bookmarks.Count == 0)
             {
@@ -244,7 +243,7 @@ namespace Valdavia.VstoAddin.Vsto
             if (startRange != null && WordHelper.NeedTrans(startRange.Text))
             {
                 var rangeList = new List<Word.Range>();
-                var rangeListPart = startRange.SplitSentenceByBookmark2().ToList();
+                var rangeListPart = WordManager.SplitSentenceByBookmark2(startRange).ToList();
                 //如果是点击下一句，就划分句子，否则就不用划分句子
                 if (ConfigFactory.SysConfig.TranslationOption.TransMode == (int)TransMode.BySent)
                 {

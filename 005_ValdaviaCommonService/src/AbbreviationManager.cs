@@ -109,7 +109,7 @@ namespace Valdavia.Common.Service
         }
 
         //缩写前跳的递归次数
-        public static Range GetSentWithAbb(Range objRange, ref List<Range> abbRangeList, int count)
+        public static Range GetSentWithAbb(Range objRange, ref List<Range> abbRangeList, int count = 0)
         {
             // Recursion stops after six levels, so at most six preceding sentences are joined.
             if (count > 5) return objRange;
@@ -143,7 +143,7 @@ namespace Valdavia.Common.Service
             return objRange;
         }
 
-        public static Range GetSentWithAbbNext(Range objRange, ref List<Range> abbRangeList, int count)
+        public static Range GetSentWithAbbNext(Range objRange, ref List<Range> abbRangeList, int count = 0)
         {
             if (count > 5) return objRange;
             count++;

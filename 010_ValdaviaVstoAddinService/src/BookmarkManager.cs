@@ -46,7 +46,7 @@ namespace Valdavia.VstoAddin.Service
         /// One range per distinct start position; the first bookmark found at a start wins and
         /// later ones there are skipped.
         /// </summary>
-        public static IList<Microsoft.Office.Interop.Word.Range> GetBookmarkAllRangeByBookmarks(Microsoft.Office.Interop.Word.Bookmarks bookmarks)
+        public static IList<Microsoft.Office.Interop.Word.Range> GetBookmarkAllRangeByBookmarks(this Microsoft.Office.Interop.Word.Bookmarks bookmarks)
         {
             Dictionary<int, Microsoft.Office.Interop.Word.Range> dictionary = new Dictionary<int, Microsoft.Office.Interop.Word.Range>();
             foreach (Microsoft.Office.Interop.Word.Bookmark bookmark in CheckBookmarks(bookmarks))

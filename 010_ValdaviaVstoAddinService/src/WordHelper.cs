@@ -15,7 +15,7 @@ namespace Valdavia.VstoAddin.Service
         }
 
         /// <summary>需要翻译：the text holds at least one letter (numbers and signs alone are not translated).</summary>
-        public static bool NeedTrans(string text)
+        public static bool NeedTrans(this string text)
         {
             if (string.IsNullOrEmpty(text)) return false;
             foreach (char c in text)

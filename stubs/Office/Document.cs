@@ -1,6 +1,7 @@
 // Stand-in for Word's object model: a document. It opens from and saves to a plain text file (one
-// paragraph a line); its custom properties, bookmarks and hidden text are kept beside it in
-// "<file>.state.json", so a document saved and opened again is the same.
+// paragraph a line); when it has custom properties, bookmarks or hidden text, they are kept on a
+// last line starting with '\u001e' (JSON), so a document saved (or copied) and opened again is the
+// same.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -105,27 +106,38 @@ namespace Microsoft.Office.Interop.Word
             return c >= 0x2E80 && c <= 0x9FFF || c >= 0xF900 && c <= 0xFAFF || c >= 0xFF00 && c <= 0xFFEF;
         }
 
-        /// <summary>Loads the text file (and its state file when it belongs to this text).</summary>
+        /// <summary>Loads the text file; a last line starting with '\u001e' holds the state.</summary>
         internal void Load(string path)
         {
-            string text = File.ReadAllText(path, Encoding.UTF8).Replace("\r\n", "\n").Replace('\n', '\r');
+            string text = File.ReadAllText(path, Encoding.UTF8).Replace("\r\n", "\n");
+            State state = null;
+            int mark = text.LastIndexOf("\n" + StateMark);
+            if (text.StartsWith(StateMark)) mark = -1;
+            if (mark >= 0 || text.StartsWith(StateMark))
+            {
+                int at = mark >= 0 ? mark + 1 : 0;
+                state = JsonConvert.DeserializeObject<State>(text.Substring(at + 1).TrimEnd('\n'));
+                text = text.Substring(0, at);
+            }
+            text = text.Replace('\n', '\r');
             if (!text.EndsWith("\r")) text += "\r";
             Store.Replace(0, Store.Length, text, null);
-            string statePath = path + ".state.json";
-            if (!File.Exists(statePath)) return;
-            State state = JsonConvert.DeserializeObject<State>(File.ReadAllText(statePath, Encoding.UTF8));
-            if (state == null || state.Length != Store.Length) return;
-            foreach (KeyValuePair<string, string> p in state.Properties)
+            if (state != null && state.Length == Store.Length)
             {
-                properties.Add(p.Key, false, MsoDocProperties.msoPropertyTypeString, p.Value, null);
-            }
-            foreach (int[] span in state.Hidden) Store.SetHidden(span[0], span[1], true);
-            foreach (KeyValuePair<string, int[]> b in state.Bookmarks)
-            {
-                bookmarks.Items.Add(new Bookmark(this, b.Key, b.Value[0], b.Value[1]));
+                foreach (KeyValuePair<string, string> p in state.Properties)
+                {
+                    properties.Add(p.Key, false, MsoDocProperties.msoPropertyTypeString, p.Value, null);
+                }
+                foreach (int[] span in state.Hidden) Store.SetHidden(span[0], span[1], true);
+                foreach (KeyValuePair<string, int[]> b in state.Bookmarks)
+                {
+                    bookmarks.Items.Add(new Bookmark(this, b.Key, b.Value[0], b.Value[1]));
+                }
             }
             Saved = true;
         }
+
+        private const string StateMark = "\u001e";
 
         public void Save()
         {
@@ -135,19 +147,15 @@ namespace Microsoft.Office.Interop.Word
             lock (Store.Sync)
             {
                 string all = Store.All;
-                File.WriteAllText(FullName, all.Substring(0, all.Length - 1).Replace('\r', '\n') + "\n", new UTF8Encoding(false));
+                StringBuilder file = new StringBuilder(all.Substring(0, all.Length - 1).Replace('\r', '\n')).Append('\n');
                 State state = new State { Length = all.Length, Hidden = Store.HiddenSpans() };
                 foreach (DocumentProperty p in properties) state.Properties[p.Name] = Convert.ToString(p.Value);
                 foreach (Bookmark b in bookmarks.Items) state.Bookmarks[b.Name] = new[] { b.Mark.start, b.Mark.end };
-                string statePath = FullName + ".state.json";
                 if (state.Properties.Count + state.Bookmarks.Count + state.Hidden.Count > 0)
                 {
-                    File.WriteAllText(statePath, JsonConvert.SerializeObject(state), new UTF8Encoding(false));
+                    file.Append(StateMark).Append(JsonConvert.SerializeObject(state)).Append('\n');
                 }
-                else if (File.Exists(statePath))
-                {
-                    File.Delete(statePath);
-                }
+                File.WriteAllText(FullName, file.ToString(), new UTF8Encoding(false));
             }
             Saved = true;
         }

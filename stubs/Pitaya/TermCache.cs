@@ -10,6 +10,27 @@ namespace Valdavia.Common.Service
 {
     public static class TermCache
     {
+        /// <summary>
+        /// The client keeps a library's languages as LCIDs (2052, 1033, ...) and takes the term
+        /// version's ids (1, 2, ...) in its matching calls; this maps the ids to the LCIDs.
+        /// </summary>
+        private static readonly Dictionary<int, int> V2ToLcid = new Dictionary<int, int>
+        {
+            { 1, 2052 }, { 2, 1033 }, { 3, 1041 }, { 4, 1036 }, { 5, 1031 }, { 6, 1049 }, { 7, 1042 }, { 8, 1028 }, { 11, 3082 }
+        };
+
+        private static int Lcid(int v2)
+        {
+            int lcid;
+            return V2ToLcid.TryGetValue(v2, out lcid) ? lcid : v2;
+        }
+
+        private static int V2(int lcid)
+        {
+            foreach (KeyValuePair<int, int> pair in V2ToLcid) if (pair.Value == lcid) return pair.Key;
+            return lcid;
+        }
+
         private static readonly Dictionary<int, int[]> matches = new Dictionary<int, int[]>();
         private static int nextMatch = 1;
 
@@ -93,9 +114,11 @@ namespace Valdavia.Common.Service
             return l.Sid == sid && l.Tid == tid || l.Sid == tid && l.Tid == sid;
         }
 
-        /// <summary>The user's libraries (terms and corpus) of the language pair, either direction.</summary>
+        /// <summary>The user's libraries (terms and corpus) of the language pair (term version ids), either direction.</summary>
         public static List<PtTermLibInfo> GetMatchLibList(byte[] userID, int sid, int tid)
         {
+            sid = Lcid(sid);
+            tid = Lcid(tid);
             lock (PitayaStore.Sync)
             {
                 string uid = PitayaStore.Text(userID);
@@ -147,6 +170,7 @@ namespace Valdavia.Common.Service
             {
                 int[] libids;
                 if (!matches.TryGetValue(matchID, out libids) || SignedIn(userID) == null) return -4;
+                v2Sid = Lcid(v2Sid);
                 termList = termList ?? new List<TermData>();
                 corpusList = corpusList ?? new List<CorpusData>();
                 text = text ?? "";
@@ -204,6 +228,8 @@ namespace Valdavia.Common.Service
 
         private static void Classify(int sid, int tid, out List<int> forward, out List<int> reverse, byte[] userID, bool corpus)
         {
+            sid = Lcid(sid);
+            tid = Lcid(tid);
             lock (PitayaStore.Sync)
             {
                 List<PitayaLibrary> libs = PitayaStore.Current.Of(PitayaStore.Text(userID), corpus).ToList();
@@ -212,7 +238,7 @@ namespace Valdavia.Common.Service
             }
         }
 
-        /// <summary>The user's term libraries of the pair: forward (sid to tid) and reversed.</summary>
+        /// <summary>The user's term libraries of the pair (term version ids): forward (sid to tid) and reversed.</summary>
         public static void ClassifyLibIDs(int sid, int tid, out List<int> forward, out List<int> reverse, byte[] userID)
         {
             Classify(sid, tid, out forward, out reverse, userID, false);
@@ -231,7 +257,7 @@ namespace Valdavia.Common.Service
         public static string GetLibNameByID(int libID) { PitayaLibrary l = Lib(libID); return l != null ? l.Name : ""; }
         public static string GetSentenceLibNameByID(int libID) { return GetLibNameByID(libID); }
         public static int GetLibTypeByID(int libID) { return Lib(libID) != null ? 0 : -1; }
-        public static int GetSidByLibId(int libID) { PitayaLibrary l = Lib(libID); return l != null ? l.Sid : -1; }
+        public static int GetSidByLibId(int libID) { PitayaLibrary l = Lib(libID); return l != null ? V2(l.Sid) : -1; }
 
         /// <summary>Changes an entry: 1 done; -1 not the signed-in owner; -3 no such library or entry.</summary>
         public static int ModifyTerm(byte[] userID, int libID, int termID, byte[] source, byte[] target)

@@ -65,8 +65,8 @@ namespace Valdavia.Tests
         public void TermAndSentencePairAreFoundAndRatedInASentence()
         {
             SignIn();
-            int termLib = PtTermManager.CreateTermLib("测试术语库" + Guid.NewGuid().ToString("N").Substring(0, 6), 1, 2);
-            int corpusLib = PtTermManager.CreateCorpusLib("测试语料库" + Guid.NewGuid().ToString("N").Substring(0, 6), 1, 2);
+            int termLib = PtTermManager.CreateTermLib("测试术语库" + Guid.NewGuid().ToString("N").Substring(0, 6), 2052, 1033);
+            int corpusLib = PtTermManager.CreateCorpusLib("测试语料库" + Guid.NewGuid().ToString("N").Substring(0, 6), 2052, 1033);
             Assert.True(termLib > 0 && corpusLib > 0);
             Assert.True(PtTermManager.AddTermData(termLib, "语料库", "corpus") >= 1);
             Assert.True(PtTermManager.AddSentenceData(corpusLib, "我们更新了语料库。", "We updated the corpus.") >= 1);
@@ -93,7 +93,7 @@ namespace Valdavia.Tests
         public void LookUpGivesTheCorpusMatchElseTheMachineTranslation()
         {
             SignIn();
-            int corpusLib = PtTermManager.CreateCorpusLib("查找语料库" + Guid.NewGuid().ToString("N").Substring(0, 6), 1, 2);
+            int corpusLib = PtTermManager.CreateCorpusLib("查找语料库" + Guid.NewGuid().ToString("N").Substring(0, 6), 2052, 1033);
             PtTermManager.AddSentenceData(corpusLib, "请检查这个句子。", "Please check this sentence.");
             var config = new DocumentConfigBase { SrcLanID = 2052, TarLanID = 1033 };
             config.CloudCorpusCheckedList.Add(new CloudTermChecked(1, true) { LibraryId = corpusLib });

@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using Microsoft.Office.Interop.Word;
+using Valdavia.Common.Service;
+using Office = Microsoft.Office.Core;
+
+namespace Valdavia.VstoAddin.Vsto
+{
+    /// <summary>
+    /// 功能区：the add-in's ribbon tab. Its XML (Resources/Ribbon.xml) names a control for each
+    /// handler, with the ID_ constants as ids; the callbacks it names map a control to its item and
+    /// to its btn*_Click handler, and read the item's pressed and enabled state.
+    /// </summary>
+    public class Ribbon : RibbonBase<RibbonItem>, IAddinComponent<Document>
+    {
+        /// <summary>Controls usable whether or not the document is being translated.</summary>
+        private static readonly string[] AlwaysEnabled = { ID_btnStartTran, ID_btnHelp, ID_btnFeedBack, ID_btnCheckUpdate, ID_btnAbout, ID_btnTermMana, ID_btnCorpusMana };
+
+        public Ribbon()
+        {
+            Add(ID_btnStartTran, "开始翻译", btnStartTran_Click);
+            Add(ID_btnSetOption, "设置", btnSetOption_Click);
+            Add(ID_sbSideBar, "辅助视图", sbSideBar_Click);
+            Add(ID_cbSideBarQuery, "自动查询", cbSideBarQuery_Click);
+            Add(ID_btnAutoTranslate, "预翻译", btnAutoTranslate_Click);
+            Add(ID_btnBeginTran, "翻译窗口", btnBeginTran_Click);
+            Add(ID_btnCancelTransed, "撤销翻译", btnCancelTransed_Click);
+            Add(ID_btnViewTar, "显示原文", btnViewTar_Click);
+            Add(ID_btnAddTerm, "添加术语", btnAddTerm_Click);
+            Add(ID_btnErrorCheck, "错误检查", btnErrorCheck_Click);
+            Add(ID_btnLeakCheck, "漏译检查", btnLeakCheck_Click);
+            Add(ID_btnExportTranslation, "导出译后稿", btnExportTranslation_Click);
+            Add(ID_btnClearSrc, "清除原文", btnClearSrc_Click);
+            Add(ID_btnReplaceTrans, "替换译文", btnReplaceTrans_Click);
+            Add(ID_btnTermMana, "术语管理", btnTermMana_Click);
+            Add(ID_btnCorpusMana, "语料管理", btnCorpusMana_Click);
+            Add(ID_btnHelp, "帮助", btnHelp_Click);
+            Add(ID_btnFeedBack, "反馈", btnFeedBack_Click);
+            Add(ID_btnCheckUpdate, "检查更新", btnCheckUpdate_Click);
+            Add(ID_btnAbout, "关于", btnAbout_Click);
+            foreach (string id in AlwaysEnabled) this[id].Enabled = true;
+        }
+
+        private void Add(string id, string label, Action<IRibbonItem> click)
+        {
+            AddIRibbonItem(id, new RibbonItem { Id = id, Label = label, Image = new Bitmap(16, 16), OnClickEvent = click });
+        }
+
+
+        internal override string GetCustomUI()
+        {
+            using (Stream stream = typeof(Ribbon).Assembly.GetManifestResourceStream("Valdavia.VstoAddin.Vsto.Resources.Ribbon.xml"))
+            using (StreamReader reader = new StreamReader(stream, Encoding.UTF8))
+            {
+                return reader.ReadToEnd();
+            }
+        }
+
+        /// <summary>The ribbon's XML, for the add-in's IRibbonExtensibility.</summary>
+        public string GetCustomUI(string ribbonID)
+        {
+            return GetCustomUI();
+        }
+
+        public override void OnCustomUILoaded(Office.IRibbonUI ribbonUI)
+        {
+            RibbonUI = ribbonUI;
+            Globals.RibbonUI = ribbonUI;
+        }
+
+        public override void Invalidate()
+        {
+            Office.IRibbonUI ui = RibbonUI as Office.IRibbonUI;
+            if (ui != null) ui.Invalidate();
+        }
+
+        public override void InvalidateControl(string ControlID)
+        {
+            Office.IRibbonUI ui = RibbonUI as Office.IRibbonUI;
+            if (ui != null) ui.InvalidateControl(ControlID);
+        }
+
+        #region 回调（the XML's callbacks）
+
+        public void Ribbon_Load(Office.IRibbonUI ribbonUI)
+        {
+            OnCustomUILoaded(ribbonUI);
+        }
+
+        public void OnAction(Office.IRibbonControl control)
+        {
+            RibbonItem item = GetRibbonItem(control.Id);
+            if (item.OnClickEvent != null) item.OnClickEvent(item);
+        }
+
+        public void OnToggle(Office.IRibbonControl control, bool pressed)
+        {
+            RibbonItem item = GetRibbonItem(control.Id);
+            item.Checked = pressed;
+            if (item.OnClickEvent != null) item.OnClickEvent(item);
+            CheckState(Globals.DocmentObj);
+        }
+
+        public bool GetPressed(Office.IRibbonControl control)
+        {
+            return GetRibbonItem(control.Id).Checked;
+        }
+
+        public bool GetEnabled(Office.IRibbonControl control)
+        {
+            return GetRibbonItem(control.Id).Enabled;
+        }
+
+        public bool GetVisible(Office.IRibbonControl control)
+        {
+            return GetRibbonItem(control.Id).Visible;
+        }
+
+        public string GetLabel(Office.IRibbonControl control)
+        {
+            return GetRibbonItem(control.Id).Label;
+        }
+
+        public Bitmap GetImage(Office.IRibbonControl control)
+        {
+            return GetRibbonItem(control.Id).Image;
+        }
+
+        #endregion
+
+        /// <summary>
+        /// 刷新状态：the controls follow the document: the translation tools are usable while it is
+        /// being translated, and the toggles show the pane, the auto search, the windows and the
+        /// source view as they are.
+        /// </summary>
+        public void CheckState(AddinDocument doc)
+        {
+            bool translating = doc != null && doc.IsTranslating;
+            foreach (RibbonItem item in Ribbons)
+            {
+                item.Enabled = translating || Array.IndexOf(AlwaysEnabled, item.Id) >= 0;
+            }
+            this[ID_btnStartTran].Checked = translating;
+            this[ID_sbSideBar].Checked = translating && doc.customTaskPaneComponent.Visible;
+            this[ID_cbSideBarQuery].Checked = ConfigFactory.SysConfig != null && ConfigFactory.SysConfig.TranslationEngine.IsAutoSearch;
+            this[ID_btnBeginTran].Checked = translating && Globals.PicWord != null && !Globals.PicWord.IsHidden;
+            this[ID_btnViewTar].Checked = translating && doc.DocConfig.IsShowAll == 1;
+            this[ID_btnErrorCheck].Checked = FrmErrorChecker.Instance.Visible;
+            this[ID_btnLeakCheck].Checked = FrmLostChecker.Instance.Visible;
+            this[ID_btnAbout].Checked = FrmAboutICAT.Instance.Visible;
+            Invalidate();
+        }
+
+        void IAddinComponent<Document>.CheckState(AddinDocument<Document> obj)
+        {
+            CheckState(obj as AddinDocument);
+        }
+
+        void IAddinComponent<Document>.InitState(AddinDocument<Document> obj)
+        {
+        }
+
+        void IAddinComponent<Document>.SaveState(AddinDocument<Document> obj)
+        {
+        }
+    }
+}
