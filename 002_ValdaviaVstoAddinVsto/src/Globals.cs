@@ -204,7 +204,7 @@ namespace Valdavia.VstoAddin.Vsto
         /// <summary>
         /// 初始化
         /// </summary>
-        static void InitEnvironment()
+        internal static void InitEnvironment()
         {
             // Config must be initialised before the statistics thread starts.
             ConfigFactory.InitConfig(DocmentObj.DocConfig);

@@ -14,7 +14,7 @@ namespace Valdavia.VstoAddin.Vsto
     /// handler, with the ID_ constants as ids; the callbacks it names map a control to its item and
     /// to its btn*_Click handler, and read the item's pressed and enabled state.
     /// </summary>
-    public class Ribbon : RibbonBase<RibbonItem>, IAddinComponent<Document>
+    public class Ribbon : RibbonBase<RibbonItem>, IAddinComponent<Document>, Office.IRibbonExtensibility
     {
         /// <summary>Controls usable whether or not the document is being translated.</summary>
         private static readonly string[] AlwaysEnabled = { ID_btnStartTran, ID_btnHelp, ID_btnFeedBack, ID_btnCheckUpdate, ID_btnAbout, ID_btnTermMana, ID_btnCorpusMana };
@@ -112,11 +112,6 @@ namespace Valdavia.VstoAddin.Vsto
         public bool GetEnabled(Office.IRibbonControl control)
         {
             return GetRibbonItem(control.Id).Enabled;
-        }
-
-        public bool GetVisible(Office.IRibbonControl control)
-        {
-            return GetRibbonItem(control.Id).Visible;
         }
 
         public string GetLabel(Office.IRibbonControl control)

@@ -6,7 +6,7 @@ namespace Valdavia.Common.Service
     /// <summary>
     /// 文档容器：one AddinDocument per open Office document.
     /// </summary>
-    public abstract class AddinDocumentContainer<TDoc, TAddinDoc> where TAddinDoc : AddinDocument<TDoc>, new()
+    public abstract class AddinDocumentContainer<TDoc, TAddinDoc> where TAddinDoc : AddinDocument<TDoc>
     {
         private readonly Dictionary<TDoc, TAddinDoc> addinDocumentDict = new Dictionary<TDoc, TAddinDoc>();
 
@@ -31,17 +31,10 @@ namespace Valdavia.Common.Service
             get { return addinDocumentDict.Values.FirstOrDefault(d => d.IsTranslating); }
         }
 
-        /// <summary>注册文档：makes and initialises its AddinDocument once.</summary>
-        public virtual TAddinDoc RegisterDocument(TDoc doc)
+        /// <summary>注册文档：the document's AddinDocument is kept under the document.</summary>
+        public void RegisterDocument(TDoc doc, TAddinDoc addinDoc)
         {
-            TAddinDoc addinDoc = this[doc];
-            if (addinDoc == null)
-            {
-                addinDoc = new TAddinDoc();
-                addinDoc.InitDocument(doc);
-                addinDocumentDict.Add(doc, addinDoc);
-            }
-            return addinDoc;
+            addinDocumentDict[doc] = addinDoc;
         }
 
         /// <summary>注销文档</summary>

@@ -56,6 +56,30 @@ namespace Microsoft.Office.Interop.Word
             get { return window.View.ShowHiddenText || window.View.ShowAll; }
         }
 
+        /// <summary>
+        /// For the host's view: the story position of each character the window shows (hidden
+        /// text is left out unless the view shows it).
+        /// </summary>
+        public int[] VisiblePositions()
+        {
+            lock (Store.Sync)
+            {
+                List<int> positions = new List<int>();
+                bool all = ShowsHiddenText;
+                for (int i = 0; i < Store.Length; i++)
+                {
+                    if (all || !Store.IsHidden(i, i + 1)) positions.Add(i);
+                }
+                return positions.ToArray();
+            }
+        }
+
+        /// <summary>For the host's view: grows by one on every edit of the text or its hidden marks.</summary>
+        public int ChangeCount
+        {
+            get { return Store.ChangeCount; }
+        }
+
         public Range Range(ref object Start, ref object End)
         {
             int s = Start is int ? (int)Start : 0;

@@ -15,6 +15,8 @@ namespace Microsoft.Office.Interop.Word
         private readonly List<bool> hidden = new List<bool> { false };
         private readonly List<WeakReference> ranges = new List<WeakReference>();
 
+        internal int ChangeCount;
+
         internal int Length
         {
             get { lock (Sync) return text.Length; }
@@ -81,6 +83,7 @@ namespace Microsoft.Office.Interop.Word
                     text.Append('\r');
                     hidden.Add(false);
                 }
+                ChangeCount++;
                 int delta = value.Length - (end - start);
                 foreach (WeakReference w in ranges)
                 {
@@ -109,6 +112,7 @@ namespace Microsoft.Office.Interop.Word
             lock (Sync)
             {
                 for (int i = Clamp(start); i < Clamp(end); i++) hidden[i] = value;
+                ChangeCount++;
             }
         }
 

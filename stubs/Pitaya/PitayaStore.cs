@@ -71,7 +71,7 @@ namespace Valdavia.Common.Service
                     string startup = Path.Combine(DataFolder, "Startup.ini");
                     if (!File.Exists(startup)) File.WriteAllText(startup, "[App]\nPath=" + here + "\n");
                     string sys = Path.Combine(DataFolder, "sys.ini");
-                    if (!File.Exists(sys)) File.WriteAllText(sys, "[Server]\nUPDATER_SERVER_HOST=http://127.0.0.1:8765/\n[Client]\nVersion=V_2.1.0\n");
+                    if (!File.Exists(sys)) File.WriteAllText(sys, "[Server]\nUPDATER_SERVER_HOST=127.0.0.1:8765\n[Client]\nVersion=V_2.1.0\n");
                     current = File.Exists(StorePath)
                         ? JsonConvert.DeserializeObject<PitayaStore>(File.ReadAllText(StorePath, Encoding.UTF8))
                         : new PitayaStore();
