@@ -42,6 +42,29 @@ namespace Valdavia.VstoAddin.Vsto
             Add(ID_btnCheckUpdate, "检查更新", btnCheckUpdate_Click);
             Add(ID_btnAbout, "关于", btnAbout_Click);
             foreach (string id in AlwaysEnabled) this[id].Enabled = true;
+            Globals.TranslateCounter.Interval = TranslateReportInterval;
+            Globals.TranslateCounter.Tick += (s, e) => SendTranslateReport();
+        }
+
+        /// <summary>How often, while translating, the count of translated words is reported (ms).</summary>
+        private const int TranslateReportInterval = 60000;
+
+        /// <summary>
+        /// 翻译量统计：the words translated since the last report (ReportManager.TranslateCount),
+        /// reported as type "1" for the translating document.
+        /// </summary>
+        private void SendTranslateReport()
+        {
+            try
+            {
+                AddinDocument doc = Globals.DocmentObj;
+                ReportManager.SendReport("1", UserManager.GetUserName(), UserManager.GetUserID(), ConfigFactory.SysConfig.Update.CurrVer,
+                    doc != null && doc.Doc != null ? doc.Doc.FullName : "");
+            }
+            catch (Exception ex)
+            {
+                LogHelper.ErrorLog("翻译量统计", ex);
+            }
         }
 
         private void Add(string id, string label, Action<IRibbonItem> click)
@@ -99,7 +122,6 @@ namespace Valdavia.VstoAddin.Vsto
         public void OnToggle(Office.IRibbonControl control, bool pressed)
         {
             RibbonItem item = GetRibbonItem(control.Id);
-            item.Checked = pressed;
             if (item.OnClickEvent != null) item.OnClickEvent(item);
             CheckState(Globals.DocmentObj);
         }

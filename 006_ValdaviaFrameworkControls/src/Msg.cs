@@ -13,19 +13,25 @@ namespace Valdavia.Framework.Controls
             ShowInfo(text, null);
         }
 
+        /// <summary>The owner when it is a window of this program (a foreign handle owns nothing).</summary>
+        private static IWin32Window Owner(IWin32Window owner)
+        {
+            return owner != null && Control.FromHandle(owner.Handle) != null ? owner : null;
+        }
+
         public static void ShowInfo(string text, IWin32Window owner)
         {
-            MessageBox.Show(owner, text, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(Owner(owner), text, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         public static void ShowError(string text, IWin32Window owner)
         {
-            MessageBox.Show(owner, text, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBox.Show(Owner(owner), text, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         public static void ShowWarning(string text, IWin32Window owner)
         {
-            MessageBox.Show(owner, text, "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            MessageBox.Show(Owner(owner), text, "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
         /// <summary>
@@ -52,7 +58,7 @@ namespace Valdavia.Framework.Controls
                     form.Controls.Add(cancel);
                     form.CancelButton = cancel;
                 }
-                return form.ShowDialog(owner);
+                return form.ShowDialog(Owner(owner));
             }
         }
     }

@@ -41,9 +41,17 @@ namespace Valdavia.Stubs.WordHost
             Size = new Size(1100, 700);
             MenuStrip menu = new MenuStrip();
             ToolStripMenuItem file = new ToolStripMenuItem("文件");
+            file.DropDownItems.Add("打开...", null, (s, e) => OpenDocument());
             file.DropDownItems.Add("保存", null, (s, e) => SaveDocument());
             file.DropDownItems.Add("退出", null, (s, e) => Close());
             menu.Items.Add(file);
+            ToolStripMenuItem windows = new ToolStripMenuItem("窗口");
+            windows.DropDownOpening += (s, e) =>
+            {
+                windows.DropDownItems.Clear();
+                foreach (Word.Document doc in app.Documents) windows.DropDownItems.Add(doc.Name, null, (o, a) => doc.Activate());
+            };
+            menu.Items.Add(windows);
             Controls.Add(view);
             Controls.Add(taskPane);
             Controls.Add(ribbon);
@@ -223,6 +231,20 @@ namespace Valdavia.Stubs.WordHost
             shownChange = shown.ChangeCount;
             shownText = shown.Content.Text ?? "";
             positions = shown.VisiblePositions();
+        }
+
+        /// <summary>Opens another text document; it becomes the active one.</summary>
+        private void OpenDocument()
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog { Filter = "文本文件 (*.txt)|*.txt|所有文件 (*.*)|*.*" })
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK) return;
+                object file = dialog.FileName, missing = Type.Missing;
+                Word.Document doc = app.Documents.Open(ref file, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing,
+                    ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
+                doc.ActiveWindow.Hwnd = Handle.ToInt32();
+                ShowDocument();
+            }
         }
 
         private void SaveDocument()

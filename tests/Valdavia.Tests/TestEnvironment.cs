@@ -24,10 +24,19 @@ namespace Valdavia.Tests
             Services = new ServicesServer(0, Path.Combine(here, "data"), Path.Combine(Home, "records"));
             Services.Start();
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + Services.Port + "/");
+            Directory.CreateDirectory(Path.Combine(Home, "Pitaya"));
+            File.WriteAllText(Path.Combine(Home, "Pitaya", "sys.ini"), "[Server]\nUPDATER_SERVER_HOST=127.0.0.1:" + Services.Port + "\n[Client]\nVersion=V_2.1.0\n");
         }
 
         public static void Init()
         {
+        }
+
+        /// <summary>The lines the services stand-in recorded in a record file so far.</summary>
+        public static string[] Records(string file)
+        {
+            string path = Path.Combine(Home, "records", file);
+            return File.Exists(path) ? File.ReadAllLines(path) : new string[0];
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -26,15 +27,23 @@ namespace Valdavia.Tests
             return doc;
         }
 
-        /// <summary>Runs the action; each modal dialog it opens is closed with the given answer.</summary>
-        public static void Answer(DialogResult result, Action action)
+        /// <summary>
+        /// Runs the action; each modal dialog it opens whose form type is named (any message box
+        /// when none is named) is closed with the given answer. Returns the texts of the closed ones.
+        /// </summary>
+        public static List<string> Answer(DialogResult result, Action action, params string[] formTypes)
         {
+            List<string> closed = new List<string>();
             using (Timer timer = new Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     {
+                        string type = form.GetType().Name;
+                        if (!form.Modal || !(formTypes.Length == 0 ? type.Contains("MessageBox") || type == "Form" : formTypes.Contains(type))) continue;
+                        var message = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                        closed.Add((message != null ? message.GetValue(form) + " " : "") + string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text)) + " " + form.Text);
                         form.DialogResult = result;
                         form.Close();
                     }
@@ -42,6 +51,7 @@ namespace Valdavia.Tests
                 timer.Start();
                 action();
             }
+            return closed;
         }
     }
 }
