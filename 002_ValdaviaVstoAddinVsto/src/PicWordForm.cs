@@ -623,7 +623,7 @@ namespace Valdavia.VstoAddin.Vsto
                 // written to the document below.
                 if (CurrentRecord.TargetText != CurrentRecord.SourceText)
                 {
-                    LogHelper.DebugLog(string.Format("PrimaryCorpusChecked:{0} HasCorpus:{1} CorpusLibID:{2}", ConfigFactory.DocumentConfig.PrimaryCorpusChecked.ToString(), HasCorpus.ToString(), CorpusLibID.ToString()));
+                    LogHelper.DebugLog(string.Format("PrimaryCorpusChecked:{0} HasCorpus:{1} CorpusLibID:{2}", ConfigFactory.DocumentConfig.PrimaryCorpusChecked, HasCorpus.ToString(), CorpusLibID.ToString()));
                     if (ConfigFactory.DocumentConfig.PrimaryCorpusChecked != null && !this.HasCorpus)
                     {
                         int returnData = -999;

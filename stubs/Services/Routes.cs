@@ -32,8 +32,11 @@ namespace Valdavia.Stubs.Services
 
         private void Record(string file, Request r, string line)
         {
-            Directory.CreateDirectory(records);
-            File.AppendAllText(Path.Combine(records, file), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\t" + r.Method + " " + r.Host + r.Path + "\t" + line + "\n", new UTF8Encoding(false));
+            lock (this)
+            {
+                Directory.CreateDirectory(records);
+                File.AppendAllText(Path.Combine(records, file), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "\t" + r.Method + " " + r.Host + r.Path + "\t" + line + "\n", new UTF8Encoding(false));
+            }
         }
 
         public Response Handle(Request r)

@@ -34,6 +34,7 @@ namespace Valdavia.Tests
 
             AddinDocument addinDoc = ((AddinDocumentContainer)ConfigFactory.Container).CurrentAddinDocument;
             Assert.Same(doc, addinDoc.Doc);
+            TermConfigManager.ConfigInit();
             addinDoc.IsTranslating = true;
             app.UserSelect(doc, 3, 3);
             Assert.Equal("今天天气很好。", addinDoc.WordController.CurrentRange.Text);

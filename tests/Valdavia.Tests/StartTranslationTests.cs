@@ -28,7 +28,7 @@ namespace Valdavia.Tests
             Word.Document doc = WordTestHelper.Open(text, app);
             Array custom = new object[0];
             addin.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
-            addin.CTPFactoryAvailable(new CTPFactory { ControlFactory = id => new UserControl() });
+            addin.CTPFactoryAvailable(new CTPFactory { ControlFactory = id => new SideBar() });
             return doc;
         }
 
@@ -61,9 +61,10 @@ namespace Valdavia.Tests
             Assert.False(addin.GetPressed(start));
             Assert.False(Current.IsTranslating);
             Assert.Null(((AddinDocumentContainer)ConfigFactory.Container).TranslatingDocument);
-            for (int i = 0; i < 50 && !TestEnvironment.Records("statistics.txt").Any(l => l.Contains("icat_Close")); i++) Thread.Sleep(100);
-            Assert.Contains(TestEnvironment.Records("statistics.txt"), l => l.Contains("icat_Start"));
-            Assert.Contains(TestEnvironment.Records("statistics.txt"), l => l.Contains("icat_Close"));
+            Func<string[]> reports = () => TestEnvironment.Records("statistics.txt").Where(l => l.Contains(doc.FullName)).ToArray();
+            for (int i = 0; i < 50 && reports().Length < 2; i++) Thread.Sleep(100);
+            Assert.Contains(reports(), l => l.Contains("type=icat_Start"));
+            Assert.Contains(reports(), l => l.Contains("type=icat_Close"));
         }
 
         [Fact]

@@ -12,6 +12,9 @@ namespace Valdavia.Tests
     /// <summary>Documents in the Word stand-in, and answers to the dialogs the code opens.</summary>
     internal static class WordTestHelper
     {
+        /// <summary>The window that shows the documents, as WordHost's does (the add-in's dialogs are its children).</summary>
+        public static readonly Form HostWindow = new Form();
+
         /// <summary>Opens text (one paragraph a line) as a document, Chinese to English.</summary>
         public static Word.Document Open(string text, Word.Application app = null)
         {
@@ -21,6 +24,7 @@ namespace Valdavia.Tests
             Word.Document doc = (app ?? new Word.Application()).Documents.Open(ref file, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing,
                 ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
             doc.ActiveWindow.View.ShowHiddenText = true;
+            doc.ActiveWindow.Hwnd = HostWindow.Handle.ToInt32();
             if (ConfigFactory.DocumentConfig == null) ConfigFactory.DocumentConfig = new DocumentConfigBase();
             ConfigFactory.DocumentConfig.SrcLanID = 2052;
             ConfigFactory.DocumentConfig.TarLanID = 1033;
