@@ -8,7 +8,8 @@ namespace Valdavia.VstoAddin.Vsto
 {
     /// <summary>
     /// 查看语料：the corpus matches of the sentence in the translation window, best first, with
-    /// their rate and library; double-clicking one puts its target into the translation.
+    /// their rate and library; double-clicking one puts its target into the translation. The 查看语料
+    /// button shows and hides it, so it has no close box.
     /// </summary>
     public class PicMatchSentForm : Form
     {
@@ -72,6 +73,7 @@ namespace Valdavia.VstoAddin.Vsto
             // PicMatchSentForm
             // 
             this.ClientSize = new Size(580, 160);
+            this.ControlBox = false;
             this.Controls.Add(this.lvMatches);
             this.FormBorderStyle = FormBorderStyle.SizableToolWindow;
             this.Name = "PicMatchSentForm";

@@ -88,6 +88,12 @@ namespace Microsoft.Office.Interop.Word
         {
             Activate(doc);
             selection.SelectSpan(doc, start, end);
+            RaiseSelectionChange();
+        }
+
+        /// <summary>Word raises WindowSelectionChange for selections made by code too.</summary>
+        internal void RaiseSelectionChange()
+        {
             if (WindowSelectionChange != null) WindowSelectionChange(selection);
         }
 

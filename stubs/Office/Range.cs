@@ -166,6 +166,7 @@ namespace Microsoft.Office.Interop.Word
         public void Select()
         {
             doc.Application.Selection.SelectSpan(doc, Start, End);
+            doc.Application.RaiseSelectionChange();
         }
 
         public Find Find { get { return find ?? (find = new Find(this, null)); } }

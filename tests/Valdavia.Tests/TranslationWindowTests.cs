@@ -101,9 +101,10 @@ namespace Valdavia.Tests
             PicWordForm pic = Select(9, text => text.Length > 0);
             pic.rtbResult.Text = "We meet tomorrow.";
             pic.SaveRecord();
-            Select(2, text => text == "Fine weather today.");
+            pic = Select(2, text => text == "Fine weather today.");
             Current.WordController.NextSentence(true);
             Assert.Equal("请保存文档。", app.Selection.Range.Text.Trim());
+            Assert.Equal("请保存文档。", pic.rtbCarry.Text.Trim());
         }
 
         private static void PressEnter(PicWordForm pic, Keys keys)
