@@ -52,6 +52,8 @@ namespace Valdavia.VstoAddin.Vsto
             }
             loading = false;
             foreach (IOptControl page in Pages) page.Init(this);
+            // A sign-in from the corpus page lists the term libraries too.
+            ucOptCorpusLib1.AfterSuccessfulLoginEvent += ok => { if (ok && DocumentConfig != null) ucOptTermLib1.LoadTermLibs(DocumentConfig.SrcLanID, DocumentConfig.TarLanID); };
         }
 
         public DocumentConfigBase DocumentConfig { get; private set; }
