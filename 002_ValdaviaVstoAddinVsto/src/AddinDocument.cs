@@ -21,6 +21,11 @@ namespace Valdavia.VstoAddin.Vsto
             customTaskPaneComponent = new CustomTaskPaneComponent(this);
             customTaskPaneComponent.VisibleChanged += visible => CheckState();
             WordController = new WordController(this);
+            // 自动查询：with the ribbon's auto-search on, the selected passage is looked up in the side bar.
+            WordController.SelectRangeChanged += (range, record) =>
+            {
+                if (ConfigFactory.SysConfig.TranslationEngine.IsAutoSearch) customTaskPaneComponent.SetSearchText(record.SourceText);
+            };
         }
 
         /// <summary>Word 控制器</summary>
