@@ -122,7 +122,16 @@ namespace Valdavia.VstoAddin.Vsto
         private void btnNetRes_Click(object sender, EventArgs e)
         {
             FrmNetResConfig.Instance.ShowDialog(this);
-            SystemConfig = SystemConfigManager.Instance.GetCloneSystemConfig();
+            // The dialog hides itself instead of closing, and Mono then leaves its owner disabled.
+            Enabled = true;
+            // The dialog saved the network resources itself: the settings OK saves and the side bar page take them.
+            SystemConfigData.SCTranslationEngine saved = SystemConfigManager.Instance.SystemConfig.TranslationEngine, engine = SystemConfig.TranslationEngine;
+            engine.HtmlMark = saved.HtmlMark;
+            engine.IsAutoSearch = saved.IsAutoSearch;
+            engine.NetworkMeaning = saved.NetworkMeaning;
+            engine.MachineTranslation = saved.MachineTranslation;
+            engine.ReferenceExample = saved.ReferenceExample;
+            ucSidebarSetting1.Init(this);
         }
 
         private class LanguageItem
