@@ -119,7 +119,8 @@ namespace Microsoft.Office.Interop.Word
                 case WdStatistic.wdStatisticParagraphs:
                     return Store.Units(WdUnits.wdParagraph).Count(u => u[1] - u[0] > 1);
                 case WdStatistic.wdStatisticWords:
-                    return Store.Units(WdUnits.wdWord).Count(u => char.IsLetterOrDigit(all[u[0]]));
+                    // Each East Asian character counts as a word, as Word counts them.
+                    return all.Count(IsFarEast) + Store.Units(WdUnits.wdWord).Count(u => char.IsLetterOrDigit(all[u[0]]) && !IsFarEast(all[u[0]]));
                 default:
                     return all.Split('\r').Length - 1;
             }

@@ -89,7 +89,9 @@ namespace Microsoft.Office.Interop.Word
                 {
                     Range r = w.Target as Range;
                     if (r == null || r == self) continue;
-                    r.start = Move(r.start, start, end, delta);
+                    // text put in front of a range is not in it
+                    bool before = start == end && r.start == start && r.end > r.start;
+                    r.start = before ? r.start + delta : Move(r.start, start, end, delta);
                     r.end = Math.Max(r.start, Move(r.end, start, end, delta));
                 }
                 if (self != null)
