@@ -104,6 +104,7 @@ namespace Valdavia.VstoAddin.Vsto
 
         public void OnBeginShutdown(ref Array custom)
         {
+            TermConfigManager.SaveConfig();
             PtTermManager.UnRelatePt();
         }
 
