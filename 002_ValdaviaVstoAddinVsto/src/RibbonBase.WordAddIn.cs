@@ -571,12 +571,12 @@ namespace Valdavia.VstoAddin.Vsto
 
         public void btnHelp_Click(IRibbonItem control)
         {
-            System.Diagnostics.Process.Start("http://portal.example/index.php?app=news&mod=Index&act=help");
+            CommonHelper.OpenRegisteredDefaultBrowser("http://portal.example/index.php?app=news&mod=Index&act=help");
         }
 
         public void btnFeedBack_Click(IRibbonItem control)
         {
-            System.Diagnostics.Process.Start("http://portal.example/index.php?app=news&mod=Index&act=feedback");
+            CommonHelper.OpenRegisteredDefaultBrowser("http://portal.example/index.php?app=news&mod=Index&act=feedback");
         }
 
         public void btnCheckUpdate_Click(IRibbonItem control)

@@ -35,7 +35,9 @@ namespace Valdavia.Framework.Utility
         /// </summary>
         public static void OpenRegisteredDefaultBrowser(string url)
         {
-            Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
+            // Mono on Linux no longer opens a URL through Process.Start; xdg-open does.
+            if (Environment.OSVersion.Platform == PlatformID.Unix) Process.Start("xdg-open", url);
+            else Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
         }
 
         /// <summary>

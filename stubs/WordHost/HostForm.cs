@@ -111,7 +111,16 @@ namespace Valdavia.Stubs.WordHost
         {
             if (string.IsNullOrEmpty(name)) return null;
             MethodInfo method = addin.GetType().GetMethod(name);
-            return method == null ? null : method.Invoke(addin, args);
+            try
+            {
+                return method == null ? null : method.Invoke(addin, args);
+            }
+            catch (TargetInvocationException ex)
+            {
+                // Word goes on when an add-in's callback fails.
+                Console.Error.WriteLine(name + ": " + ex.InnerException);
+                return null;
+            }
         }
 
         private void BuildRibbon(string xml)

@@ -141,7 +141,7 @@ namespace Valdavia.Tests
             try
             {
                 Assert.Equal("85", new IniFile(file).IniReadValue("TranslationOption", "MatchRate"));
-                Assert.Equal("http://127.0.0.1:8765/", new IniFile(file).IniReadValue("TCloudTerm", "HostUrl"));
+                Assert.Equal("http://127.0.0.1:" + TestEnvironment.Services.Port + "/", new IniFile(file).IniReadValue("TCloudTerm", "HostUrl"));
             }
             finally
             {

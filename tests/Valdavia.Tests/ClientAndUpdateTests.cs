@@ -1,0 +1,60 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Valdavia.Common.Data;
+using Valdavia.Common.Service;
+using Valdavia.VstoAddin.Vsto;
+using Xunit;
+
+namespace Valdavia.Tests
+{
+    /// <summary>术语管理 / 语料管理 (the client's window started on its page) and the update check.</summary>
+    public class ClientAndUpdateTests
+    {
+        public ClientAndUpdateTests()
+        {
+            TestEnvironment.Init();
+            CommonServiceTests.SignIn();
+        }
+
+        /// <summary>The running client windows: process id and command line.</summary>
+        private static Tuple<int, string>[] ClientWindows()
+        {
+            int pid = 0;
+            return Directory.GetDirectories("/proc").Where(dir => int.TryParse(Path.GetFileName(dir), out pid))
+                .Select(dir => { try { return Tuple.Create(int.Parse(Path.GetFileName(dir)), File.ReadAllText(Path.Combine(dir, "cmdline")).Replace('\0', ' ')); } catch (Exception) { return Tuple.Create(0, ""); } })
+                .Where(client => client.Item2.Contains("ECloud.exe")).ToArray();
+        }
+
+        [Fact]
+        public void TermAndCorpusManagementOpenTheClientOnTheirPages()
+        {
+            try
+            {
+                PtTermManager.CallPtWindow(PtWindowType.Term);
+                PtTermManager.CallPtWindow(PtWindowType.Sentence);
+                for (int i = 0; i < 50 && ClientWindows().Length < 2; i++) Thread.Sleep(100);
+                Assert.Contains(ClientWindows(), client => client.Item2.Contains("--goto=term"));
+                Assert.Contains(ClientWindows(), client => client.Item2.Contains("--goto=sent"));
+            }
+            finally
+            {
+                foreach (Tuple<int, string> client in ClientWindows())
+                {
+                    try { Process.GetProcessById(client.Item1).Kill(); } catch (Exception) { }
+                }
+            }
+        }
+
+        [Fact]
+        public void TheUpdateServersVersionIsComparedWithTheAddins()
+        {
+            string serverVersion, hostUrl;
+            Assert.True(UpdateManager.FindNewVersion(out serverVersion, out hostUrl));
+            Assert.Equal("2.2.0", serverVersion);
+            Assert.Contains("新版本", UpdateManager.GetVersionDescription(serverVersion));
+        }
+    }
+}
