@@ -28,12 +28,6 @@ namespace Valdavia.VstoAddin.Vsto
             get { return _instance == null || _instance.IsDisposed ? (_instance = new FrmAboutICAT()) : _instance; }
         }
 
-        /// <summary>The version shown.</summary>
-        public string VersionText
-        {
-            get { return lblVersion.Text; }
-        }
-
         private void FrmAboutICAT_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (e.CloseReason == CloseReason.UserClosing)

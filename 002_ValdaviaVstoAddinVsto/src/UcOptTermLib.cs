@@ -65,13 +65,6 @@ namespace Valdavia.VstoAddin.Vsto
             btnLogin.Visible = !UserManager.IsLogin;
         }
 
-        /// <summary>Checks or unchecks the library in the list.</summary>
-        public void SetChecked(int libraryId, bool isChecked)
-        {
-            int index = termLibs.FindIndex(c => c.LibraryId == libraryId);
-            if (index >= 0) clbTermLibs.SetItemChecked(index, isChecked);
-        }
-
         public void Save()
         {
             for (int i = 0; i < termLibs.Count; i++) termLibs[i].IsChecked = clbTermLibs.GetItemChecked(i);

@@ -15,7 +15,7 @@ namespace Valdavia.Common.Data
     public enum ErrorCheckType
     {
         /// <summary>
-        /// Bit flags for checks; ErrAll is 0, so it cannot be tested with a bitwise AND and has to
+        /// Bit flags for checks; Default is 0, so it cannot be tested with a bitwise AND and has to
         /// be compared for equality.
         /// </summary>
         Default = 0x0,

@@ -93,15 +93,5 @@ namespace Valdavia.Common.Service
         {
             components.CheckState(this);
         }
-
-        protected void RaiseKeyDown(object sender, KeyEventArgs e)
-        {
-            if (OnKeyDownEvent != null) OnKeyDownEvent(sender, e);
-        }
-
-        protected void RaiseMouseActivity(object sender, MouseEventArgs e)
-        {
-            if (OnMouseActivity != null) OnMouseActivity(sender, e);
-        }
     }
 }
