@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using Extensibility;
 using Microsoft.Office.Core;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
@@ -29,10 +28,7 @@ namespace Valdavia.Tests
         {
             TestEnvironment.Init();
             doc = WordTestHelper.Open("我们有3个文件。今天天气很好。这是一个全新的句子。", app);
-            Array custom = new object[0];
-            addin.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
-            addin.CTPFactoryAvailable(new CTPFactory { ControlFactory = id => new SideBar() });
-            WordTestHelper.Answer(DialogResult.OK, () => addin.OnToggle(new RibbonControl("btnStartTran", null), true), "FrmSetOption");
+            WordTestHelper.StartTranslating(addin, app);
             object[] spans = { 8, 15, 0, 8 };
             WordManager.AddTCloudRangeAndBookmarks(doc.Range(ref spans[0], ref spans[1]), "Fine weather today");
             WordManager.AddTCloudRangeAndBookmarks(doc.Range(ref spans[2], ref spans[3]), "We have 4 files.");

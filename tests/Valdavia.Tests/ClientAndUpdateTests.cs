@@ -19,12 +19,11 @@ namespace Valdavia.Tests
             CommonServiceTests.SignIn();
         }
 
-        /// <summary>The running client windows: process id and command line.</summary>
-        private static Tuple<int, string>[] ClientWindows()
+        /// <summary>The running client windows with their command lines.</summary>
+        private static Tuple<Process, string>[] ClientWindows()
         {
-            int pid = 0;
-            return Directory.GetDirectories("/proc").Where(dir => int.TryParse(Path.GetFileName(dir), out pid))
-                .Select(dir => { try { return Tuple.Create(int.Parse(Path.GetFileName(dir)), File.ReadAllText(Path.Combine(dir, "cmdline")).Replace('\0', ' ')); } catch (Exception) { return Tuple.Create(0, ""); } })
+            return Process.GetProcesses()
+                .Select(p => { try { return Tuple.Create(p, File.ReadAllText("/proc/" + p.Id + "/cmdline").Replace('\0', ' ')); } catch (Exception) { return Tuple.Create(p, ""); } })
                 .Where(client => client.Item2.Contains("ECloud.exe")).ToArray();
         }
 
@@ -41,9 +40,9 @@ namespace Valdavia.Tests
             }
             finally
             {
-                foreach (Tuple<int, string> client in ClientWindows())
+                foreach (Tuple<Process, string> client in ClientWindows())
                 {
-                    try { Process.GetProcessById(client.Item1).Kill(); } catch (Exception) { }
+                    client.Item1.Kill();
                 }
             }
         }

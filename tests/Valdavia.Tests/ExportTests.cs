@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using Extensibility;
 using Microsoft.Office.Core;
 using Valdavia.VstoAddin.Service;
 using Valdavia.VstoAddin.Vsto;
@@ -24,10 +23,7 @@ namespace Valdavia.Tests
         {
             TestEnvironment.Init();
             doc = WordTestHelper.Open("今天天气很好。我们明天开会。", app);
-            Array custom = new object[0];
-            addin.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
-            addin.CTPFactoryAvailable(new CTPFactory { ControlFactory = id => new SideBar() });
-            WordTestHelper.Answer(DialogResult.OK, () => addin.OnToggle(new RibbonControl("btnStartTran", null), true), "FrmSetOption");
+            WordTestHelper.StartTranslating(addin, app);
             object[] spans = { 7, 14, 0, 7 };
             WordManager.AddTCloudRangeAndBookmarks(doc.Range(ref spans[0], ref spans[1]), "We meet tomorrow.");
             WordManager.AddTCloudRangeAndBookmarks(doc.Range(ref spans[2], ref spans[3]), "Fine weather today.");

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Extensibility;
 using Microsoft.Office.Core;
 using Valdavia.Common.Service;
 using Valdavia.Framework.Utility;
@@ -35,10 +34,7 @@ namespace Valdavia.Tests
             Word.Application app = new Word.Application();
             Connect addin = new Connect();
             Word.Document doc = WordTestHelper.Open("今天天气很好。", app);
-            Array custom = new object[0];
-            addin.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
-            addin.CTPFactoryAvailable(new CTPFactory { ControlFactory = id => new SideBar() });
-            WordTestHelper.Answer(DialogResult.OK, () => addin.OnToggle(new RibbonControl("btnStartTran", null), true), "FrmSetOption");
+            WordTestHelper.StartTranslating(addin, app);
             AddinDocument current = ((AddinDocumentContainer)ConfigFactory.Container).CurrentAddinDocument;
             try
             {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using Extensibility;
 using Microsoft.Office.Core;
 using Valdavia.Common.Data;
 using Valdavia.Common.Service;
@@ -37,10 +36,7 @@ namespace Valdavia.Tests
             Word.Application app = new Word.Application();
             Connect addin = new Connect();
             Word.Document doc = WordTestHelper.Open("今天天气很好。这是一个全新的句子。\n今天天气不太好。", app);
-            Array custom = new object[0];
-            addin.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
-            addin.CTPFactoryAvailable(new CTPFactory { ControlFactory = id => new SideBar() });
-            WordTestHelper.Answer(DialogResult.OK, () => addin.OnToggle(new RibbonControl("btnStartTran", null), true), "FrmSetOption");
+            WordTestHelper.StartTranslating(addin, app);
             try
             {
                 ConfigFactory.DocumentConfig.CloudCorpusCheckedList = new List<CloudTermChecked> { new CloudTermChecked(1, true) { LibraryId = corpus, SourceLanguageId = 2052, TargetLanguageId = 1033 } };

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Extensibility;
 using Microsoft.Office.Core;
 using Valdavia.Common.Service;
 using Valdavia.VstoAddin.Service;
@@ -22,10 +21,7 @@ namespace Valdavia.Tests
         {
             TestEnvironment.Init();
             doc = WordTestHelper.Open("今天天气很好。我们明天开会。", app);
-            Array custom = new object[0];
-            addin.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
-            addin.CTPFactoryAvailable(new CTPFactory { ControlFactory = id => new SideBar() });
-            WordTestHelper.Answer(DialogResult.OK, () => addin.OnToggle(new RibbonControl("btnStartTran", null), true), "FrmSetOption");
+            WordTestHelper.StartTranslating(addin, app);
             object[] spans = { 7, 14, 0, 7 };
             WordManager.AddTCloudRangeAndBookmarks(doc.Range(ref spans[0], ref spans[1]), "We meet tomorrow.");
             WordManager.AddTCloudRangeAndBookmarks(doc.Range(ref spans[2], ref spans[3]), "Fine weather today.");

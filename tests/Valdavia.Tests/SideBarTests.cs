@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
-using Extensibility;
 using Microsoft.Office.Core;
 using Valdavia.Common.Data;
 using Valdavia.Common.Service;
@@ -57,10 +56,7 @@ namespace Valdavia.Tests
             Word.Application app = new Word.Application();
             Connect addin = new Connect();
             Word.Document doc = WordTestHelper.Open("译员检查文档。请保存文档。", app);
-            Array custom = new object[0];
-            addin.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
-            addin.CTPFactoryAvailable(new CTPFactory { ControlFactory = id => new SideBar() });
-            WordTestHelper.Answer(DialogResult.OK, () => addin.OnToggle(new RibbonControl("btnStartTran", null), true), "FrmSetOption");
+            WordTestHelper.StartTranslating(addin, app);
             string page = Path.Combine(ConfigEnvironment.WorkPath, "Temp", "HtmlTemplate.html");
             try
             {

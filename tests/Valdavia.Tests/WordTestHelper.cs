@@ -3,8 +3,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Extensibility;
+using Microsoft.Office.Core;
 using Valdavia.Common.Data;
 using Valdavia.Common.Service;
+using Valdavia.VstoAddin.Vsto;
 using Word = Microsoft.Office.Interop.Word;
 
 namespace Valdavia.Tests
@@ -29,6 +32,15 @@ namespace Valdavia.Tests
             ConfigFactory.DocumentConfig.SrcLanID = 2052;
             ConfigFactory.DocumentConfig.TarLanID = 1033;
             return doc;
+        }
+
+        /// <summary>Connects the add-in to Word as WordHost does and starts translating the active document (the options dialog answered OK).</summary>
+        public static void StartTranslating(Connect addin, Word.Application app)
+        {
+            Array custom = new object[0];
+            addin.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
+            addin.CTPFactoryAvailable(new CTPFactory { ControlFactory = id => new SideBar() });
+            Answer(DialogResult.OK, () => addin.OnToggle(new RibbonControl("btnStartTran", null), true), "FrmSetOption");
         }
 
         /// <summary>
