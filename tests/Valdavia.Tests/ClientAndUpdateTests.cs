@@ -34,7 +34,7 @@ namespace Valdavia.Tests
             {
                 PtTermManager.CallPtWindow(PtWindowType.Term);
                 PtTermManager.CallPtWindow(PtWindowType.Sentence);
-                for (int i = 0; i < 50 && ClientWindows().Length < 2; i++) Thread.Sleep(100);
+                for (int i = 0; i < 150 && ClientWindows().Length < 2; i++) Thread.Sleep(100);
                 Assert.Contains(ClientWindows(), client => client.Item2.Contains("--goto=term"));
                 Assert.Contains(ClientWindows(), client => client.Item2.Contains("--goto=sent"));
             }

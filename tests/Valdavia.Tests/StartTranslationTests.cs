@@ -62,7 +62,7 @@ namespace Valdavia.Tests
             Assert.False(Current.IsTranslating);
             Assert.Null(((AddinDocumentContainer)ConfigFactory.Container).TranslatingDocument);
             Func<string[]> reports = () => TestEnvironment.Records("statistics.txt").Where(l => l.Contains(doc.FullName)).ToArray();
-            for (int i = 0; i < 50 && reports().Length < 2; i++) Thread.Sleep(100);
+            for (int i = 0; i < 150 && reports().Length < 2; i++) Thread.Sleep(100); // the reports go out on background threads (HttpWeb's timeout: 15 s)
             Assert.Contains(reports(), l => l.Contains("type=icat_Start"));
             Assert.Contains(reports(), l => l.Contains("type=icat_Close"));
         }
