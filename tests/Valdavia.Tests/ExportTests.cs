@@ -5,7 +5,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Office.Core;
-using Valdavia.VstoAddin.Service;
 using Valdavia.VstoAddin.Vsto;
 using Xunit;
 using Word = Microsoft.Office.Interop.Word;
@@ -22,11 +21,7 @@ namespace Valdavia.Tests
         public ExportTests()
         {
             TestEnvironment.Init();
-            doc = WordTestHelper.Open("今天天气很好。我们明天开会。", app);
-            WordTestHelper.StartTranslating(addin, app);
-            object[] spans = { 7, 14, 0, 7 };
-            WordManager.AddTCloudRangeAndBookmarks(doc.Range(ref spans[0], ref spans[1]), "We meet tomorrow.");
-            WordManager.AddTCloudRangeAndBookmarks(doc.Range(ref spans[2], ref spans[3]), "Fine weather today.");
+            doc = WordTestHelper.StartTranslatingTwoTranslated(addin, app);
             doc.Save();
         }
 

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Office.Core;
 using Valdavia.Common.Service;
-using Valdavia.VstoAddin.Service;
 using Valdavia.VstoAddin.Vsto;
 using Xunit;
 using Word = Microsoft.Office.Interop.Word;
@@ -20,11 +19,7 @@ namespace Valdavia.Tests
         public RevertViewClearTests()
         {
             TestEnvironment.Init();
-            doc = WordTestHelper.Open("今天天气很好。我们明天开会。", app);
-            WordTestHelper.StartTranslating(addin, app);
-            object[] spans = { 7, 14, 0, 7 };
-            WordManager.AddTCloudRangeAndBookmarks(doc.Range(ref spans[0], ref spans[1]), "We meet tomorrow.");
-            WordManager.AddTCloudRangeAndBookmarks(doc.Range(ref spans[2], ref spans[3]), "Fine weather today.");
+            doc = WordTestHelper.StartTranslatingTwoTranslated(addin, app);
         }
 
         public void Dispose()

@@ -7,6 +7,7 @@ using Extensibility;
 using Microsoft.Office.Core;
 using Valdavia.Common.Data;
 using Valdavia.Common.Service;
+using Valdavia.VstoAddin.Service;
 using Valdavia.VstoAddin.Vsto;
 using Word = Microsoft.Office.Interop.Word;
 
@@ -41,6 +42,17 @@ namespace Valdavia.Tests
             addin.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
             addin.CTPFactoryAvailable(new CTPFactory { ControlFactory = id => new SideBar() });
             Answer(DialogResult.OK, () => addin.OnToggle(new RibbonControl("btnStartTran", null), true), "FrmSetOption");
+        }
+
+        /// <summary>Opens 今天天气很好。我们明天开会。, starts translating it and translates both sentences under bookmark pairs (the second first, so the first's offsets hold).</summary>
+        public static Word.Document StartTranslatingTwoTranslated(Connect addin, Word.Application app)
+        {
+            Word.Document doc = Open("今天天气很好。我们明天开会。", app);
+            StartTranslating(addin, app);
+            object[] spans = { 7, 14, 0, 7 };
+            WordManager.AddTCloudRangeAndBookmarks(doc.Range(ref spans[0], ref spans[1]), "We meet tomorrow.");
+            WordManager.AddTCloudRangeAndBookmarks(doc.Range(ref spans[2], ref spans[3]), "Fine weather today.");
+            return doc;
         }
 
         /// <summary>
