@@ -14,6 +14,19 @@ namespace Valdavia.Framework
         }
 
         /// <summary>
+        /// 需要翻译：the text holds at least one letter (numbers and signs alone are not translated).
+        /// </summary>
+        public static bool NeedTrans(string text)
+        {
+            if (string.IsNullOrEmpty(text)) return false;
+            foreach (char c in text)
+            {
+                if (char.IsLetter(c)) return true;
+            }
+            return false;
+        }
+
+        /// <summary>
         /// 字符串长度：a character beyond Latin-1 (Chinese, Japanese, ...) counts 2, any other 1.
         /// </summary>
         public static int GetStringLength(string value)

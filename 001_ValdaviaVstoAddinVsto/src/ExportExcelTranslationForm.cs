@@ -269,22 +269,22 @@ namespace Valdavia.VstoAddin.Vsto
         {
             switch (fpvType)
             {
-                case FilePathValidateType.NoExisting:
+                case FilePathValidateType.EMPTY_EXT:
                     {
                         Msg.ShowInfo(@"请先选取一个Excel文件", this);
                         break;
                     }
-                case FilePathValidateType.Empty:
+                case FilePathValidateType.EMPTY:
                     {
                         Msg.ShowInfo(@"文件名不能为空，请输入文件名！", this);
                         break;
                     }
-                case FilePathValidateType.ValidateFailed:
+                case FilePathValidateType.INVALID_FILE:
                     {
                         Msg.ShowInfo(@"文件名不正确，请核对文件名！", this);
                         break;
                     }
-                case FilePathValidateType.Locked:
+                case FilePathValidateType.SAMED_FILE:
                     {
                         Msg.ShowInfo(@"该文件名已经存在且正在操作中，请重新命名文件！", this);
                         break;
@@ -386,7 +386,7 @@ namespace Valdavia.VstoAddin.Vsto
 
             switch (fpvType)
             {
-                case FilePathValidateType.Vaild:
+                case FilePathValidateType.VALID:
                     {
                         List<string> monitorCellInfor = null;
                         // The work lambda fills monitorCellInfor through its out parameter, and
@@ -475,7 +475,7 @@ namespace Valdavia.VstoAddin.Vsto
 
                         break;
                     }
-                // Every result other than Vaild comes here. Alert shows nothing for values it does
+                // Every result other than VALID comes here. Alert shows nothing for values it does
                 // not list.
                 default:
                     {

@@ -7,5 +7,6 @@ namespace Valdavia.Common.Data
     {
         Team,
         StandAlone,
+        TargetDocument,
     }
 }

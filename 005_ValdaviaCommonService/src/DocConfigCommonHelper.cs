@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Microsoft.Office.Core;
 using Valdavia.Common.Data;
 using Valdavia.Framework.Business;
 using Valdavia.Framework.Log;
@@ -220,7 +221,7 @@ namespace Valdavia.Common.Service
         /// New properties are always created with string type and not linked to content; the value
         /// passed is the object as is, such as an int or a bool.
         /// </summary>
-        private static void SetValue(Dictionary<string, Microsoft.Office.Core.DocumentProperty> dict, Microsoft.Office.Core.DocumentProperties aProps, string name, object value)
+        protected static void SetValue(Dictionary<string, Microsoft.Office.Core.DocumentProperty> dict, Microsoft.Office.Core.DocumentProperties aProps, string name, object value)
         {
             Object missing = System.Type.Missing;
             if (!dict.ContainsKey(name))
@@ -234,6 +235,45 @@ namespace Valdavia.Common.Service
             }
         }
 
+        /// <summary>
+        /// Linear search by exact, case-sensitive name; returns false with rProp null when aProps
+        /// is null or nothing matches.
+        /// </summary>
+        public static bool ExistDocumentProperty(DocumentProperties aProps, string key, out DocumentProperty rProp)
+        {
+            rProp = null;
+            bool flag = false;
+            if (aProps != null)
+            {
+                foreach (DocumentProperty prop2 in aProps)
+                {
+                    if (prop2.Name == key)
+                    {
+                        rProp = prop2;
+                        flag = true;
+                        break;
+                    }
+                }
+            }
+            return flag;
+        }
 
+        /// <summary>
+        /// Reads the value from system configuration, not from the document; any failure is logged
+        /// and an empty string returned.
+        /// </summary>
+        public static string ReadPrimaryCorpusLibIDFromDoc()
+        {
+            string primaryCorpusLibID = string.Empty;
+            try
+            {
+                primaryCorpusLibID = SystemConfigManager.Instance.SystemConfig.SysInfo.PrimaryCorpusLibID;
+            }
+            catch (Exception exception)
+            {
+                Valdavia.Common.Service.LogHelper.TestMsg(exception);
+            }
+            return primaryCorpusLibID;
+        }
     }
 }

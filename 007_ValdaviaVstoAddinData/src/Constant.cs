@@ -23,15 +23,15 @@ namespace Valdavia.VstoAddin.Data
         /// <summary>
         /// 全部翻译
         /// </summary>
-        FullTextTrans = 0,
+        UsedRange = 0,
         /// <summary>
         /// 从当前单元格翻译
         /// </summary>
-        FromCurrentCellTrans,
+        Auto,
         /// <summary>
         /// 选择翻译
         /// </summary>
-        ChoosingTrans
+        ChoosingRange
     }
 
     /// <summary>
@@ -57,23 +57,23 @@ namespace Valdavia.VstoAddin.Data
         /// <summary>
         /// 文件路径ok
         /// </summary>
-        FILEPATH_OK = 0,
+        VALID = 0,
         /// <summary>
         /// 文件路径为空或者不存在
         /// </summary>
-        FILEPATH_NULL,
+        EMPTY,
         /// <summary>
         /// 文件路径不合法，比如‘+’,‘？’
         /// </summary>
-        FILEPATH_ILLEGAL,
+        INVALID_FILE,
         /// <summary>
         /// 已经打开了一个相同文件名；用于Word等软件
         /// </summary>
-        FILEPATH_DUPLICATENAME,
+        SAMED_FILE,
         /// <summary>
         /// 请先选择一种导出文件的类型
         /// </summary>
-        FILEPATH_CHOOSEFIRST
+        EMPTY_EXT
     }
 
     /// <summary>
@@ -166,7 +166,11 @@ namespace Valdavia.VstoAddin.Data
         /// <summary>
         /// 段与段之间翻译（列数没有发生变化）
         /// </summary>
-        BetweenCell
+        BetweenCell,
+        /// <summary>
+        /// 从左到右进入下一个单元格
+        /// </summary>
+        LeftToRightNext
     }
 
     /// <summary>
@@ -177,11 +181,11 @@ namespace Valdavia.VstoAddin.Data
         /// <summary>
         /// 译文会覆盖原有原文
         /// </summary>
-        wtOverRide = 0,
+        PureTarget = 0,
 
         /// <summary>
         /// 展开模式；就是原文译文成对出现
         /// </summary>
-        wtMixSrcTar = 1
+        Bilingual = 1
     }
 }

@@ -6,7 +6,6 @@ using System.Text;
 using Valdavia.VstoAddin.Data;
 using Valdavia.Common.Data;
 using Valdavia.Common.Service;
-using Valdavia.Framework.Log;
 using Valdavia.Framework.Utility;
 using System.Windows.Forms;
 
@@ -400,7 +399,7 @@ namespace Valdavia.VstoAddin.Service
                 }
 
                 //----------------------------------------------------------------------------------------------------------------------------------
-                int sheetID = aCellInfo.SheetID;
+                string sheetID = aCellInfo.SheetID;
   
                 //获取条件子句集合中时候存在Target 译文元素（为null or empty）
                 bool canTrans = false;
@@ -491,7 +490,7 @@ namespace Valdavia.VstoAddin.Service
 
                 TRecord r = new TRecord();
 
-                if (aDocConfig.HowFilledWithCorpus == AutoTransFilledWithCorpus.MatchTrans)
+                if (aDocConfig.HowFilledWithCorpus == AutoTransFilledWithCorpus.FilledWithCorpus)
                 {//查找语料库译文
 
                     List<MatchSent> ms = new List<MatchSent>();
@@ -548,13 +547,13 @@ namespace Valdavia.VstoAddin.Service
                     }
 
                 }
-                else if (aDocConfig.HowFilledWithCorpus == AutoTransFilledWithCorpus.NothingTrans)
+                else if (aDocConfig.HowFilledWithCorpus == AutoTransFilledWithCorpus.FilledWithMachineTrans)
                 {
                     r.SourceText = rawSent;
                     // In NothingTrans mode the memory is bypassed and each sentence goes straight
                     // to machine translation.
                     r.TargetText = ModuleDataManager.Instance.TranslateSentence(aDocConfig.SrcLanID, aDocConfig.TarLanID, rawSent);//直译
-                    r.UseTranslateType = TUseTranslate._2_OfflineLiteTrans;
+                    r.UseTranslateType = TUseTranslate.Google;
                 }
                 return r;
             }));

@@ -307,8 +307,7 @@ namespace Valdavia.VstoAddin.Service
         
         /// <summary>
         /// Checks are ordered: empty name, empty extension, pattern, leading backslash, and no
-        /// backslash at all. A path using only forward slashes can pass the pattern but still fails
-        /// the last of these.
+        /// directory separator at all (neither a backslash nor this platform's separator).
         /// </summary>
         public static FilePathValidateType ValidateFilePath(string fileName, string requireExt, DocumentConfig aDocConfig)
         {
@@ -322,7 +321,7 @@ namespace Valdavia.VstoAddin.Service
             bool isMatch = Regex.IsMatch(fileName, pattern, RegexOptions.IgnoreCase);
             if (!isMatch) { return FilePathValidateType.INVALID_FILE; }
             if (fileName.StartsWith(@"\")) { return FilePathValidateType.INVALID_FILE; }
-            if (fileName.LastIndexOf(@"\") == -1) { return FilePathValidateType.INVALID_FILE; }
+            if (fileName.LastIndexOf(@"\") == -1 && fileName.LastIndexOf(Path.DirectorySeparatorChar) == -1) { return FilePathValidateType.INVALID_FILE; }
 
             // Refuses to export over the document currently open. The comparison treats "/" and
             // "\" as the same but is case-sensitive.
@@ -362,7 +361,7 @@ namespace Valdavia.VstoAddin.Service
         /// English-like source give "Hi. Bye.\n你好。再见。". Any other mode, or a blank result, falls
         /// back to the source text.
         /// </summary>
-        private static string GetExportedCellContentByMode(WriteCellMode aMod, TransRecordExt aCellInfo)
+        internal static string GetExportedCellContentByMode(WriteCellMode aMod, TransRecordExt aCellInfo)
         {
             LogHelper.TestEnterMethod("GetExportedCellContentByMode");
             string result = string.Empty;
@@ -395,11 +394,11 @@ namespace Valdavia.VstoAddin.Service
                         }
                     }
 
-                    if (aMod == WriteCellMode.W_TRANSLATED)
+                    if (aMod == WriteCellMode.PureTarget)
                     {
                         result = translatedTargets;
                     }
-                    else if (aMod == WriteCellMode.W_ORIGINAL_AND_TARGET)
+                    else if (aMod == WriteCellMode.Bilingual)
                     {
                         List<string> lSources = aCellInfo.Clauses.ConvertAll<string>(delegate(Clause c) { return (IsNullOrWhiteSpace(c.ClauseSource)) ? "" : c.ClauseSource; });
                         if (lSources != null && lSources.Count > 0)

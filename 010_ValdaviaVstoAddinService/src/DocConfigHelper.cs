@@ -45,29 +45,6 @@ namespace Valdavia.VstoAddin.Service
         }
 
         /// <summary>
-        /// Linear search by exact, case-sensitive name; returns false with rProp null when aProps
-        /// is null or nothing matches.
-        /// </summary>
-        public static bool ExistDocumentProperty(DocumentProperties aProps, string key, out DocumentProperty rProp)
-        {
-            rProp = null;
-            bool flag = false;
-            if (aProps != null)
-            {
-                foreach (DocumentProperty prop2 in aProps)
-                {
-                    if (prop2.Name == key)
-                    {
-                        rProp = prop2;
-                        flag = true;
-                        break;
-                    }
-                }
-            }
-            return flag;
-        }
-
-        /// <summary>
         /// Updates the existing TermFile property or adds it as a string property; any failure is
         /// silently ignored, so the caller gets no sign the value was not stored.
         /// </summary>
@@ -264,24 +241,6 @@ namespace Valdavia.VstoAddin.Service
             catch
             {
             }
-        }
-
-        /// <summary>
-        /// Reads the value from system configuration, not from the document; any failure is logged
-        /// and an empty string returned.
-        /// </summary>
-        public static string ReadPrimaryCorpusLibIDFromDoc()
-        {
-            string primaryCorpusLibID = string.Empty;
-            try
-            {
-                primaryCorpusLibID = SystemConfigManager.Instance.SystemConfig.SysInfo.PrimaryCorpusLibID;
-            }
-            catch (Exception exception)
-            {
-                Valdavia.Common.Service.LogHelper.TestMsg(exception);
-            }
-            return primaryCorpusLibID;
         }
     }
 }

@@ -17,12 +17,7 @@ namespace Valdavia.VstoAddin.Service
         /// <summary>需要翻译：the text holds at least one letter (numbers and signs alone are not translated).</summary>
         public static bool NeedTrans(this string text)
         {
-            if (string.IsNullOrEmpty(text)) return false;
-            foreach (char c in text)
-            {
-                if (char.IsLetter(c)) return true;
-            }
-            return false;
+            return Valdavia.Framework.StringHelper.NeedTrans(text);
         }
 
         /// <summary>全为可翻译字符：no control character (tab, mark, field code) is left in the text.</summary>

@@ -41,6 +41,15 @@ namespace Valdavia.Framework.Utility
         }
 
         /// <summary>
+        /// 进度换算：done of all mapped into [from, to]; nothing to do counts as finished.
+        /// </summary>
+        public static int CalcProgress(long done, long all, int from, int to)
+        {
+            if (all <= 0) return to;
+            return from + (int)((to - from) * Math.Min(Math.Max(done, 0), all) / all);
+        }
+
+        /// <summary>
         /// 本机名称
         /// </summary>
         public static string getHostIpName()
