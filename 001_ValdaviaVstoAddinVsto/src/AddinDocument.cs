@@ -65,7 +65,7 @@ namespace Valdavia.VstoAddin.Vsto
         /// workbook在关闭时触发
         /// </summary>
         /// <param name="Cancel"></param>
-        void VstoDoc_BeforeClose(ref bool Cancel)
+        public void VstoDoc_BeforeClose(ref bool Cancel)
         {
             // Clearing the executing workbook name makes IsActiveDocumentCanTranslate return false
             // until it is set again.
@@ -127,7 +127,7 @@ namespace Valdavia.VstoAddin.Vsto
             }
         }
 
-        void VstoDoc_BeforeSave(bool SaveAsUI, ref bool Cancel)
+        public void VstoDoc_BeforeSave(bool SaveAsUI, ref bool Cancel)
         {
             // Options are written only when no earlier handler has cancelled the save, so a
             // cancelled save leaves the workbook untouched.
@@ -146,6 +146,21 @@ namespace Valdavia.VstoAddin.Vsto
             // The options are written into the workbook just before Excel saves it, so they are
             // stored with the file.
             Valdavia.VstoAddin.Service.DocConfigHelper.WriteOptionToDoc(this.Doc, this.DocConfig);
+        }
+
+        /// <summary>
+        /// 暂停选择事件：the workbook's selection changes no longer reach the controller (while the
+        /// add-in itself walks the cells), until OnResumeSelectionEvent.
+        /// </summary>
+        public void OnSuspendSelectionEvent()
+        {
+            Doc.SheetSelectionChange -= VstoDoc_SheetSelectionChange;
+        }
+
+        public void OnResumeSelectionEvent()
+        {
+            Doc.SheetSelectionChange -= VstoDoc_SheetSelectionChange;
+            Doc.SheetSelectionChange += VstoDoc_SheetSelectionChange;
         }
 
         public void CopySheetsAsData()

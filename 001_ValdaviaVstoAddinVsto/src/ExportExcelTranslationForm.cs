@@ -12,7 +12,6 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using Valdavia.VstoAddin.Data;
 using Valdavia.VstoAddin.Service;
-using Valdavia.VstoAddin.Service.Excel;
 using Valdavia.Common.Data;
 using Valdavia.Common.Service;
 using Valdavia.Framework.Log;

@@ -6,11 +6,9 @@ using Excel = Microsoft.Office.Interop.Excel;
 using Microsoft.Office.Core;
 
 using Valdavia.VstoAddin.Vsto;
-using Valdavia.Office.Excel;
 using Valdavia.Common.Data;
 using Valdavia.VstoAddin.Service;
 using Valdavia.Common.Service;
-using Valdavia.Common.Data.TermTranslation;
 
 namespace Valdavia.VstoAddin.Vsto
 {

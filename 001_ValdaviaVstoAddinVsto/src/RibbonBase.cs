@@ -6,9 +6,6 @@ using Valdavia.Common.Service;
 using Valdavia.Framework.Controls;
 using Microsoft.Office.Interop.Excel;
 using System.Windows.Forms;
-using Valdavia.Framework.Log;
-using Valdavia.VstoAddin.Data.Excel;
-using Valdavia.VstoAddin.Service.Excel;
 
 namespace Valdavia.VstoAddin.Vsto
 {
@@ -397,22 +394,22 @@ namespace Valdavia.VstoAddin.Vsto
 
         public void btnTermMana_Click(IRibbonItem control)
         {
-            PtTermManager.CallPtWindow(PtWindowType.TermMana);
+            PtTermManager.CallPtWindow(PtWindowType.Term);
         }
 
         public void btnCorpusMana_Click(IRibbonItem control)
         {
-            PtTermManager.CallPtWindow(PtWindowType.CorpusMana);
+            PtTermManager.CallPtWindow(PtWindowType.Sentence);
         }
 
         public void btnHelp_Click(IRibbonItem control)
         {
-            System.Diagnostics.Process.Start("http://portal.example/index.php?app=news&mod=Index&act=help");
+            Valdavia.Framework.Utility.CommonHelper.OpenRegisteredDefaultBrowser("http://portal.example/index.php?app=news&mod=Index&act=help");
         }
 
         public void btnFeedBack_Click(IRibbonItem control)
         {
-            System.Diagnostics.Process.Start("http://portal.example/index.php?app=news&mod=Index&act=feedback");
+            Valdavia.Framework.Utility.CommonHelper.OpenRegisteredDefaultBrowser("http://portal.example/index.php?app=news&mod=Index&act=feedback");
         }
 
 

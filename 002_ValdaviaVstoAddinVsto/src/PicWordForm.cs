@@ -2200,10 +2200,12 @@ namespace Valdavia.VstoAddin.Vsto
             this.iCatButton7.Visible = true;
         }
 
+#if !EXCEL
         public void CollectTerms(TRecord currentRecord)
         {
             UsedTermManager.CollectTerms(Globals.ThisDocument, currentRecord, Globals.DocmentObj.DocConfig);
         }
+#endif
 
         protected override void Dispose(bool disposing)
         {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Text;
-using Microsoft.Office.Interop.Word;
 using Valdavia.Common.Service;
 using Office = Microsoft.Office.Core;
 
@@ -12,9 +11,10 @@ namespace Valdavia.VstoAddin.Vsto
     /// <summary>
     /// 功能区：the add-in's ribbon tab. Its XML (Resources/Ribbon.xml) names a control for each
     /// handler, with the ID_ constants as ids; the callbacks it names map a control to its item and
-    /// to its btn*_Click handler, and read the item's pressed and enabled state.
+    /// to its btn*_Click handler, and read the item's pressed and enabled state. What differs between
+    /// the Word and the Excel add-in (their own buttons, their document type) is in the other half.
     /// </summary>
-    public class Ribbon : RibbonBase<RibbonItem>, IAddinComponent<Document>, Office.IRibbonExtensibility
+    public partial class Ribbon : RibbonBase<RibbonItem>, Office.IRibbonExtensibility
     {
         /// <summary>Controls usable whether or not the document is being translated.</summary>
         private static readonly string[] AlwaysEnabled = { ID_btnStartTran, ID_btnHelp, ID_btnFeedBack, ID_btnCheckUpdate, ID_btnAbout, ID_btnTermMana, ID_btnCorpusMana };
@@ -25,7 +25,6 @@ namespace Valdavia.VstoAddin.Vsto
             Add(ID_btnSetOption, "设置", btnSetOption_Click);
             Add(ID_sbSideBar, "辅助视图", sbSideBar_Click);
             Add(ID_cbSideBarQuery, "自动查询", cbSideBarQuery_Click);
-            Add(ID_btnAutoTranslate, "预翻译", btnAutoTranslate_Click);
             Add(ID_btnBeginTran, "翻译窗口", btnBeginTran_Click);
             Add(ID_btnCancelTransed, "撤销翻译", btnCancelTransed_Click);
             Add(ID_btnViewTar, "显示原文", btnViewTar_Click);
@@ -33,14 +32,13 @@ namespace Valdavia.VstoAddin.Vsto
             Add(ID_btnErrorCheck, "错误检查", btnErrorCheck_Click);
             Add(ID_btnLeakCheck, "漏译检查", btnLeakCheck_Click);
             Add(ID_btnExportTranslation, "导出译后稿", btnExportTranslation_Click);
-            Add(ID_btnClearSrc, "清除原文", btnClearSrc_Click);
-            Add(ID_btnReplaceTrans, "替换译文", btnReplaceTrans_Click);
             Add(ID_btnTermMana, "术语管理", btnTermMana_Click);
             Add(ID_btnCorpusMana, "语料管理", btnCorpusMana_Click);
             Add(ID_btnHelp, "帮助", btnHelp_Click);
             Add(ID_btnFeedBack, "反馈", btnFeedBack_Click);
             Add(ID_btnCheckUpdate, "检查更新", btnCheckUpdate_Click);
             Add(ID_btnAbout, "关于", btnAbout_Click);
+            AddFlavourItems();
             foreach (string id in AlwaysEnabled) this[id].Enabled = true;
             Globals.TranslateCounter.Interval = TranslateReportInterval;
             Globals.TranslateCounter.Tick += (s, e) => SendTranslateReport();
@@ -164,24 +162,11 @@ namespace Valdavia.VstoAddin.Vsto
             this[ID_sbSideBar].Checked = translating && doc.customTaskPaneComponent.Visible;
             this[ID_cbSideBarQuery].Checked = ConfigFactory.SysConfig != null && ConfigFactory.SysConfig.TranslationEngine.IsAutoSearch;
             this[ID_btnBeginTran].Checked = translating && Globals.PicWord != null && !Globals.PicWord.IsHidden;
-            this[ID_btnViewTar].Checked = translating && doc.DocConfig.IsShowAll == 1;
-            this[ID_btnErrorCheck].Checked = FrmErrorChecker.Instance.Visible;
-            this[ID_btnLeakCheck].Checked = FrmLostChecker.Instance.Visible;
             this[ID_btnAbout].Checked = FrmAboutICAT.Instance.Visible;
+            CheckFlavourState(doc, translating);
             Invalidate();
         }
 
-        void IAddinComponent<Document>.CheckState(AddinDocument<Document> obj)
-        {
-            CheckState(obj as AddinDocument);
-        }
-
-        void IAddinComponent<Document>.InitState(AddinDocument<Document> obj)
-        {
-        }
-
-        void IAddinComponent<Document>.SaveState(AddinDocument<Document> obj)
-        {
-        }
+        partial void CheckFlavourState(AddinDocument doc, bool translating);
     }
 }

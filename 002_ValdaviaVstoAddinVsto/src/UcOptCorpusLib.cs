@@ -1452,12 +1452,12 @@ namespace Valdavia.VstoAddin.Vsto
         /// <returns></returns>
         public static bool ExistDocumentPropertyCloudCorpusLib(out DocumentProperty rProp)
         {
-            return DocConfigHelper.ExistDocumentProperty(Globals.Application.ActiveDocument, "CloudCorpusLib", out rProp);
+            return DocConfigHelper.ExistDocumentProperty(Globals.ThisDocument, "CloudCorpusLib", out rProp);
         }
 
         public static void WriteCloudCorpusLibToDoc(string cloudGuid)
         {
-            DocConfigHelper.WriteCloudCorpusIDToDoc(cloudGuid, Globals.Application.ActiveDocument);
+            DocConfigHelper.WriteCloudCorpusIDToDoc(cloudGuid, Globals.ThisDocument);
         }
 
         /// <summary>
@@ -1466,7 +1466,7 @@ namespace Valdavia.VstoAddin.Vsto
         /// <param name="rProp"></param>
         public static bool ExistDocPropPrimaryCorpusLibID(out DocumentProperty rProp)
         {
-            return DocConfigHelper.ExistDocumentProperty(Globals.Application.ActiveDocument, "PrimaryCorpusLibID", out rProp);
+            return DocConfigHelper.ExistDocumentProperty(Globals.ThisDocument, "PrimaryCorpusLibID", out rProp);
         }
         /// <summary>
         /// 主语料库ID设置到文档属性
@@ -1474,7 +1474,7 @@ namespace Valdavia.VstoAddin.Vsto
         /// <param name="priLibId"></param>
         public static void WritePrimaryCorpusLibIDToDoc(string priLibId)
         {
-            DocConfigHelper.WritePrimaryCorpusLibIDToDoc(priLibId, Globals.Application.ActiveDocument);
+            DocConfigHelper.WritePrimaryCorpusLibIDToDoc(priLibId, Globals.ThisDocument);
         }
         #endregion
 

@@ -203,8 +203,8 @@ namespace Microsoft.Office.Interop.Excel
         public void Save()
         {
             bool cancel = false;
-            app.RaiseBeforeSave(this, ref cancel);
             if (BeforeSave != null) BeforeSave(false, ref cancel);
+            app.RaiseBeforeSave(this, ref cancel);
             if (cancel) return;
             ExcelFile.Save(this, FullName);
             Saved = true;
@@ -225,8 +225,8 @@ namespace Microsoft.Office.Interop.Excel
         public void Close(object SaveChanges = null)
         {
             bool cancel = false;
-            app.RaiseBeforeClose(this, ref cancel);
             if (BeforeClose != null) BeforeClose(ref cancel);
+            app.RaiseBeforeClose(this, ref cancel);
             if (cancel) return;
             if (SaveChanges is bool && (bool)SaveChanges) Save();
             app.Workbooks.Remove(this);

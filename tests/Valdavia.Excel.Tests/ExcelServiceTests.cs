@@ -21,35 +21,6 @@ namespace Valdavia.Excel.Tests
             LanguageTypeTurner.InitLanguageTypeList();
         }
 
-        /// <summary>A workbook (.xlsx in the test folder) whose first sheet holds the values in A1, A2, ...; its data sheets made.</summary>
-        internal static Workbook NewWorkbook(params object[] cells)
-        {
-            Workbook wb = new Application().Workbooks.Add();
-            wb.SaveAs(Path.Combine(TestEnvironment.Home, Guid.NewGuid().ToString("N") + ".xlsx"));
-            Worksheet ws = (Worksheet)wb.Worksheets[1];
-            for (int i = 0; i < cells.Length; i++) ((Range)ws.Cells[i + 1, 1]).Value2 = cells[i];
-            ExcelManager.CopySheetsAsData(wb);
-            return wb;
-        }
-
-        /// <summary>Signs in to the client stand-in; a new corpus library holding the pair is the document's, Chinese to English.</summary>
-        internal static DocumentConfig CorpusWith(string source, string target)
-        {
-            PtTermManager.InitPtService();
-            PtTermManager.StartService();
-            Assert.NotEqual("", PtTermManager.LoginPt("demo", "demo123"));
-            int lib = PtTermManager.CreateCorpusLib("表格语料" + Guid.NewGuid().ToString("N").Substring(0, 6), 2052, 1033);
-            Assert.True(PtTermManager.AddSentenceData(lib, source, target) >= 1);
-            PtTermManager.NeedUpdateMatchID(2052, 1033, new List<int> { lib });
-            PtTermManager.GetMatchID(2052, 1033);
-            DocumentConfig config = new DocumentConfig { SrcLanID = 2052, TarLanID = 1033 };
-            config.CloudCorpusCheckedList.Add(new CloudTermChecked(1, true) { LibraryId = lib, SourceLanguageId = 2052, TargetLanguageId = 1033 });
-            ConfigFactory.DocumentConfig = config;
-            // the client answers a new library set once its match thread ran
-            for (int i = 0; i < 50 && ModuleDataManager.Instance.GetLocalMatchSentTrans(source, config, 70).Count == 0; i++) System.Threading.Thread.Sleep(100);
-            return config;
-        }
-
         private static void AutoTranslate(Worksheet ws, DocumentConfig config)
         {
             var blocks = AutoTransManager.GetDivisionBlocks((Range)ws.Cells[1, 1], ws, AutoTransWay.UsedRange);
@@ -64,8 +35,9 @@ namespace Valdavia.Excel.Tests
         [Fact]
         public void AutoTranslationFillsMatchedCellsByPlacementAndRecordsThemInTheDataSheet()
         {
-            DocumentConfig config = CorpusWith("今天天气很好。", "Fine weather today.");
-            Workbook wb = NewWorkbook("今天天气很好。", "这是一个全新的句子。", 42.0);
+            DocumentConfig config = ExcelTestHelper.CorpusWith("今天天气很好。", "Fine weather today.");
+            Workbook wb = ExcelTestHelper.NewWorkbook("今天天气很好。", "这是一个全新的句子。", 42.0);
+            ExcelManager.CopySheetsAsData(wb);
             Worksheet ws = (Worksheet)wb.Worksheets[1];
             int placement = ConfigFactory.SysConfig.ExcelOption.TranslationPlacement;
             try
@@ -95,8 +67,9 @@ namespace Valdavia.Excel.Tests
         [Fact]
         public void ExportWritesTheTranslationsIntoACopyInEitherMode()
         {
-            DocumentConfig config = CorpusWith("我们明天在北京开会。", "We will meet in Beijing tomorrow.");
-            Workbook wb = NewWorkbook("我们明天在北京开会。", "这是一个全新的句子。");
+            DocumentConfig config = ExcelTestHelper.CorpusWith("我们明天在北京开会。", "We will meet in Beijing tomorrow.");
+            Workbook wb = ExcelTestHelper.NewWorkbook("我们明天在北京开会。", "这是一个全新的句子。");
+            ExcelManager.CopySheetsAsData(wb);
             AutoTranslate((Worksheet)wb.Worksheets[1], config);
             foreach (WriteCellMode mode in new[] { WriteCellMode.PureTarget, WriteCellMode.Bilingual })
             {
@@ -113,7 +86,7 @@ namespace Valdavia.Excel.Tests
         [Fact]
         public void ExportPathIsCheckedForEmptinessExtensionAndTheOpenWorkbook()
         {
-            Workbook wb = NewWorkbook("今天天气很好。");
+            Workbook wb = ExcelTestHelper.NewWorkbook("今天天气很好。");
             DocumentConfig config = new DocumentConfig { CurDocName = wb.FullName };
             Assert.Equal(FilePathValidateType.EMPTY, ExportManager.ValidateFilePath("", "xlsx", config));
             Assert.Equal(FilePathValidateType.EMPTY_EXT, ExportManager.ValidateFilePath("/tmp/out.xlsx", "", config));

@@ -23,9 +23,9 @@ namespace Valdavia.Tests
             AddTermForm form = new AddTermForm();
 
             form.ShowWin("译员", " ", null);
-            Assert.Contains(WordTestHelper.Answer(DialogResult.OK, form.SaveTerm), text => text.Contains("原文和译文不能为空"));
+            Assert.Contains(TestEnvironment.Answer(DialogResult.OK, form.SaveTerm), text => text.Contains("原文和译文不能为空"));
             form.ShowWin("译员", "translator", null);
-            Assert.Contains(WordTestHelper.Answer(DialogResult.OK, form.SaveTerm), text => text.Contains("添加术语成功"));
+            Assert.Contains(TestEnvironment.Answer(DialogResult.OK, form.SaveTerm), text => text.Contains("添加术语成功"));
             form.Dispose();
 
             CommonServiceTests.Choose(new List<int> { library });

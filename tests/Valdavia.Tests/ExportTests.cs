@@ -43,7 +43,7 @@ namespace Valdavia.Tests
             }
             ExportForm copy = (ExportForm)typeof(ExportTranslationForm).GetField("wordExportForm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
             copy.saveFilePath = file;
-            WordTestHelper.Answer(DialogResult.OK, () =>
+            TestEnvironment.Answer(DialogResult.OK, () =>
             {
                 new Thread(() => layout(form)) { IsBackground = true }.Start();
                 for (int i = 0; i < 200 && !form.IsDisposed; i++)

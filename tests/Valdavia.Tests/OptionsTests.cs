@@ -43,7 +43,7 @@ namespace Valdavia.Tests
                     form.Show();
                     Find<CheckBox>(form.ucOptCorpusLib1, "CheckBox" + library).Checked = true;
                     Find<ComboBox>(form.ucOptCorpusLib1, "cbxPrimaryCorpusLibs").SelectedValue = library;
-                    WordTestHelper.Answer(DialogResult.OK, form.SaveOption);
+                    TestEnvironment.Answer(DialogResult.OK, form.SaveOption);
                 }
 
                 string used = Path.Combine(ConfigEnvironment.WorkPath, "Temp", "userCloudCorpusLib", ConfigFactory.SysConfig.SysInfo.LocalCorpusLibrary + ".txt");
@@ -72,10 +72,10 @@ namespace Valdavia.Tests
             {
                 login.Show();
                 Button signIn = Find<Button>(login, "btnLogin");
-                Assert.Contains(WordTestHelper.Answer(DialogResult.OK, signIn.PerformClick), text => text.Contains("请输入账号和密码"));
+                Assert.Contains(TestEnvironment.Answer(DialogResult.OK, signIn.PerformClick), text => text.Contains("请输入账号和密码"));
                 Find<TextBox>(login, "txtAccount").Text = "demo";
                 Find<TextBox>(login, "txtPassword").Text = "wrong";
-                Assert.Contains(WordTestHelper.Answer(DialogResult.OK, signIn.PerformClick), text => text.Contains("账号或密码错误"));
+                Assert.Contains(TestEnvironment.Answer(DialogResult.OK, signIn.PerformClick), text => text.Contains("账号或密码错误"));
                 Assert.Equal(DialogResult.None, login.DialogResult);
             }
         }
@@ -89,7 +89,7 @@ namespace Valdavia.Tests
             {
                 create.Show();
                 Find<TextBox>(create, "txtLibName").Text = name;
-                Assert.Contains(WordTestHelper.Answer(DialogResult.OK, Find<Button>(create, "qqButton1").PerformClick), text => text.Contains("语料库重复"));
+                Assert.Contains(TestEnvironment.Answer(DialogResult.OK, Find<Button>(create, "qqButton1").PerformClick), text => text.Contains("语料库重复"));
             }
             Assert.Single(PtTermManager.GetSentenceTypeData().Libraries, l => l.LibraryName == name);
         }

@@ -54,7 +54,7 @@ namespace Valdavia.Tests
                 Assert.Equal("0", label("lblLvevl3Sentence"));
                 Assert.Equal("1", label("lblLvevl4Sentence"));
 
-                WordTestHelper.Answer(DialogResult.OK, () =>
+                TestEnvironment.Answer(DialogResult.OK, () =>
                 {
                     form.Translate();
                     Pump(() => form.IsDisposed);

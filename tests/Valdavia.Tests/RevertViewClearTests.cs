@@ -58,9 +58,9 @@ namespace Valdavia.Tests
         {
             RibbonControl clear = new RibbonControl("btnClearSrc", null);
             string before = doc.Content.Text;
-            WordTestHelper.Answer(DialogResult.Cancel, () => addin.OnAction(clear));
+            TestEnvironment.Answer(DialogResult.Cancel, () => addin.OnAction(clear));
             Assert.Equal(before, doc.Content.Text);
-            WordTestHelper.Answer(DialogResult.OK, () => addin.OnAction(clear));
+            TestEnvironment.Answer(DialogResult.OK, () => addin.OnAction(clear));
             Assert.Equal("Fine weather today. We meet tomorrow.\r", doc.Content.Text);
         }
     }

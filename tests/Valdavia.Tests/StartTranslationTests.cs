@@ -47,7 +47,7 @@ namespace Valdavia.Tests
         public void StartWritesTheOptionsIntoTheDocumentAndStopReleasesIt()
         {
             Word.Document doc = Connected("今天天气很好。");
-            WordTestHelper.Answer(DialogResult.OK, () => Toggle(addin, "btnStartTran"), "FrmSetOption");
+            TestEnvironment.Answer(DialogResult.OK, () => Toggle(addin, "btnStartTran"), "FrmSetOption");
 
             RibbonControl start = new RibbonControl("btnStartTran", null);
             Assert.True(addin.GetPressed(start));
@@ -71,11 +71,11 @@ namespace Valdavia.Tests
         public void ASecondDocumentIsNotStartedWhileOneIsTranslating()
         {
             Connected("今天天气很好。");
-            WordTestHelper.Answer(DialogResult.OK, () => Toggle(addin, "btnStartTran"), "FrmSetOption");
+            TestEnvironment.Answer(DialogResult.OK, () => Toggle(addin, "btnStartTran"), "FrmSetOption");
             Word.Document second = WordTestHelper.Open("我们明天开会。", app);
             try
             {
-                var notices = WordTestHelper.Answer(DialogResult.OK, () => Toggle(addin, "btnStartTran"));
+                var notices = TestEnvironment.Answer(DialogResult.OK, () => Toggle(addin, "btnStartTran"));
                 Assert.True(notices.Any(n => n.Contains("已经启动一个iCAT")), string.Join("|", notices));
                 Assert.False(Current.IsTranslating);
                 Assert.Same(second, Current.Doc);

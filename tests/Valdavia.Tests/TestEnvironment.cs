@@ -1,20 +1,26 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using Valdavia.Stubs.Services;
 
 namespace Valdavia.Tests
 {
     /// <summary>
-    /// What the tests share: the desktop client's data folder in a fresh temporary folder, and the
+    /// What the tests share: the desktop client's data folder in a fresh temporary folder, the
     /// services stand-in on a free loopback port, reached as the process's proxy (as http_proxy
-    /// does for the add-in) and through the add-in's settings.
+    /// does for the add-in) and through the add-in's settings, and answers to the dialogs the code opens.
     /// </summary>
     public static class TestEnvironment
     {
         public static readonly string Home;
         public static readonly ServicesServer Services;
+
+        /// <summary>The window that shows the documents, as the hosts' does (the add-in's dialogs are its children).</summary>
+        public static readonly Form HostWindow = new Form();
 
         static TestEnvironment()
         {
@@ -44,6 +50,33 @@ namespace Valdavia.Tests
         {
             string path = Path.Combine(Home, "records", file);
             return File.Exists(path) ? File.ReadAllLines(path) : new string[0];
+        }
+
+        /// <summary>
+        /// Runs the action; each modal dialog it opens whose form type is named (any message box
+        /// when none is named) is closed with the given answer. Returns the texts of the closed ones.
+        /// </summary>
+        public static List<string> Answer(DialogResult result, Action action, params string[] formTypes)
+        {
+            List<string> closed = new List<string>();
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        string type = form.GetType().Name;
+                        if (!form.Modal || !(formTypes.Length == 0 ? type.Contains("MessageBox") || type == "Form" : formTypes.Contains(type))) continue;
+                        var message = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                        closed.Add((message != null ? message.GetValue(form) + " " : "") + string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text)) + " " + form.Text);
+                        form.DialogResult = result;
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return closed;
         }
     }
 }

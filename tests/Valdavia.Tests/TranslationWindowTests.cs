@@ -121,7 +121,7 @@ namespace Valdavia.Tests
 
             pic = Select(doc.Content.Text.IndexOf("我们明天") + 1, text => text.Length > 0);
             pic.KeyShort = KeyboardShortcuts.EnterKey;
-            WordTestHelper.Answer(DialogResult.OK, () => PressEnter(pic, Keys.Enter));
+            TestEnvironment.Answer(DialogResult.OK, () => PressEnter(pic, Keys.Enter));
             Assert.Equal(4, doc.Bookmarks.Count);
         }
 
@@ -130,12 +130,12 @@ namespace Valdavia.Tests
         {
             PicWordForm pic = Select(2, text => text == "Fine weather today.");
             System.Reflection.MethodInfo share = typeof(PicWordForm).GetMethod("iCatButton4_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            Assert.Contains(WordTestHelper.Answer(DialogResult.OK, () => share.Invoke(pic, new object[] { null, EventArgs.Empty }), "FrmShowTrans"), text => text.Contains("Show翻译成功"));
+            Assert.Contains(TestEnvironment.Answer(DialogResult.OK, () => share.Invoke(pic, new object[] { null, EventArgs.Empty }), "FrmShowTrans"), text => text.Contains("Show翻译成功"));
             Assert.Contains(TestEnvironment.Records("share.txt"), l => l.Contains("uid=10001") && l.Contains("今天天气很好。 __ICAT__BR__Fine weather today."));
 
             PtTermManager.ClosePt();
             pic.rtbResult.Text = "The weather is fine today.";
-            Assert.Contains(WordTestHelper.Answer(DialogResult.OK, () => share.Invoke(pic, new object[] { null, EventArgs.Empty })), text => text.Contains("不合法的Token"));
+            Assert.Contains(TestEnvironment.Answer(DialogResult.OK, () => share.Invoke(pic, new object[] { null, EventArgs.Empty })), text => text.Contains("不合法的Token"));
         }
     }
 }

@@ -13,12 +13,9 @@ using Word = Microsoft.Office.Interop.Word;
 
 namespace Valdavia.Tests
 {
-    /// <summary>Documents in the Word stand-in, and answers to the dialogs the code opens.</summary>
+    /// <summary>Documents in the Word stand-in, and the add-in started on them.</summary>
     internal static class WordTestHelper
     {
-        /// <summary>The window that shows the documents, as WordHost's does (the add-in's dialogs are its children).</summary>
-        public static readonly Form HostWindow = new Form();
-
         /// <summary>Opens text (one paragraph a line) as a document, Chinese to English.</summary>
         public static Word.Document Open(string text, Word.Application app = null)
         {
@@ -28,7 +25,7 @@ namespace Valdavia.Tests
             Word.Document doc = (app ?? new Word.Application()).Documents.Open(ref file, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing,
                 ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing);
             doc.ActiveWindow.View.ShowHiddenText = true;
-            doc.ActiveWindow.Hwnd = HostWindow.Handle.ToInt32();
+            doc.ActiveWindow.Hwnd = TestEnvironment.HostWindow.Handle.ToInt32();
             if (ConfigFactory.DocumentConfig == null) ConfigFactory.DocumentConfig = new DocumentConfigBase();
             ConfigFactory.DocumentConfig.SrcLanID = 2052;
             ConfigFactory.DocumentConfig.TarLanID = 1033;
@@ -41,7 +38,7 @@ namespace Valdavia.Tests
             Array custom = new object[0];
             addin.OnConnection(app, ext_ConnectMode.ext_cm_Startup, null, ref custom);
             addin.CTPFactoryAvailable(new CTPFactory { ControlFactory = id => new SideBar() });
-            Answer(DialogResult.OK, () => addin.OnToggle(new RibbonControl("btnStartTran", null), true), "FrmSetOption");
+            TestEnvironment.Answer(DialogResult.OK, () => addin.OnToggle(new RibbonControl("btnStartTran", null), true), "FrmSetOption");
         }
 
         /// <summary>Opens 今天天气很好。我们明天开会。, starts translating it and translates both sentences under bookmark pairs (the second first, so the first's offsets hold).</summary>
@@ -53,33 +50,6 @@ namespace Valdavia.Tests
             WordManager.AddTCloudRangeAndBookmarks(doc.Range(ref spans[0], ref spans[1]), "We meet tomorrow.");
             WordManager.AddTCloudRangeAndBookmarks(doc.Range(ref spans[2], ref spans[3]), "Fine weather today.");
             return doc;
-        }
-
-        /// <summary>
-        /// Runs the action; each modal dialog it opens whose form type is named (any message box
-        /// when none is named) is closed with the given answer. Returns the texts of the closed ones.
-        /// </summary>
-        public static List<string> Answer(DialogResult result, Action action, params string[] formTypes)
-        {
-            List<string> closed = new List<string>();
-            using (Timer timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        string type = form.GetType().Name;
-                        if (!form.Modal || !(formTypes.Length == 0 ? type.Contains("MessageBox") || type == "Form" : formTypes.Contains(type))) continue;
-                        var message = form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-                        closed.Add((message != null ? message.GetValue(form) + " " : "") + string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text)) + " " + form.Text);
-                        form.DialogResult = result;
-                        form.Close();
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return closed;
         }
     }
 }
