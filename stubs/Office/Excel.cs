@@ -189,6 +189,13 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>Grows on every change of a cell, a sheet or the selection: the host redraws when it moves.</summary>
         public int ChangeCount { get; internal set; }
 
+        /// <summary>A cell or a sheet changed: the workbook has changes to save.</summary>
+        internal void Changed()
+        {
+            ChangeCount++;
+            Saved = false;
+        }
+
         public Worksheet ActiveSheet
         {
             get { return activeSheet ?? (sheets.Count > 0 ? sheets.Items[0] : null); }
@@ -281,6 +288,7 @@ namespace Microsoft.Office.Interop.Excel
                 : Math.Max(0, Items.IndexOf(workbook.ActiveSheet));
             Items.Insert(at, ws);
             workbook.ActiveSheet = ws;
+            workbook.Changed();
         }
     }
 
@@ -304,8 +312,8 @@ namespace Microsoft.Office.Interop.Excel
         public Application Application { get { return workbook.Application; } }
         public Workbook Parent { get { return workbook; } }
         public int Index { get { return workbook.Worksheets.Items.IndexOf(this) + 1; } }
-        public string Name { get { return name; } set { name = value; workbook.ChangeCount++; } }
-        public XlSheetVisibility Visible { get { return visible; } set { visible = value; workbook.ChangeCount++; } }
+        public string Name { get { return name; } set { name = value; workbook.Changed(); } }
+        public XlSheetVisibility Visible { get { return visible; } set { visible = value; workbook.Changed(); } }
 
         /// <summary>Every cell of the sheet.</summary>
         public Range Cells { get { return new Range(this, 1, 1, MaxRow, MaxColumn); } }
@@ -370,7 +378,7 @@ namespace Microsoft.Office.Interop.Excel
         {
             workbook.Worksheets.Items.Remove(this);
             if (workbook.ActiveSheet == this) workbook.ActiveSheet = null;
-            workbook.ChangeCount++;
+            workbook.Changed();
         }
 
         public void Activate()
@@ -405,8 +413,7 @@ namespace Microsoft.Office.Interop.Excel
                 if (value == null || value as string == "") Values.Remove(Key(row, column));
                 else Values[Key(row, column)] = value;
             }
-            workbook.ChangeCount++;
-            workbook.Saved = false;
+            workbook.Changed();
         }
 
         private static long Key(int row, int column)

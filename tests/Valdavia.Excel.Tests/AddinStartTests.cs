@@ -1,24 +1,41 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Extensibility;
 using Microsoft.Office.Core;
 using Microsoft.Office.Interop.Excel;
+using Valdavia.Common.Service;
 using Valdavia.Tests;
 using Valdavia.VstoAddin.Vsto;
 using Xunit;
 
 namespace Valdavia.Excel.Tests
 {
-    /// <summary>The Excel add-in's start class, connected as Excel connects it.</summary>
+    /// <summary>The Excel add-in's start class, connected as Excel connects it, and start and stop translation (btnStartTran) through its ribbon callback.</summary>
     public class AddinStartTests
     {
-        [Fact]
-        public void StartClassGivesTheRibbonAndItsCallbacksStartTranslationWithThePane()
+        private readonly Connect addin = new Connect();
+        private readonly RibbonControl start = new RibbonControl("btnStartTran", null);
+
+        public AddinStartTests()
         {
             TestEnvironment.Init();
+        }
+
+        private static AddinDocument Current
+        {
+            get { return ((AddinDocumentContainer)ConfigFactory.Container).CurrentAddinDocument; }
+        }
+
+        [Fact]
+        public void StartClassGivesTheRibbonWhoseStartMakesTheDataSheetsAndThePaneAndReports()
+        {
             Workbook wb = ExcelTestHelper.NewWorkbook("今天天气很好。");
-            Connect addin = new Connect();
             List<string> panes = new List<string>();
             ExcelTestHelper.StartTranslating(addin, wb, panes);
-            RibbonControl start = new RibbonControl("btnStartTran", null);
             try
             {
                 string xml = addin.GetCustomUI("Microsoft.Excel.Workbook");
@@ -29,12 +46,63 @@ namespace Valdavia.Excel.Tests
                 Assert.Equal(new[] { "iCAT.Excel.TaskPaneUI" }, panes);
                 Assert.True(addin.GetPressed(new RibbonControl("sbSideBar", null)));
                 Assert.Equal("Sheet1_TRDATA", ((Worksheet)wb.Worksheets[2]).Name);
+                Assert.Contains(wb.FullName, File.ReadAllText(ConfigEnvironment.WorkPath + "history.txt"));
             }
             finally
             {
                 addin.OnToggle(start, false);
             }
             Assert.False(addin.GetPressed(start));
+            Assert.False(addin.GetEnabled(new RibbonControl("btnBeginTran", null)));
+            Assert.False(Current.IsTranslating);
+            Func<string[]> reports = () => TestEnvironment.Records("statistics.txt").Where(l => l.Contains(wb.FullName)).ToArray();
+            for (int i = 0; i < 150 && reports().Length < 2; i++) Thread.Sleep(100); // the reports go out on background threads (HttpWeb's timeout: 15 s)
+            Assert.Contains(reports(), l => l.Contains("type=icat_Start"));
+            Assert.Contains(reports(), l => l.Contains("type=icat_Close"));
+        }
+
+        [Fact]
+        public void ASecondWorkbookIsNotStartedWhileOneIsTranslating()
+        {
+            Workbook wb = ExcelTestHelper.NewWorkbook("今天天气很好。");
+            ExcelTestHelper.StartTranslating(addin, wb);
+            try
+            {
+                Workbook second = wb.Application.Workbooks.Add();
+                var notices = TestEnvironment.Answer(DialogResult.OK, () => addin.OnToggle(start, true));
+                Assert.Contains(notices, n => n.Contains("已经启动一个iCAT"));
+                Assert.False(Current.IsTranslating);
+                Assert.Equal(1, second.Worksheets.Count);
+                wb.Activate();
+            }
+            finally
+            {
+                addin.OnToggle(start, false);
+            }
+        }
+
+        [Fact]
+        public void SavingWritesTheOptionsIntoTheWorkbookAndOpeningItReadsThemBack()
+        {
+            Workbook wb = ExcelTestHelper.NewWorkbook("今天天气很好。");
+            ExcelTestHelper.StartTranslating(addin, wb);
+            try
+            {
+                Current.DocConfig.HangYeID = 7;
+                Current.DocConfig.XMID = "项目七";
+                wb.Save();
+            }
+            finally
+            {
+                addin.OnToggle(start, false);
+            }
+            wb.Close(false);
+
+            Workbook reopened = wb.Application.Workbooks.Open(wb.FullName);
+            Assert.Equal(7, Current.DocConfig.HangYeID);
+            Assert.Equal("项目七", Current.DocConfig.XMID);
+            Assert.Equal(XlSheetVisibility.xlSheetHidden, ((Worksheet)reopened.Worksheets["Sheet1_TRDATA"]).Visible);
+            reopened.Close(false);
         }
     }
 }
