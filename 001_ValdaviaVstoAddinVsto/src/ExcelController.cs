@@ -129,7 +129,6 @@ namespace Valdavia.VstoAddin.Vsto
             TransRecordExt info = CurrentCellInfo;
             info.Clauses[info.IsTranslating - 1].ClauseTarget = record.TargetText.Trim();
             info.Time = DateTime.Now;
-            info.TargetText = ExcelManager.GetCellContentByMode(WriteCellMode.PureTarget, info);
             ExcelManager.WriteData(info, Doc);
             ExcelManager.WriteCellText(CurrentCell, ExcelManager.GetCellContentByMode((WriteCellMode)ConfigFactory.SysConfig.ExcelOption.TranslationPlacement, info));
             currentTransRecord.TargetText = record.TargetText;

@@ -116,13 +116,18 @@ namespace Valdavia.VstoAddin.Service
             };
         }
 
-        /// <summary>The cell's record with one clause per translated sentence; the target joins the clauses' targets.</summary>
+        /// <summary>
+        /// The cell's record with one clause per translated sentence. A sentence left without a
+        /// record of its source (no exact match) keeps its own.
+        /// </summary>
         public static TransRecordExt GetCellInfo(TransRecordExt cellInfo, List<ITransRecord> records)
         {
+            List<string> sentences = records.Count == 1 ? new List<string> { cellInfo.SourceText } : SentenceManager.SplitSentence(cellInfo.SourceText);
             List<Clause> clauses = new List<Clause>();
             for (int i = 0; i < records.Count; i++)
             {
-                clauses.Add(new Clause(records[i].SourceText, records[i].TargetText ?? "", i + 1));
+                string source = string.IsNullOrEmpty(records[i].SourceText) && i < sentences.Count ? sentences[i] : records[i].SourceText;
+                clauses.Add(new Clause(source, records[i].TargetText ?? "", i + 1));
             }
             TransRecordExt record = new TransRecordExt
             {
@@ -133,7 +138,6 @@ namespace Valdavia.VstoAddin.Service
                 IsTranslating = cellInfo.IsTranslating,
                 Time = DateTime.Now
             };
-            record.TargetText = ExportManager.GetExportedCellContentByMode(WriteCellMode.PureTarget, record);
             return record;
         }
 
@@ -142,16 +146,28 @@ namespace Valdavia.VstoAddin.Service
             return JsonConvert.SerializeObject(cellInfo);
         }
 
-        /// <summary>Stores the record in its data-sheet cell.</summary>
+        /// <summary>Stores the record in its data-sheet cell, its target the clauses' targets joined.</summary>
         public static void WriteData(TransRecordExt cellInfo, Workbook workbook)
         {
+            if (cellInfo.Clauses != null) cellInfo.TargetText = ExportManager.GetExportedCellContentByMode(WriteCellMode.PureTarget, cellInfo);
             Worksheet data = GetDataSheet(workbook, cellInfo.SheetID);
             if (data != null) WriteCellText(data.get_Range(cellInfo.CellAddr, Type.Missing), GetJson(cellInfo));
         }
 
-        /// <summary>The cell's text by placement: the translation alone, or the source and the translation.</summary>
+        /// <summary>
+        /// The cell's text by placement: the translation alone (a sentence not yet translated keeps
+        /// its source), or the source and the translation.
+        /// </summary>
         public static string GetCellContentByMode(WriteCellMode mode, TransRecordExt cellInfo)
         {
+            if (mode == WriteCellMode.PureTarget && cellInfo.Clauses != null)
+            {
+                cellInfo = new TransRecordExt
+                {
+                    SourceText = cellInfo.SourceText,
+                    Clauses = cellInfo.Clauses.ConvertAll(c => new Clause(c.ClauseSource, string.IsNullOrEmpty(c.ClauseTarget) ? c.ClauseSource : c.ClauseTarget, c.ClauseNo))
+                };
+            }
             return ExportManager.GetExportedCellContentByMode(mode, cellInfo);
         }
 
