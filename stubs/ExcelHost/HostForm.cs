@@ -15,7 +15,7 @@ namespace Valdavia.Stubs.ExcelHost
     public class HostForm : AddinHostForm
     {
         private readonly Excel.Application app;
-        private readonly DataGridView grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersWidth = 50, Font = new Font(FontFamily.GenericSansSerif, 10) };
+        private readonly DataGridView grid = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersWidth = 50, Font = new Font(FontFamily.GenericSansSerif, 10), AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCells };
         private readonly ToolStrip tabs = new ToolStrip { Dock = DockStyle.Bottom, GripStyle = ToolStripGripStyle.Hidden };
         private Excel.Workbook shown;
         private Excel.Worksheet shownSheet;
@@ -46,6 +46,7 @@ namespace Valdavia.Stubs.ExcelHost
                 foreach (Excel.Workbook wb in app.Workbooks) windows.DropDownItems.Add(wb.Name, null, (o, a) => wb.Activate());
             };
             Menu.Items.Add(windows);
+            grid.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
             grid.SelectionChanged += (s, e) => UserSelect();
             grid.CellEndEdit += (s, e) => UserEdit(e.RowIndex, e.ColumnIndex);
 
@@ -75,7 +76,7 @@ namespace Valdavia.Stubs.ExcelHost
             {
                 if (ws.Visible != Excel.XlSheetVisibility.xlSheetVisible) continue;
                 Excel.Worksheet sheet = ws;
-                tabs.Items.Add(new ToolStripButton(ws.Name, null, (s, e) => { sheet.Activate(); app.UserSelect(Cell(1, 1)); }) { Checked = ws == shownSheet });
+                tabs.Items.Add(new ToolStripButton(ws.Name, null, (s, e) => app.UserSelect((Excel.Range)sheet.Cells[1, 1])) { Checked = ws == shownSheet });
             }
             Excel.Range used = shownSheet.UsedRange;
             grid.ColumnCount = Math.Max(8, used.Column + used.Columns.Count + 1);
@@ -96,6 +97,10 @@ namespace Valdavia.Stubs.ExcelHost
             if (selection != null && selection.Worksheet == shownSheet && selection.Row <= grid.RowCount && selection.Column <= grid.ColumnCount)
             {
                 grid.CurrentCell = grid[selection.Column - 1, selection.Row - 1];
+                foreach (Excel.Range cell in selection)
+                {
+                    if (cell.Row <= grid.RowCount && cell.Column <= grid.ColumnCount) grid[cell.Column - 1, cell.Row - 1].Selected = true;
+                }
             }
             updating = false;
         }

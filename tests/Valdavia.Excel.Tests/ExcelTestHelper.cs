@@ -39,14 +39,15 @@ namespace Valdavia.Excel.Tests
             addin.OnToggle(new RibbonControl("btnStartTran", null), true);
         }
 
-        /// <summary>Signs in to the client stand-in; a new corpus library holding the pair is the document's, Chinese to English.</summary>
-        public static DocumentConfig CorpusWith(string source, string target)
+        /// <summary>Signs in to the client stand-in; a new corpus library holding the pairs (source, target, ...) is the document's, Chinese to English.</summary>
+        public static DocumentConfig CorpusWith(params string[] pairs)
         {
+            string source = pairs[0];
             PtTermManager.InitPtService();
             PtTermManager.StartService();
             Assert.NotEqual("", PtTermManager.LoginPt("demo", "demo123"));
             int lib = PtTermManager.CreateCorpusLib("表格语料" + Guid.NewGuid().ToString("N").Substring(0, 6), 2052, 1033);
-            Assert.True(PtTermManager.AddSentenceData(lib, source, target) >= 1);
+            for (int i = 0; i < pairs.Length; i += 2) Assert.True(PtTermManager.AddSentenceData(lib, pairs[i], pairs[i + 1]) >= 1);
             PtTermManager.NeedUpdateMatchID(2052, 1033, new List<int> { lib });
             PtTermManager.GetMatchID(2052, 1033);
             DocumentConfig config = new DocumentConfig { SrcLanID = 2052, TarLanID = 1033 };
