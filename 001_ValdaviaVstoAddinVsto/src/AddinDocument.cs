@@ -199,11 +199,11 @@ namespace Valdavia.VstoAddin.Vsto
                 docConfig.TarLanID = SystemConfigManager.Instance.SystemConfig.SysInfo.TarLanID;
             }
             // A null workbook yields a config holding only the system defaults and no document
-            // name.
+            // name. The name is the workbook's full path: the export refuses to write over it.
             if (doc != null)
             {
                 Valdavia.VstoAddin.Service.DocConfigHelper.ReadOptionFromDoc(doc, ref docConfig);
-                docConfig.CurDocName = doc.Name;
+                docConfig.CurDocName = doc.FullName;
             }
             return docConfig;
         }

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Valdavia.Excel.Tests
 {
-    /// <summary>009 as the Excel add-in calls it, on workbooks of the Excel stand-in: automatic translation of a sheet from the corpus, export, path checks.</summary>
+    /// <summary>009 as the Excel add-in calls it, on workbooks of the Excel stand-in: automatic translation of a sheet from the corpus, the export's path checks.</summary>
     public class ExcelServiceTests
     {
         public ExcelServiceTests()
@@ -21,13 +21,7 @@ namespace Valdavia.Excel.Tests
             LanguageTypeTurner.InitLanguageTypeList();
         }
 
-        private static void AutoTranslate(Worksheet ws, DocumentConfig config)
-        {
-            var blocks = AutoTransManager.GetDivisionBlocks((Range)ws.Cells[1, 1], ws, AutoTransWay.UsedRange);
-            Assert.True(AutoTransManager.AutoTrans(blocks, config, ws.Parent, new BackgroundWorker { WorkerReportsProgress = true }, new DoWorkEventArgs(null)));
-        }
-
-        private static object Cell(Workbook wb, string sheet, string address)
+        internal static object Cell(Workbook wb, string sheet, string address)
         {
             return ((Worksheet)wb.Worksheets[sheet]).get_Range(address).Value2;
         }
@@ -43,7 +37,7 @@ namespace Valdavia.Excel.Tests
             try
             {
                 ConfigFactory.SysConfig.ExcelOption.TranslationPlacement = (int)WriteCellMode.Bilingual;
-                AutoTranslate(ws, config);
+                ExcelTestHelper.AutoTranslate(ws, config);
                 Assert.Equal("今天天气很好。\nFine weather today.", Cell(wb, "Sheet1", "A1"));
                 Assert.Equal("这是一个全新的句子。", Cell(wb, "Sheet1", "A2"));
                 Assert.Equal(42.0, Cell(wb, "Sheet1", "A3"));
@@ -54,32 +48,13 @@ namespace Valdavia.Excel.Tests
 
                 // translated already: the record's translation is written again by the new placement
                 ConfigFactory.SysConfig.ExcelOption.TranslationPlacement = (int)WriteCellMode.PureTarget;
-                AutoTranslate(ws, config);
+                ExcelTestHelper.AutoTranslate(ws, config);
                 Assert.Equal("Fine weather today.", Cell(wb, "Sheet1", "A1"));
                 Assert.Equal("这是一个全新的句子。", Cell(wb, "Sheet1", "A2"));
             }
             finally
             {
                 ConfigFactory.SysConfig.ExcelOption.TranslationPlacement = placement;
-            }
-        }
-
-        [Fact]
-        public void ExportWritesTheTranslationsIntoACopyInEitherMode()
-        {
-            DocumentConfig config = ExcelTestHelper.CorpusWith("我们明天在北京开会。", "We will meet in Beijing tomorrow.");
-            Workbook wb = ExcelTestHelper.NewWorkbook("我们明天在北京开会。", "这是一个全新的句子。");
-            ExcelManager.CopySheetsAsData(wb);
-            AutoTranslate((Worksheet)wb.Worksheets[1], config);
-            foreach (WriteCellMode mode in new[] { WriteCellMode.PureTarget, WriteCellMode.Bilingual })
-            {
-                string path = Path.Combine(TestEnvironment.Home, mode + ".xlsx");
-                List<string> failed;
-                Assert.True(ExportManager.RunExport(new BackgroundWorker { WorkerReportsProgress = true }, new DoWorkEventArgs(null), config, path, mode, wb, out failed));
-                Assert.Empty(failed);
-                Workbook copy = new Application().Workbooks.Open(path);
-                Assert.Equal(mode == WriteCellMode.Bilingual ? "我们明天在北京开会。\nWe will meet in Beijing tomorrow." : "We will meet in Beijing tomorrow.", Cell(copy, "Sheet1", "A1"));
-                Assert.Equal("这是一个全新的句子。", Cell(copy, "Sheet1", "A2"));
             }
         }
 

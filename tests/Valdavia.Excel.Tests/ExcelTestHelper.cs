@@ -57,5 +57,12 @@ namespace Valdavia.Excel.Tests
             for (int i = 0; i < 50 && ModuleDataManager.Instance.GetLocalMatchSentTrans(source, config, 70).Count == 0; i++) System.Threading.Thread.Sleep(100);
             return config;
         }
+
+        /// <summary>Translates the sheet's used cells from the corpus, as the automatic translation does.</summary>
+        public static void AutoTranslate(Worksheet ws, DocumentConfig config)
+        {
+            var blocks = AutoTransManager.GetDivisionBlocks((Range)ws.Cells[1, 1], ws, AutoTransWay.UsedRange);
+            Assert.True(AutoTransManager.AutoTrans(blocks, config, ws.Parent, new System.ComponentModel.BackgroundWorker { WorkerReportsProgress = true }, new System.ComponentModel.DoWorkEventArgs(null)));
+        }
     }
 }
