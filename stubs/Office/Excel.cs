@@ -120,11 +120,6 @@ namespace Microsoft.Office.Interop.Excel
 
         public int Count { get { return Items.Count; } }
 
-        public Workbook this[object Index]
-        {
-            get { return Index is int ? Items[(int)Index - 1] : Items.Find(w => w.Name == Convert.ToString(Index) || w.FullName == Convert.ToString(Index)); }
-        }
-
         public IEnumerator GetEnumerator() { return Items.ToList().GetEnumerator(); }
 
         /// <summary>A new workbook of one empty sheet (saved to the current folder as BookN.xlsx).</summary>
@@ -180,10 +175,8 @@ namespace Microsoft.Office.Interop.Excel
         public Application Application { get { return app; } }
         public string FullName { get; private set; }
         public string Name { get { return System.IO.Path.GetFileName(FullName); } }
-        public string Path { get { return System.IO.Path.GetDirectoryName(FullName) ?? ""; } }
         public bool Saved { get; set; }
         public Sheets Worksheets { get { return sheets; } }
-        public Sheets Sheets { get { return sheets; } }
         public object CustomDocumentProperties { get { return properties; } }
 
         /// <summary>Grows on every change of a cell, a sheet or the selection: the host redraws when it moves.</summary>
@@ -311,7 +304,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public Application Application { get { return workbook.Application; } }
         public Workbook Parent { get { return workbook; } }
-        public int Index { get { return workbook.Worksheets.Items.IndexOf(this) + 1; } }
+        internal int Index { get { return workbook.Worksheets.Items.IndexOf(this) + 1; } }
         public string Name { get { return name; } set { name = value; workbook.Changed(); } }
         public XlSheetVisibility Visible { get { return visible; } set { visible = value; workbook.Changed(); } }
 
@@ -374,21 +367,9 @@ namespace Microsoft.Office.Interop.Excel
             workbook.Worksheets.Insert(copy, Before, After ?? (Before == null ? this : null));
         }
 
-        public void Delete()
-        {
-            workbook.Worksheets.Items.Remove(this);
-            if (workbook.ActiveSheet == this) workbook.ActiveSheet = null;
-            workbook.Changed();
-        }
-
         public void Activate()
         {
             workbook.ActiveSheet = this;
-        }
-
-        public void Select()
-        {
-            Activate();
         }
 
         internal object GetValue(int row, int column)

@@ -24,7 +24,6 @@ namespace Microsoft.Office.Interop.Excel
         }
 
         public Worksheet Worksheet { get { return sheet; } }
-        public Application Application { get { return sheet.Application; } }
         public int Row { get { return row1; } }
         public int Column { get { return column1; } }
         public Range Cells { get { return new Range(sheet, row1, column1, row2, column2); } }
@@ -97,11 +96,6 @@ namespace Microsoft.Office.Interop.Excel
         public void Select()
         {
             sheet.Application.SelectRange(this);
-        }
-
-        public void Activate()
-        {
-            Select();
         }
 
         public IEnumerator GetEnumerator()

@@ -55,10 +55,9 @@ namespace Valdavia.Excel.Tests
             Assert.False(addin.GetPressed(start));
             Assert.False(addin.GetEnabled(new RibbonControl("btnBeginTran", null)));
             Assert.False(Current.IsTranslating);
-            Func<string[]> reports = () => TestEnvironment.Records("statistics.txt").Where(l => l.Contains(wb.FullName)).ToArray();
-            for (int i = 0; i < 150 && reports().Length < 2; i++) Thread.Sleep(100); // the reports go out on background threads (HttpWeb's timeout: 15 s)
-            Assert.Contains(reports(), l => l.Contains("type=icat_Start"));
-            Assert.Contains(reports(), l => l.Contains("type=icat_Close"));
+            string[] reports = TestEnvironment.StartAndCloseReports(wb.FullName);
+            Assert.Contains(reports, l => l.Contains("type=icat_Start"));
+            Assert.Contains(reports, l => l.Contains("type=icat_Close"));
         }
 
         [Fact]

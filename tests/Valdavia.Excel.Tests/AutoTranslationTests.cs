@@ -32,8 +32,7 @@ namespace Valdavia.Excel.Tests
         public void Dispose()
         {
             ConfigFactory.SysConfig.ExcelOption.TranslationPlacement = placement;
-            addin.OnToggle(new RibbonControl("btnStartTran", null), false);
-            foreach (PicWordForm pic in System.Windows.Forms.Application.OpenForms.OfType<PicWordForm>().ToList()) pic.Dispose();
+            ExcelTestHelper.StopTranslating(addin);
         }
 
         /// <summary>A translating workbook of the cells (by rows of two), its corpus holding the pairs.</summary>

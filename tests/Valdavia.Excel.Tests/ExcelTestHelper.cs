@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Microsoft.Office.Interop.Excel;
 using Valdavia.Common.Data;
 using Valdavia.Common.Service;
@@ -37,6 +38,13 @@ namespace Valdavia.Excel.Tests
             addin.OnConnection(wb.Application, ext_ConnectMode.ext_cm_Startup, null, ref custom);
             addin.CTPFactoryAvailable(new CTPFactory { ControlFactory = id => { if (paneIds != null) paneIds.Add(id); return new ExcelSideBar(); } });
             addin.OnToggle(new RibbonControl("btnStartTran", null), true);
+        }
+
+        /// <summary>Stops translating, as the second click on 开始翻译 does; the translation windows it left go.</summary>
+        public static void StopTranslating(Connect addin)
+        {
+            addin.OnToggle(new RibbonControl("btnStartTran", null), false);
+            foreach (PicWordForm pic in System.Windows.Forms.Application.OpenForms.OfType<PicWordForm>().ToList()) pic.Dispose();
         }
 
         /// <summary>Signs in to the client stand-in; a new corpus library holding the pairs (source, target, ...) is the document's, Chinese to English.</summary>

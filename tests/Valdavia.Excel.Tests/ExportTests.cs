@@ -65,7 +65,7 @@ namespace Valdavia.Excel.Tests
             }
             finally
             {
-                addin.OnToggle(new RibbonControl("btnStartTran", null), false);
+                ExcelTestHelper.StopTranslating(addin);
             }
         }
     }

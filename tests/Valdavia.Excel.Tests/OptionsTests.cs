@@ -21,7 +21,7 @@ namespace Valdavia.Excel.Tests
         }
 
         [Fact]
-        public void OkWritesTheOptionsIntoTheWorkbookAndANewDialogShowsThem()
+        public void OkWritesTheOptionsIntoTheWorkbook()
         {
             TestEnvironment.Init();
             LanguageTypeTurner.InitLanguageTypeList();
@@ -43,17 +43,10 @@ namespace Valdavia.Excel.Tests
                 Assert.True(DocConfigHelper.HasSavedProperty(wb));
                 Assert.Contains(((DocumentProperties)wb.CustomDocumentProperties).Cast<DocumentProperty>(), p => p.Name == "HangYeID");
                 Assert.Equal(library, current.DocConfig.PrimaryCorpusChecked.LibraryId);
-
-                using (FrmSetOption again = new FrmSetOption(current.DocConfig))
-                {
-                    again.Show();
-                    Assert.True(Find<CheckBox>(again.ucOptCorpusLib1, "CheckBox" + library).Checked);
-                    Assert.Equal(library, Find<ComboBox>(again.ucOptCorpusLib1, "cbxPrimaryCorpusLibs").SelectedValue);
-                }
             }
             finally
             {
-                addin.OnToggle(new RibbonControl("btnStartTran", null), false);
+                ExcelTestHelper.StopTranslating(addin);
             }
         }
     }

@@ -39,8 +39,7 @@ namespace Valdavia.Excel.Tests
 
         public void Dispose()
         {
-            addin.OnToggle(new RibbonControl("btnStartTran", null), false);
-            foreach (PicWordForm pic in System.Windows.Forms.Application.OpenForms.OfType<PicWordForm>().ToList()) pic.Dispose();
+            ExcelTestHelper.StopTranslating(addin);
         }
 
         private static AddinDocument Current

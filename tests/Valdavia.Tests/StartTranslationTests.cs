@@ -61,10 +61,9 @@ namespace Valdavia.Tests
             Assert.False(addin.GetPressed(start));
             Assert.False(Current.IsTranslating);
             Assert.Null(((AddinDocumentContainer)ConfigFactory.Container).TranslatingDocument);
-            Func<string[]> reports = () => TestEnvironment.Records("statistics.txt").Where(l => l.Contains(doc.FullName)).ToArray();
-            for (int i = 0; i < 150 && reports().Length < 2; i++) Thread.Sleep(100); // the reports go out on background threads (HttpWeb's timeout: 15 s)
-            Assert.Contains(reports(), l => l.Contains("type=icat_Start"));
-            Assert.Contains(reports(), l => l.Contains("type=icat_Close"));
+            string[] reports = TestEnvironment.StartAndCloseReports(doc.FullName);
+            Assert.Contains(reports, l => l.Contains("type=icat_Start"));
+            Assert.Contains(reports, l => l.Contains("type=icat_Close"));
         }
 
         [Fact]

@@ -53,6 +53,17 @@ namespace Valdavia.Tests
         }
 
         /// <summary>
+        /// The start and close reports recorded for the document, waited for: they go out on
+        /// background threads (HttpWeb's timeout: 15 s).
+        /// </summary>
+        public static string[] StartAndCloseReports(string document)
+        {
+            Func<string[]> reports = () => Records("statistics.txt").Where(l => l.Contains(document)).ToArray();
+            for (int i = 0; i < 150 && reports().Length < 2; i++) System.Threading.Thread.Sleep(100);
+            return reports();
+        }
+
+        /// <summary>
         /// Runs the action; each modal dialog it opens whose form type is named (any message box
         /// when none is named) is closed with the given answer. Returns the texts of the closed ones.
         /// </summary>
