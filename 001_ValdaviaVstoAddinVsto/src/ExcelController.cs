@@ -170,13 +170,14 @@ namespace Valdavia.VstoAddin.Vsto
             cell = CurrentCell;
             info = CurrentCellInfo;
             no = info.IsTranslating + step;
+            Excel.Range area = addinDoc.DocConfig.HowToWalkInCell == WalkInCell.EnterCell && selectedArea != null ? selectedArea : cell.Worksheet.UsedRange;
             while (true)
             {
                 for (; info != null && no >= 1 && no <= info.Clauses.Count; no += step)
                 {
                     if (!skipTranslated || string.IsNullOrEmpty(info.Clauses[no - 1].ClauseTarget)) return true;
                 }
-                cell = Walk(cell, step);
+                cell = Walk(cell, step, area);
                 if (cell == null) return false;
                 info = ReadCell(cell);
                 no = info == null ? 0 : step > 0 ? 1 : info.Clauses.Count;
@@ -185,12 +186,11 @@ namespace Valdavia.VstoAddin.Vsto
 
         /// <summary>
         /// The cell after (or before) the given one: down the column (BetweenCell), or along the row
-        /// and on to the next row, within the selected cells (EnterCell) or the sheet's used cells.
+        /// and on to the next row, within the area (the selected cells for EnterCell, else the
+        /// sheet's used cells).
         /// </summary>
-        private Excel.Range Walk(Excel.Range cell, int step)
+        private Excel.Range Walk(Excel.Range cell, int step, Excel.Range area)
         {
-            Excel.Worksheet ws = cell.Worksheet;
-            Excel.Range area = addinDoc.DocConfig.HowToWalkInCell == WalkInCell.EnterCell && selectedArea != null ? selectedArea : ws.UsedRange;
             int top = area.Row, left = area.Column, bottom = top + area.Rows.Count - 1, right = left + area.Columns.Count - 1;
             int row = cell.Row, column = cell.Column;
             if (addinDoc.DocConfig.HowToWalkInCell == WalkInCell.BetweenCell)
@@ -204,7 +204,7 @@ namespace Valdavia.VstoAddin.Vsto
                 if (column < left) { column = right; row--; }
             }
             if (row < top || row > bottom || column < left || column > right) return null;
-            return (Excel.Range)ws.Cells[row, column];
+            return (Excel.Range)cell.Worksheet.Cells[row, column];
         }
 
         /// <summary>

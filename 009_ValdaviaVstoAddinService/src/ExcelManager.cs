@@ -122,11 +122,17 @@ namespace Valdavia.VstoAddin.Service
         /// </summary>
         public static TransRecordExt GetCellInfo(TransRecordExt cellInfo, List<ITransRecord> records)
         {
-            List<string> sentences = records.Count == 1 ? new List<string> { cellInfo.SourceText } : SentenceManager.SplitSentence(cellInfo.SourceText);
+            List<string> sentences = null;
             List<Clause> clauses = new List<Clause>();
             for (int i = 0; i < records.Count; i++)
             {
-                string source = string.IsNullOrEmpty(records[i].SourceText) && i < sentences.Count ? sentences[i] : records[i].SourceText;
+                string source = records[i].SourceText;
+                if (string.IsNullOrEmpty(source))
+                {
+                    // the cell is split again only when a sentence needs its source back
+                    sentences = sentences ?? (records.Count == 1 ? new List<string> { cellInfo.SourceText } : SentenceManager.SplitSentence(cellInfo.SourceText));
+                    if (i < sentences.Count) source = sentences[i];
+                }
                 clauses.Add(new Clause(source, records[i].TargetText ?? "", i + 1));
             }
             TransRecordExt record = new TransRecordExt
