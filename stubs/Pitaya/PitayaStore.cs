@@ -1,6 +1,7 @@
 // Stand-in for the translator's desktop client ("Pitaya"): its data on disk. The data folder is
 // the client's (%APPDATA%\Pitaya; ~/.config/Pitaya under Mono): accounts.txt (the sign-in stand-in),
-// store.json (every user's term and corpus libraries with their entries), Startup.ini and sys.ini.
+// store.json (every user's term and corpus libraries with their entries; seeded from the store.json
+// beside this assembly), Startup.ini and sys.ini.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -67,6 +68,10 @@ namespace Valdavia.Common.Service
                     if (!File.Exists(accounts) && File.Exists(Path.Combine(here, "accounts.txt")))
                     {
                         File.Copy(Path.Combine(here, "accounts.txt"), accounts);
+                    }
+                    if (!File.Exists(StorePath) && File.Exists(Path.Combine(here, "store.json")))
+                    {
+                        File.Copy(Path.Combine(here, "store.json"), StorePath);
                     }
                     string startup = Path.Combine(DataFolder, "Startup.ini");
                     if (!File.Exists(startup)) File.WriteAllText(startup, "[App]\nPath=" + here + "\n");
