@@ -64,14 +64,13 @@ namespace Valdavia.Common.Service
                     if (current != null) return current;
                     Directory.CreateDirectory(DataFolder);
                     string here = Path.GetDirectoryName(typeof(PitayaStore).Assembly.Location);
-                    string accounts = Path.Combine(DataFolder, "accounts.txt");
-                    if (!File.Exists(accounts) && File.Exists(Path.Combine(here, "accounts.txt")))
+                    foreach (string seed in new[] { "accounts.txt", "store.json" })
                     {
-                        File.Copy(Path.Combine(here, "accounts.txt"), accounts);
-                    }
-                    if (!File.Exists(StorePath) && File.Exists(Path.Combine(here, "store.json")))
-                    {
-                        File.Copy(Path.Combine(here, "store.json"), StorePath);
+                        string target = Path.Combine(DataFolder, seed);
+                        if (!File.Exists(target) && File.Exists(Path.Combine(here, seed)))
+                        {
+                            File.Copy(Path.Combine(here, seed), target);
+                        }
                     }
                     string startup = Path.Combine(DataFolder, "Startup.ini");
                     if (!File.Exists(startup)) File.WriteAllText(startup, "[App]\nPath=" + here + "\n");
