@@ -403,26 +403,34 @@ namespace Valdavia.VstoAddin.Vsto
                                                         IsExportEnabled = false;
 
                                                         // Selection events are suspended while the workbook
-                                                        // is written. The resume call is wrapped in
+                                                        // is written and resumed in finally, also when the
+                                                        // export throws. The resume call is wrapped in
                                                         // try/catch so a failure there does not replace the
                                                         // export result.
                                                         Globals.DocmentObj.OnSuspendSelectionEvent();
                                                         DocumentConfig documentInfo = this.CurrDocumentConfig;
                                                         Excel.Workbook excelDoc = Globals.DocmentObj.Doc;
-                                                        bool result = ExportManager.RunExport(sender2,
-                                                                           eventArgs,
-                                                                           documentInfo,
-                                                                           FileName,
-                                                                           this.GetWriteCellMode(),
-                                                                           excelDoc,
-                                                                           out monitorCellInfor);
+                                                        bool result;
                                                         try
                                                         {
-                                                            Globals.DocmentObj.OnResumeSelectionEvent();
+                                                            result = ExportManager.RunExport(sender2,
+                                                                               eventArgs,
+                                                                               documentInfo,
+                                                                               FileName,
+                                                                               this.GetWriteCellMode(),
+                                                                               excelDoc,
+                                                                               out monitorCellInfor);
                                                         }
-                                                        catch (Exception)
+                                                        finally
                                                         {
+                                                            try
+                                                            {
+                                                                Globals.DocmentObj.OnResumeSelectionEvent();
+                                                            }
+                                                            catch (Exception)
+                                                            {
 
+                                                            }
                                                         }
 
                                                         return result;
@@ -461,6 +469,10 @@ namespace Valdavia.VstoAddin.Vsto
                                                             // Closing raises FormClosing, which goes through
                                                             // CloseExport.
                                                             this.Close();
+                                                        }
+                                                        else
+                                                        {
+                                                            Msg.ShowInfo(@"导出失败！", this);
                                                         }
 
                                                         IsFileNameEnabled = true;
