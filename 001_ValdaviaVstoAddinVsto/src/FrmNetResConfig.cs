@@ -123,18 +123,9 @@ namespace Valdavia.VstoAddin.Vsto
             var htmlMark = SystemConfig.TranslationEngine.HtmlMark;
             // Each service is tested by its own bit, so any mix from 0 to 7 maps onto the three
             // boxes.
-            if ((htmlMark & 1) > 0)
-            {
-                ckbTerm.Checked = true;
-            }
-            if ((htmlMark & 2) > 0)
-            {
-                ckbTranslate.Checked = true;
-            }
-            if ((htmlMark & 4) > 0)
-            {
-                ckbSent.Checked = true;
-            }
+            ckbTerm.Checked = (htmlMark & 1) > 0;
+            ckbTranslate.Checked = (htmlMark & 2) > 0;
+            ckbSent.Checked = (htmlMark & 4) > 0;
             ckbAutoSearch.Checked = SystemConfig.TranslationEngine.IsAutoSearch;
             // A code with no matching button leaves the radio buttons as they were.
             if (SystemConfig.TranslationEngine.NetworkMeaning == 1)
