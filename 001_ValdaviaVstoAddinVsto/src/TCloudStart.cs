@@ -42,8 +42,8 @@ namespace Valdavia.VstoAddin.Vsto
 
         /// <summary>
         /// BeginInvoke posts the work, so a call from Load runs after Load returns. The actions run
-        /// in order on the UI thread. An exception stops the rest, including the last one that
-        /// closes the form, and is only logged.
+        /// in order on the UI thread. An exception in one action is only logged and the rest still
+        /// run, including the last one that closes the form.
         /// </summary>
         public void TaskStart(params Action[] ps)
         {
@@ -56,7 +56,14 @@ namespace Valdavia.VstoAddin.Vsto
                     {
                         if (action4 != null)
                         {
-                            action4();
+                            try
+                            {
+                                action4();
+                            }
+                            catch (Exception actionException)
+                            {
+                                LogHelper.ErrorLog(actionException);
+                            }
                         }
                     }
                 }
