@@ -32,7 +32,7 @@ namespace Valdavia.VstoAddin.Vsto
                     ProgressBarValue++;
                 }
             }
-            lock (collectLock) thCount--;
+            System.Threading.Interlocked.Decrement(ref thCount);
         }
 
         private static BookmarkInfo Info(Bookmark bookmark)

@@ -944,7 +944,7 @@ namespace Valdavia.VstoAddin.Vsto
 						IsBackground = true
 					}.Start(i * preMissionCount);
 				}
-				// Busy-waits until every worker has run thCount-- once. Each worker must decrement
+				// Busy-waits until every worker has lowered thCount once. Each worker must decrement
 				// exactly once on every exit path, or this loop never ends.
 				while (thCount != 0)
 				{
@@ -1523,7 +1523,7 @@ namespace Valdavia.VstoAddin.Vsto
 					num++;
 				}
 			}
-			thCount--;
+			Interlocked.Decrement(ref thCount);
 		}
 
 		/// <summary>
@@ -1564,22 +1564,35 @@ namespace Valdavia.VstoAddin.Vsto
 					catch (Exception ex)
 					{
 						// Only this exact message text counts as a deleted bookmark and skips
-						// recording; any other error repeats the same lookup outside the first
-						// try.
-						if (!(ex.Message == "对象已被删除。"))
+						// recording; any other error repeats the same lookup once, and a second
+						// failure skips the bookmark.
+						try
 						{
-							Range range2 = srcBookMarkList[num].Range.Paragraphs[num2].Range.Duplicate;
-							range2.End -= 1;
-							range2.Start = range2.End;
-							tarStringPosition.Add(srcBookMarkList[num].Name, range2);
+							if (!(ex.Message == "对象已被删除。"))
+							{
+								Range range2 = srcBookMarkList[num].Range.Paragraphs[num2].Range.Duplicate;
+								range2.End -= 1;
+								range2.Start = range2.End;
+								tarStringPosition.Add(srcBookMarkList[num].Name, range2);
+							}
+						}
+						catch
+						{
 						}
 						ProgressBarValue++;
 						num++;
-						LogHelper.ErrorLog("段段对照处理原文书签出错" + srcBookMarkList[num - 1].Range.Text + "\r", ex);
+						try
+						{
+							LogHelper.ErrorLog("段段对照处理原文书签出错" + srcBookMarkList[num - 1].Range.Text + "\r", ex);
+						}
+						catch
+						{
+							LogHelper.ErrorLog("段段对照处理原文书签出错", ex);
+						}
 					}
 				}
 			}
-			thCount--;
+			Interlocked.Decrement(ref thCount);
 		}
 
 		/// <summary>
@@ -1631,7 +1644,7 @@ namespace Valdavia.VstoAddin.Vsto
 					}
 				}
 			}
-			thCount--;
+			Interlocked.Decrement(ref thCount);
 		}
 
 		/// <summary>
@@ -1665,7 +1678,7 @@ namespace Valdavia.VstoAddin.Vsto
 					}
 				}
 			}
-			thCount--;
+			Interlocked.Decrement(ref thCount);
 		}
 
 		/// <summary>
@@ -1745,7 +1758,7 @@ namespace Valdavia.VstoAddin.Vsto
 					num++;
 				}
 			}
-			thCount--;
+			Interlocked.Decrement(ref thCount);
 		}
 
 		/// <summary>
@@ -1764,47 +1777,56 @@ namespace Valdavia.VstoAddin.Vsto
 					break;
 				}
 				text = traNameList[num];
-				if (!tarContentDic.ContainsKey(text) || !tarStringPosition.ContainsKey(text))
+				try
 				{
-					ProgressBarValue++;
-					num++;
-					continue;
-				}
-				range = tarStringPosition[text];
-				object Name = Missing.Value;
-				object Name2 = Missing.Value;
-				if (range.ListParagraphs.Count > 0)
-				{
-					object WdNumberType = Microsoft.Office.Interop.Word.WdNumberType.wdNumberParagraph;
-					range.Text = tarContentDic[text];
-					range.Text += "\r";
-					for (int j = 1; j <= range.ListParagraphs.Count; j++)
+					if (!tarContentDic.ContainsKey(text) || !tarStringPosition.ContainsKey(text))
 					{
-						if (j % 2 != 0)
+						ProgressBarValue++;
+						num++;
+						continue;
+					}
+					range = tarStringPosition[text];
+					object Name = Missing.Value;
+					object Name2 = Missing.Value;
+					if (range.ListParagraphs.Count > 0)
+					{
+						object WdNumberType = Microsoft.Office.Interop.Word.WdNumberType.wdNumberParagraph;
+						range.Text = tarContentDic[text];
+						range.Text += "\r";
+						for (int j = 1; j <= range.ListParagraphs.Count; j++)
 						{
-							continue;
-						}
-						Range range2 = range.ListParagraphs[j].Range.Duplicate;
-						int end = range2.End;
-						range2.ListFormat.ConvertNumbersToText(ref WdNumberType);
-						int end2 = range2.End;
-						int num2 = end2 - end;
-						if (num2 > 0 && num2 < 5)
-						{
-							range2.End = range2.Start + num2;
-							range2.Delete(ref Name, ref Name2);
+							if (j % 2 != 0)
+							{
+								continue;
+							}
+							Range range2 = range.ListParagraphs[j].Range.Duplicate;
+							int end = range2.End;
+							range2.ListFormat.ConvertNumbersToText(ref WdNumberType);
+							int end2 = range2.End;
+							int num2 = end2 - end;
+							if (num2 > 0 && num2 < 5)
+							{
+								range2.End = range2.Start + num2;
+								range2.Delete(ref Name, ref Name2);
+							}
 						}
 					}
+					else
+					{
+						range.Text = tarContentDic[text];
+						range.Text += "\r";
+					}
+					ProgressBarValue++;
+					num++;
 				}
-				else
+				catch (Exception ex)
 				{
-					range.Text = tarContentDic[text];
-					range.Text += "\r";
+					LogHelper.ErrorLog(ex);
+					ProgressBarValue++;
+					num++;
 				}
-				ProgressBarValue++;
-				num++;
 			}
-			thCount--;
+			Interlocked.Decrement(ref thCount);
 		}
 
 		/// <summary>
@@ -1837,7 +1859,7 @@ namespace Valdavia.VstoAddin.Vsto
 					ProgressBarValue++;
 				}
 			}
-			thCount--;
+			Interlocked.Decrement(ref thCount);
 		}
 
 		/// <summary>
@@ -1875,12 +1897,12 @@ namespace Valdavia.VstoAddin.Vsto
 					ProgressBarValue++;
 					num++;
 				}
-				thCount--;
+				Interlocked.Decrement(ref thCount);
 			}
 			catch (Exception ex)
 			{
 				LogHelper.ErrorLog("并列对照填充表格数据时出错", ex);
-				thCount--;
+				Interlocked.Decrement(ref thCount);
 			}
 		}
 
@@ -1914,7 +1936,7 @@ namespace Valdavia.VstoAddin.Vsto
 					num++;
 				}
 			}
-			thCount--;
+			Interlocked.Decrement(ref thCount);
 		}
 
 		/// <summary>
@@ -1943,7 +1965,7 @@ namespace Valdavia.VstoAddin.Vsto
 					num++;
 				}
 			}
-			thCount--;
+			Interlocked.Decrement(ref thCount);
 		}
 
 		private void btnCancel_Click(object sender, EventArgs e)
