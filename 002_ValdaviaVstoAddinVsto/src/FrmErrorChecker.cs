@@ -186,6 +186,7 @@ namespace Valdavia.VstoAddin.Vsto
             // btnSearch_Click because nothing assigns a new list.
             if (e.Error != null)
             {
+                SafeShow("错误检查失败!", this);
                 return;
             }
 
@@ -820,14 +821,19 @@ namespace Valdavia.VstoAddin.Vsto
                 DocumentConfig docConfig = Globals.DocmentObj.DocConfig;
 
 
-                // If the scan throws, the exception is swallowed and the list from the previous
-                // run stays in place. That old list is then filtered and shown again.
+                // If the scan throws, the hidden-text setting is restored and the exception is
+                // passed on to RunWorkerCompleted as e.Error.
                 _listWordTranslateUnitsAll = ErrorCheckManager.GetTextSurroundByBookmarkNative(_curWordDoc, docConfig,
                     this.errorChecker, worker, e);
 
             }
             catch (Exception)
             {
+                if (!isHiden)
+                {
+                    Globals.Application.ActiveWindow.View.ShowHiddenText = isHiden;
+                }
+                throw;
             }
             var errorCheckTypes = this.GetErrorCheckType();
             // GetErrorCheckType returns at most these two types, so 2 means both boxes are ticked
