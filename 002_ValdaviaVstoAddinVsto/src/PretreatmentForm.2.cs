@@ -1115,11 +1115,12 @@ namespace Valdavia.VstoAddin.Vsto
                     sentList.Add(partOfRange.Sentences[start]);
                     ProValue = ProValue + 1;
                 }
-                thCount--;
+                Interlocked.Decrement(ref thCount);
             }
             catch (Exception ex)
             {
                 ex.ToString();
+                Interlocked.Decrement(ref thCount);
             }
         }
 
@@ -1196,11 +1197,11 @@ namespace Valdavia.VstoAddin.Vsto
                     }
                     ProValue = ProValue + 1;
                 }
-                thCount--;
+                Interlocked.Decrement(ref thCount);
             }
             catch
             {
-                thCount--;
+                Interlocked.Decrement(ref thCount);
             }
         }
         private void GetTrasnlateString(object start)
@@ -1274,14 +1275,14 @@ namespace Valdavia.VstoAddin.Vsto
                         ProValue = ProValue + 1;
                     }
                 }
-                thCount--;
+                Interlocked.Decrement(ref thCount);
             }
             catch
             {
                 // One exception ends the rest of this worker's items. The progress bar advances
                 // once, and the worker still counts itself out.
                 ProValue = ProValue + 1;
-                thCount--;
+                Interlocked.Decrement(ref thCount);
             }
         }
 
@@ -1324,11 +1325,11 @@ namespace Valdavia.VstoAddin.Vsto
                         ProValue = ProValue + 1;
                     }
                 }
-                thCount--;
+                Interlocked.Decrement(ref thCount);
             }
             catch
             {
-                thCount--;
+                Interlocked.Decrement(ref thCount);
             }
         }
 
