@@ -138,7 +138,8 @@ namespace Valdavia.VstoAddin.Vsto
                 // name, and an empty string means none is active.
                 if(Globals.ExcuteName!=null && Globals.ExcuteName!="")
                 {
-                    if(Globals.ExcuteName != wordApp.ActiveDocument.Name)
+                    if(Globals.ExcuteName != wordApp.ActiveDocument.Name
+                        || (Globals.ThisDocument != null && Globals.ThisDocument.FullName != wordApp.ActiveDocument.FullName))
                     {
                         if (control != null)
                         {

@@ -69,7 +69,7 @@ namespace Valdavia.Tests
         [Fact]
         public void ASecondDocumentIsNotStartedWhileOneIsTranslating()
         {
-            Connected("今天天气很好。");
+            Word.Document first = Connected("今天天气很好。");
             TestEnvironment.Answer(DialogResult.OK, () => Toggle(addin, "btnStartTran"), "FrmSetOption");
             Word.Document second = WordTestHelper.Open("我们明天开会。", app);
             try
@@ -78,6 +78,14 @@ namespace Valdavia.Tests
                 Assert.True(notices.Any(n => n.Contains("已经启动一个iCAT")), string.Join("|", notices));
                 Assert.False(Current.IsTranslating);
                 Assert.Same(second, Current.Doc);
+
+                // a file of the same name in another folder is a second document too
+                second.Close(ref missing, ref missing, ref missing);
+                Directory.CreateDirectory(Path.Combine(TestEnvironment.Home, "other"));
+                second = WordTestHelper.Open("我们明天开会。", app, Path.Combine(TestEnvironment.Home, "other", first.Name));
+                notices = TestEnvironment.Answer(DialogResult.OK, () => Toggle(addin, "btnStartTran"), "MessageBoxForm", "FrmSetOption");
+                Assert.True(notices.Any(n => n.Contains("已经启动一个iCAT")), string.Join("|", notices));
+                Assert.False(Current.IsTranslating);
             }
             finally
             {

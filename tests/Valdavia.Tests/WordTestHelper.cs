@@ -16,10 +16,10 @@ namespace Valdavia.Tests
     /// <summary>Documents in the Word stand-in, and the add-in started on them.</summary>
     internal static class WordTestHelper
     {
-        /// <summary>Opens text (one paragraph a line) as a document, Chinese to English.</summary>
-        public static Word.Document Open(string text, Word.Application app = null)
+        /// <summary>Opens text (one paragraph a line) as a document, Chinese to English; in a new file unless a path is given.</summary>
+        public static Word.Document Open(string text, Word.Application app = null, string path = null)
         {
-            string path = Path.Combine(TestEnvironment.Home, Guid.NewGuid().ToString("N") + ".txt");
+            path = path ?? Path.Combine(TestEnvironment.Home, Guid.NewGuid().ToString("N") + ".txt");
             File.WriteAllText(path, text);
             object file = path, missing = Type.Missing;
             Word.Document doc = (app ?? new Word.Application()).Documents.Open(ref file, ref missing, ref missing, ref missing, ref missing, ref missing, ref missing,
