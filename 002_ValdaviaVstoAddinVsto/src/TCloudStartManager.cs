@@ -171,11 +171,18 @@ namespace Valdavia.VstoAddin.Vsto
             DocumentConfig tmpConfig = addinDocument.DocConfig;
             ThreadPool.QueueUserWorkItem(r =>
             {
-                // Runs on a pool thread, so the document name is read off the UI thread.
-                if (ConfigFactory.SysConfig.TranslationOption.IsAutoBackupFile)
+                try
                 {
-                    string tmpFileName = addinDocument.Doc.FullName;
-                    FileHelper.BackUpFile(tmpFileName);
+                    // Runs on a pool thread, so the document name is read off the UI thread.
+                    if (ConfigFactory.SysConfig.TranslationOption.IsAutoBackupFile)
+                    {
+                        string tmpFileName = addinDocument.Doc.FullName;
+                        FileHelper.BackUpFile(tmpFileName);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    LogHelper.ErrorLog(ex);
                 }
 
             });
