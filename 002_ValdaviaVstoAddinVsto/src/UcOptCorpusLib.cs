@@ -68,6 +68,10 @@ namespace Valdavia.VstoAddin.Vsto
         int updateStatus = 0;
         private void BeginCheckTermData()
         {
+            if (this.checkUpdateStatus != null)
+            {
+                this.checkUpdateStatus.Stop();
+            }
             this.checkUpdateStatus = new System.Timers.Timer();
             this.checkUpdateStatus.Interval = 1000;
             this.checkUpdateStatus.Elapsed += new System.Timers.ElapsedEventHandler(checkUpdateStatus_Elapsed);
