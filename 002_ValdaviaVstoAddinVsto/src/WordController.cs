@@ -736,7 +736,7 @@ namespace Valdavia.VstoAddin.Vsto
         {
             var currentRange = Doc.Application.Selection.Range;
             List<string> list = new List<string>();
-            for (int i = 0; i < count; i++)
+            for (int i = 0; i < count && currentRange != null; i++)
             {
                 currentRange = FindNextRange(currentRange, false);
                 if (currentRange != null)
