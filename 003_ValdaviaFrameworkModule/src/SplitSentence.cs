@@ -250,7 +250,7 @@ namespace Valdavia.Framework.Module
                                 isMerge = true;
                             }
                         }
-                        else if (Regex.IsMatch(lastWord, @"^([A-Za-z]\.)$|^([A-Za-z]\.([A-Za-z]\.)+)$|^([A-Z][bcdfghj-np-tvxz]+\.)$"))
+                        else if (lastWord != null && Regex.IsMatch(lastWord, @"^([A-Za-z]\.)$|^([A-Za-z]\.([A-Za-z]\.)+)$|^([A-Z][bcdfghj-np-tvxz]+\.)$"))
                         {
 
                             if (!NextIsNotAbbreviation(currentItem.Length + currentItem.Start, source))
