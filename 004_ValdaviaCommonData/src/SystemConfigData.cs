@@ -340,13 +340,13 @@ namespace Valdavia.Common.Data
             public int HtmlMark { get; set; }
 
             [SaveConfigAttribute()]
-            public int MachineTranslation { get; set; }
+            public int MachineTranslation { get { return this._MachineTranslation; } set { this._MachineTranslation = value; } }
 
             [SaveConfigAttribute()]
-            public int NetworkMeaning { get; set; }
+            public int NetworkMeaning { get { return this._NetworkMeaning; } set { this._NetworkMeaning = value; } }
 
             [SaveConfigAttribute()]
-            public int ReferenceExample { get; set; }
+            public int ReferenceExample { get { return this._ReferenceExample; } set { this._ReferenceExample = value; } }
         }
 
         [Serializable]
@@ -394,7 +394,7 @@ namespace Valdavia.Common.Data
             public bool IsUseAssociableInput { get; set; }
 
             [SaveConfigAttribute()]
-            public int MatchRate { get; set; }
+            public int MatchRate { get { return this._MatchRate; } set { this._MatchRate = value; } }
 
             [SaveConfigAttribute()]
             public int TransMode { get; set; }
@@ -430,28 +430,28 @@ namespace Valdavia.Common.Data
             private double _TarFontSize = 12d;
 
             [SaveConfigAttribute()]
-            public bool AllowCheckError { get; set; }
+            public bool AllowCheckError { get { return this._AllowCheckError; } set { this._AllowCheckError = value; } }
 
             [SaveConfigAttribute()]
-            public double Width { get; set; }
+            public double Width { get { return this._Width; } set { this._Width = value; } }
 
             [SaveConfigAttribute()]
-            public double Opacity { get; set; }
+            public double Opacity { get { return this._Opacity; } set { this._Opacity = value; } }
 
             [SaveConfigAttribute()]
-            public string Background { get; set; }
+            public string Background { get { return this._Background; } set { this._Background = value; } }
 
             [SaveConfigAttribute()]
-            public string SrcFontFamilyName { get; set; }
+            public string SrcFontFamilyName { get { return this._SrcFontFamilyName; } set { this._SrcFontFamilyName = value; } }
 
             [SaveConfigAttribute()]
-            public double SrcFontSize { get; set; }
+            public double SrcFontSize { get { return this._SrcFontSize; } set { this._SrcFontSize = value; } }
 
             [SaveConfigAttribute()]
-            public string TarFontFamilyName { get; set; }
+            public string TarFontFamilyName { get { return this._TarFontFamilyName; } set { this._TarFontFamilyName = value; } }
 
             [SaveConfigAttribute()]
-            public double TarFontSize { get; set; }
+            public double TarFontSize { get { return this._TarFontSize; } set { this._TarFontSize = value; } }
 
             [SaveConfigAttribute()]
             public double Left { get; set; }
@@ -525,13 +525,13 @@ namespace Valdavia.Common.Data
             private int _TranslationMode = 1;
 
             [SaveConfigAttribute()]
-            public int TranslationPlacement { get; set; }
+            public int TranslationPlacement { get { return this._TranslationPlacement; } set { this._TranslationPlacement = value; } }
 
             [SaveConfigAttribute()]
-            public int TranslationDirection { get; set; }
+            public int TranslationDirection { get { return this._TranslationDirection; } set { this._TranslationDirection = value; } }
 
             [SaveConfigAttribute()]
-            public int TranslationMode { get; set; }
+            public int TranslationMode { get { return this._TranslationMode; } set { this._TranslationMode = value; } }
         }
     }
 
