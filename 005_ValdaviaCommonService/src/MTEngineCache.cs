@@ -76,10 +76,13 @@ namespace Valdavia.Common.Service
             public ObjectLocker(string key)
             {
                 this.Key = key;
-                while (Keys.Contains(key)) System.Threading.Thread.Sleep(10);
-                lock (lockObj)
+                while (true)
                 {
-                    if (!Keys.Contains(key)) Keys.Add(key);
+                    lock (lockObj)
+                    {
+                        if (!Keys.Contains(key)) { Keys.Add(key); break; }
+                    }
+                    System.Threading.Thread.Sleep(10);
                 }
             }
             public void Dispose()
