@@ -230,8 +230,8 @@ namespace Valdavia.Common.Service
                     else
                     {
                         v.ErrorCount++;
-                        // IsTranslateing stays true after a failure, so the recursive call returns
-                        // at once and no real retry happens.
+                        // IsTranslateing is cleared after a failure so the recursive call can retry.
+                        v.IsTranslateing = false;
                         AutoMtTranslate(src);
                     }
                 }
