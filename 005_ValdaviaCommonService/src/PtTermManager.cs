@@ -405,8 +405,7 @@ namespace Valdavia.Common.Service
                 {
                     UserLoginInfo result = new UserLoginInfo();
                     result.Username = name;
-                    // Password is filled from the account-name buffer, not pwdBuffer.
-                    result.Password = Encoding.Unicode.GetString(accountNameBuffer).Replace("\0","");
+                    result.Password = Encoding.Unicode.GetString(pwdBuffer).Replace("\0","");
                     result.ID = Encoding.Unicode.GetString(useridBuffer).Replace("\0", "");
                     result.Token = Encoding.Unicode.GetString(tokenBuffer).Replace("\0", "");
                     userID = useridBuffer;
@@ -873,6 +872,8 @@ namespace Valdavia.Common.Service
                 return -2;
             }
             ReleaseMatch();
+            matchID = 0;
+            busyForMatchID = true;
             Thread GetMatchIDThread = new Thread(GetMatchValue);
             GetMatchIDThread.IsBackground = true;
             GetMatchIDThread.Start();
@@ -911,8 +912,8 @@ namespace Valdavia.Common.Service
                         }
                     }
                 }
-                // busyForMatchID is cleared on both the success path and the error path. Nothing
-                // shown ever sets it to true.
+                // busyForMatchID is cleared on both the success path and the error path. GetMatchID
+                // sets it to true before starting the lookup.
                 busyForMatchID = false;
             }
             catch (Exception ex)
@@ -1039,7 +1040,7 @@ namespace Valdavia.Common.Service
 
         public static TermLib GetSentenceTypeData()
         {
-            if (ptTerm.IsOpenPitaya() != 1)
+            if (ptTerm == null || ptTerm.IsOpenPitaya() != 1)
             {
                 Valdavia.Framework.Log.LogHelper.DebugLog("IsOpenPitaya 不等于 1");
                 return new TermLib();
@@ -1184,8 +1185,8 @@ namespace Valdavia.Common.Service
             {
                 int v2SrcLanID = LanguageTypeTurner.GetTermVersionTypeID(docConfig.SrcLanID);
                 int v2TarLanID = LanguageTypeTurner.GetTermVersionTypeID(docConfig.TarLanID);
-                // wordText is placed in the query string without URL encoding.
-                string searchurl = string.Format("{0}api/match/code/?token={1}&source_lang_id={2}&target_lang_id={3}&source={4}", TermConfigManager.HostUrl, UserManager.token, v2SrcLanID, v2TarLanID, wordText);
+                // wordText is URL-encoded before it is placed in the query string.
+                string searchurl = string.Format("{0}api/match/code/?token={1}&source_lang_id={2}&target_lang_id={3}&source={4}", TermConfigManager.HostUrl, UserManager.token, v2SrcLanID, v2TarLanID, Uri.EscapeDataString(wordText));
                 string data = HttpWeb.GetMessage(searchurl);
                 WordCheckInfo wordCheckInfo = JsonConvert.DeserializeObject<WordCheckInfo>(data);
                 collects = wordCheckInfo.term_related;
