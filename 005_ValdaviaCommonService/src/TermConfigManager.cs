@@ -528,6 +528,7 @@ namespace Valdavia.Common.Service
                 IsWorkStatus = false;
                 return;
             }
+            IsWorkStatus = true;
             PeSentenceLibList = GetListFromString(_sentenceLibList, ",");
             PeTermLibList = GetListFromString(_termLibList, ",");
             try
@@ -706,6 +707,7 @@ namespace Valdavia.Common.Service
                     IsWorkStatus = false;
                     return;
                 }
+                IsWorkStatus = true;
                 PeSentenceLibList = GetListFromString(_sentenceLibList, ",");
                 PeTermLibList = GetListFromString(_termLibList, ",");
                 try

@@ -61,6 +61,20 @@ namespace Valdavia.Excel.Tests
         }
 
         [Fact]
+        public void TeamSettingsWrittenIntoTheWorkbookAtStopAreReadAtTheNextStart()
+        {
+            Workbook wb = ExcelTestHelper.NewWorkbook("今天天气很好。");
+            string peConfig = ConfigEnvironment.WorkPath + "PeConfig.ini";
+            File.WriteAllText(peConfig, "[WorkTeam]\nIsWorkStatus=1\nWorkFileFullName=" + wb.FullName + "\nSentenceLibList=5\nTermLibList=7\nMainSentenceLib=5\nMainTermLib=7\nTeamName=北京译组\nLanguageInfo=1_2\n");
+            TermConfigManager.PeTeamConfigInit(wb);
+            TermConfigManager.ReSetTeamConfig(wb);
+            File.Delete(peConfig);
+            TermConfigManager.PeTeamConfigInit(wb);
+            Assert.True(TermConfigManager.IsWorkStatus);
+            Assert.Equal("北京译组", TermConfigManager.TeamName);
+        }
+
+        [Fact]
         public void ASecondWorkbookIsNotStartedWhileOneIsTranslating()
         {
             Workbook wb = ExcelTestHelper.NewWorkbook("今天天气很好。");

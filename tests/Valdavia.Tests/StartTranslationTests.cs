@@ -110,6 +110,13 @@ namespace Valdavia.Tests
                 Assert.Equal("张三", TermConfigManager.TeamLeaderName);
                 Assert.Equal(2052, TermConfigManager.PeSrcLanguageID);
                 Assert.Equal(1033, TermConfigManager.PeTarLanguageID);
+
+                // stopping writes the settings into the document, where the next start finds them
+                TermConfigManager.ReSetTeamConfig(doc);
+                File.Delete(peConfig);
+                TermConfigManager.PeTeamConfigInit(doc);
+                Assert.True(TermConfigManager.IsWorkStatus);
+                Assert.Equal("北京译组", TermConfigManager.TeamName);
             }
             finally
             {
