@@ -210,13 +210,13 @@ namespace Valdavia.VstoAddin.Service
                 }
                 else if (autoTransWay == AutoTransWay.UsedRange)
                 {
-                    // These indexes count from the sheet's A1, using the UsedRange row and column
-                    // counts, not offsets from the UsedRange's own first cell.
-                    endCell = ws.Cells[ws.UsedRange.Cells.Rows.Count, ws.UsedRange.Cells.Columns.Count];
+                    // These indexes count from the UsedRange's own first cell, using the UsedRange
+                    // row and column counts.
+                    endCell = ws.UsedRange.Cells[ws.UsedRange.Cells.Rows.Count, ws.UsedRange.Cells.Columns.Count];
                 }
                 else if (autoTransWay == AutoTransWay.Auto)
                 {
-                    endCell = ws.Cells[ws.UsedRange.Cells.Rows.Count, ws.UsedRange.Cells.Columns.Count];
+                    endCell = ws.UsedRange.Cells[ws.UsedRange.Cells.Rows.Count, ws.UsedRange.Cells.Columns.Count];
                 }
 
                 //仅作用于单行，选择多个单元格【选择区域可以是像素，也可以是单元格选择】

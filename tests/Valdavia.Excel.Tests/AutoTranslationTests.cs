@@ -93,6 +93,18 @@ namespace Valdavia.Excel.Tests
         }
 
         [Fact]
+        public void AllCoversAOneRowUsedAreaThatDoesNotStartAtA1()
+        {
+            const string src = "今天天气很好。", tar = "Fine weather today.";
+            Worksheet ws = Translating(new object[0], src, tar);
+            ((Range)ws.Cells[2, 2]).Value2 = src;
+            ((Range)ws.Cells[2, 3]).Value2 = src;
+
+            AutoTranslate("全部翻译");
+            Assert.Equal(new object[] { tar, tar }, new[] { ((Range)ws.Cells[2, 2]).Value2, ((Range)ws.Cells[2, 3]).Value2 });
+        }
+
+        [Fact]
         public void CellsWithoutAnExactMatchAreLeftFromTheCorpusAndFilledByMachineTranslation()
         {
             Worksheet ws = Translating(new object[] { "今天天气很好。", "请保存文档。" }, "今天天气很好。", "Fine weather today.");
