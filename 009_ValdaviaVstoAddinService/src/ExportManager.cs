@@ -222,6 +222,7 @@ namespace Valdavia.VstoAddin.Service
             catch (Exception ex)
             {
                 LogHelper.TestMsg(ex);
+                throw;
             }
             finally
             {

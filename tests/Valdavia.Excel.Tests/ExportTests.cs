@@ -29,9 +29,9 @@ namespace Valdavia.Excel.Tests
             {
                 form.Show();
                 typeof(ExportExcelTranslationForm).GetMethod("btnExport_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
-                // a refused path is told at once; an export runs in the background and closes the form when done
-                bool exporting = typeof(ExportExcelTranslationForm).GetField("_currentBackgroundWorker", flags).GetValue(form) != null;
-                for (int i = 0; exporting && i < 300 && !form.IsDisposed; i++)
+                // a refused path is told at once; an export runs in the background and tells its end
+                var worker = (System.ComponentModel.BackgroundWorker)typeof(ExportExcelTranslationForm).GetField("_currentBackgroundWorker", flags).GetValue(form);
+                for (int i = 0; worker != null && worker.IsBusy && i < 300; i++)
                 {
                     System.Windows.Forms.Application.DoEvents();
                     System.Threading.Thread.Sleep(50);
@@ -62,6 +62,8 @@ namespace Valdavia.Excel.Tests
                     Assert.Equal("这是一个全新的句子。", ExcelServiceTests.Cell(copy, "Sheet1", "A2"));
                 }
                 Assert.Contains("该文件名已经存在且正在操作中", Export(config, wb.FullName, "rbPureSrc"));
+                // a folder stands where the copy should be written
+                Assert.Contains("导出失败", Export(config, Directory.CreateDirectory(Path.Combine(TestEnvironment.Home, "folder.xlsx")).FullName, "rbPureSrc"));
             }
             finally
             {
