@@ -124,7 +124,7 @@ namespace Valdavia.VstoAddin.Service
                     list = TarBookmarkCache[docName];
                     break;
             }
-            // The cached list is not emptied afterwards, so deleted bookmarks stay in it.
+            // The cached list is emptied afterwards, so deleted bookmarks do not stay in it.
             foreach (Microsoft.Office.Interop.Word.Bookmark item in list)
             {
                 if (isNeedClearTxt)
@@ -136,6 +136,7 @@ namespace Valdavia.VstoAddin.Service
                     item.Delete();
                 }
             }
+            list.Clear();
         }
 
         /// <summary>
