@@ -64,8 +64,8 @@ namespace Valdavia.VstoAddin.Service
         }
 
         /// <summary>
-        /// Walks to the bookmark of the same name inside its own range, giving up with null after
-        /// 100 levels or when no name matches.
+        /// Returns the bookmark of the same name inside its own range, or null when count is over
+        /// 100 or no name matches.
         /// </summary>
         public static Microsoft.Office.Interop.Word.Bookmark GetBookmarkObj(Microsoft.Office.Interop.Word.Bookmark bk, int count)
         {
@@ -83,7 +83,7 @@ namespace Valdavia.VstoAddin.Service
             {
                 if (bookmark.Name == bkName)
                 {
-                    return GetBookmarkObj(bookmark, count + 1);
+                    return bookmark;
                 }
             }
             return null;
