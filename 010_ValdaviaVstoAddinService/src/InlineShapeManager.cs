@@ -70,7 +70,6 @@ namespace Valdavia.VstoAddin.Service
         public string ReplaceWithInlineShape(Range range, string replacement)
         {
             string replacedString = range.Text;
-            replacedString = replacedString.Replace("\u0001", replacement);
             Range dupRange = range.Duplicate;
             var crList = WordManager.ConvertCharacters(dupRange.Characters);
             // The evaluator's d.Index is a position in the input string, not in the output, and it
@@ -103,12 +102,15 @@ namespace Valdavia.VstoAddin.Service
             if (range != null)
             {
                 text = range.Text;
+                int offset = 0;
                 if (!string.IsNullOrEmpty(text))
                 {
+                    string rawText = text;
                     text = text.Trim();
                     // '/' is left in place here because it may be plain text; it is only dropped
                     // below, after checking the Word character under it.
                     text = text.Trim(new char[] { '\r', '\n', '\v', ' ', '\u0001' });
+                    offset = rawText.Length - rawText.TrimStart().TrimStart(new char[] { '\r', '\n', '\v', ' ', '\u0001' }).Length;
                 }
 
                 Match matchSentenceContent = null;
@@ -141,7 +143,7 @@ namespace Valdavia.VstoAddin.Service
                     var crList = WordManager.ConvertCharacters(dupRange.Characters);
                     text = Regex.Replace(text, @"/|(\\r\\n)|\\r|\\n", d =>
                     {
-                        Range crCurr = crList[d.Index];
+                        Range crCurr = crList[d.Index + offset];
                         // A '/' over a picture or object is kept only inside the content bounds;
                         // one on the edges is removed.
                         if (this.shPicture.IsPicture(crCurr) || this.shEmbOLE.IsEmbeddedOLE(crCurr))
