@@ -116,6 +116,8 @@ namespace Valdavia.VstoAddin.Service
                     if (!stext.Contains("\u000B"))
                     {
                         output.Add(inputRange);
+                        WordManager.UnProtectDoc(inputRange.Document);
+                        LogHelper.TestExitMethod("SplitSentenceBySoftReturn");
                         return output;
                     }
 
