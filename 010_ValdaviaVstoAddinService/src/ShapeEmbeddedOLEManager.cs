@@ -29,7 +29,7 @@ namespace Valdavia.VstoAddin.Service
         public bool StartWithEmbeddedOLE(Range range)
         {
             string text = range.Text;
-            // The index comes from the trimmed text and is used as a position in the range's
+            // The index comes from the untrimmed text and is used as a position in the range's
             // characters; the Count check keeps it inside the list.
             text = text.Trim(new char[] { '\r', '\n', '\v', ' ' });
 
@@ -37,7 +37,7 @@ namespace Valdavia.VstoAddin.Service
             if (text.StartsWith("\u0001"))
             {
                 var crList = WordManager.ConvertCharacters(dupRange.Characters);
-                int idxFirstInlineShape = text.IndexOf("\u0001");
+                int idxFirstInlineShape = range.Text.IndexOf("\u0001");
                 if (idxFirstInlineShape != -1 && idxFirstInlineShape < crList.Count)
                 {
                     Range crCurr = crList[idxFirstInlineShape];
@@ -61,7 +61,7 @@ namespace Valdavia.VstoAddin.Service
             {
                 var crList = WordManager.ConvertCharacters(dupRange.Characters);
                 // Same rule for the last shape character.
-                int idxLastInlineShape = text.LastIndexOf("\u0001");
+                int idxLastInlineShape = range.Text.LastIndexOf("\u0001");
                 if (idxLastInlineShape != -1 && idxLastInlineShape < crList.Count)
                 {
                     Range crCurr = crList[idxLastInlineShape];

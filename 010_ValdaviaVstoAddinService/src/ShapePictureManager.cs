@@ -19,18 +19,18 @@ namespace Valdavia.VstoAddin.Service
 
         public bool StartWithPicture(Range range)
         {
-            string text = (range.Text ?? string.Empty).Trim(new char[] { '\r', '\n', '\v', ' ' });
+            string text = range.Text ?? string.Empty;
             var crList = WordManager.ConvertCharacters(range.Duplicate.Characters);
-            int idx = text.IndexOf('\u0001');
-            return idx == 0 && idx < crList.Count && IsPicture(crList[idx]);
+            int idx = text.Length - text.TrimStart(new char[] { '\r', '\n', '\v', ' ' }).Length;
+            return idx < text.Length && text[idx] == '\u0001' && idx < crList.Count && IsPicture(crList[idx]);
         }
 
         public bool EndWithPicture(Range range)
         {
-            string text = (range.Text ?? string.Empty).Trim(new char[] { '\r', '\n', '\v', ' ' });
+            string text = range.Text ?? string.Empty;
             var crList = WordManager.ConvertCharacters(range.Duplicate.Characters);
-            int idx = text.LastIndexOf('\u0001');
-            return idx != -1 && idx == text.Length - 1 && idx < crList.Count && IsPicture(crList[idx]);
+            int idx = text.TrimEnd(new char[] { '\r', '\n', '\v', ' ' }).Length - 1;
+            return idx != -1 && text[idx] == '\u0001' && idx < crList.Count && IsPicture(crList[idx]);
         }
 
         public bool ContainPicture(Range range)
