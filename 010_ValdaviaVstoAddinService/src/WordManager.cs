@@ -584,16 +584,14 @@ namespace Valdavia.VstoAddin.Service
 
 
                     // SingleOrDefault throws if more than one entry has the same name. Inside a
-                    // target bookmark without a partner, bmTemp1Src is null and this line throws.
-                    var kv = dicBookmarks.SingleOrDefault(item => item.Value.Name == bmTemp1Src.Name);
+                    // target bookmark without a partner, bmTemp1Src is null and no entry matches.
+                    var kv = dicBookmarks.SingleOrDefault(item => bmTemp1Src != null && item.Value.Name == bmTemp1Src.Name);
                     idx = kv.Key;
                 }
                 else
                 {
-                    // Picks a bookmark at or after the caret. SingleOrDefault throws
-                    // InvalidOperationException when more than one bookmark starts after the
-                    // caret.
-                    var kv = dicBookmarks.SingleOrDefault(item => item.Value.Start >= selection.Start);
+                    // Picks the nearest bookmark at or after the caret.
+                    var kv = dicBookmarks.Where(item => item.Value.Start >= selection.Start).OrderBy(item => item.Value.Start).FirstOrDefault();
 
                     if (kv.Value != null)
                     {
@@ -661,7 +659,7 @@ namespace Valdavia.VstoAddin.Service
                     else
                     {
                         //include . ？
-                        hasMatchedSource = Regex.IsMatch(source, @"\b" + srcPart + @"\b", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+                        hasMatchedSource = Regex.IsMatch(source, @"\b" + Regex.Escape(srcPart) + @"\b", RegexOptions.IgnoreCase | RegexOptions.Multiline);
                         isMatchedSource = hasMatchedSource;
                     }
                 }
@@ -678,7 +676,7 @@ namespace Valdavia.VstoAddin.Service
                     }
                     else
                     {
-                        hasMatchedTarget = Regex.IsMatch(target, @"\b" + tarPart + @"\b", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+                        hasMatchedTarget = Regex.IsMatch(target, @"\b" + Regex.Escape(tarPart) + @"\b", RegexOptions.IgnoreCase | RegexOptions.Multiline);
                         isMatchedTarget = hasMatchedTarget;
                     }
                 }
@@ -1363,20 +1361,20 @@ namespace Valdavia.VstoAddin.Service
                 rngFind.Find.ClearFormatting();
 
                 // Text longer than 130 characters becomes a wildcard pattern of the first 60 and
-                // last 60 characters, which keeps it under Find's length limit. Wildcard mode
-                // stays on for shorter text too, so special characters in it are read as wildcard
-                // syntax.
+                // last 60 characters, which keeps it under Find's length limit. Shorter text is
+                // searched as plain text.
+                bool useWildcards = false;
                 if (txt.Length > 130)
                 {
-                    string headText = txt.Substring(0, 60);
-                    string bottomText = txt.Substring(txt.Length - 60, 60);
+                    string headText = EscapeWildcards(txt.Substring(0, 60));
+                    string bottomText = EscapeWildcards(txt.Substring(txt.Length - 60, 60));
                     txt = string.Format(@"({0})*({1})", headText, bottomText);
-
+                    useWildcards = true;
                 }
 
                 rngFind.Find.Text = txt;
 
-                rngFind.Find.MatchWildcards = true;
+                rngFind.Find.MatchWildcards = useWildcards;
 
                 bool result = false;
 
@@ -1398,6 +1396,11 @@ namespace Valdavia.VstoAddin.Service
                 // inner exception.
                 throw new ApplicationException();
             }
+        }
+
+        private static string EscapeWildcards(string text)
+        {
+            return Regex.Replace(text, @"[\\\[\]\(\)\{\}<>?*@!]", @"\$0");
         }
 
         #endregion
