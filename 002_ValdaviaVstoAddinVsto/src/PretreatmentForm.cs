@@ -1,858 +1,1593 @@
-#pragma warning disable 1591
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Microsoft.Office.Interop.Word;
+using Word = Microsoft.Office.Interop.Word;
+using System.Threading;
+using Valdavia.Common.Data;
+using Valdavia.VstoAddin.Service;
+using Newtonsoft.Json;
+using Valdavia.Common.Service;
+using Valdavia.VstoAddin.Data;
+using System.Runtime.InteropServices;
+using Valdavia.Framework.Utility;
+using Valdavia.Framework.Controls;
+
 namespace Valdavia.VstoAddin.Vsto
 {
-    partial class PretreatmentForm
+    public partial class PretreatmentForm : Form
     {
         /// <summary>
-        /// 必需的设计器变量。
+        /// The form has no border, so these calls are how the title panel drags the window.
         /// </summary>
-        private System.ComponentModel.IContainer components = null;
-        private Valdavia.Framework.Controls.ICatPanel iCatPanel1;
-        private Valdavia.Framework.Controls.ICatPanel iCatPanel2;
-        private Valdavia.Framework.Controls.ICatLabel iCatLabel1;
-        private System.Windows.Forms.PictureBox pictureBox4;
-        private Valdavia.Framework.Controls.ICatLabel lblPageCount;
-        private Valdavia.Framework.Controls.ICatLabel iCatLabel5;
-        private Valdavia.Framework.Controls.ICatLabel iCatLabel4;
-        private Valdavia.Framework.Controls.ICatLabel iCatLabel3;
-        private Valdavia.Framework.Controls.ICatLabel iCatLabel2;
-        private Valdavia.Framework.Controls.ICatLabel iCatLabel10;
-        private System.Windows.Forms.PictureBox pictureBox2;
-        private Valdavia.Framework.Controls.ICatLabel iCatLabel9;
-        private System.Windows.Forms.PictureBox pictureBox1;
-        private Valdavia.Framework.Controls.ICatLabel lblEastCharacters;
-        private Valdavia.Framework.Controls.ICatLabel lblCharactersCount;
-        private Valdavia.Framework.Controls.ICatLabel lblWordCount;
-        private System.Windows.Forms.Panel panel1;
+        [DllImport("user32.dll")]
+        public static extern bool ReleaseCapture();
+        [DllImport("user32.dll")]
+        public static extern bool SendMessage(IntPtr hwnd, int wMsg, int wParam, int lParam);
+
         /// <summary>
-        /// The four band checkboxes start checked but disabled. They become usable only when
-        /// analysis counts at least one match in that band.
+        /// Sentence ranges from the chosen pages plus the ranges of text in shapes. SpliteSentsList
+        /// reads them by position.
         /// </summary>
-        private Valdavia.Framework.Controls.ICatCheckBox ckLevel1;
-        private Valdavia.Framework.Controls.ICatLabel iCatLabel13;
-        private Valdavia.Framework.Controls.ICatLabel iCatLabel12;
-        private Valdavia.Framework.Controls.ICatLabel iCatLabel11;
-        private System.Windows.Forms.PictureBox pictureBox3;
-        private System.Windows.Forms.Panel panel4;
-        private Valdavia.Framework.Controls.ICatLabel lblLevel4Word;
-        private Valdavia.Framework.Controls.ICatLabel lblLvevl4Sentence;
-        private Valdavia.Framework.Controls.ICatLabel iCatLabel25;
-        private Valdavia.Framework.Controls.ICatCheckBox ckLevel4;
-        private System.Windows.Forms.Panel panel3;
-        private Valdavia.Framework.Controls.ICatLabel lblLevel3Word;
-        private Valdavia.Framework.Controls.ICatLabel lblLvevl3Sentence;
-        private Valdavia.Framework.Controls.ICatLabel iCatLabel22;
-        private Valdavia.Framework.Controls.ICatCheckBox ckLevel3;
-        private System.Windows.Forms.Panel panel2;
-        private Valdavia.Framework.Controls.ICatLabel lblLevel2Word;
-        private Valdavia.Framework.Controls.ICatLabel lblLvevl2Sentence;
-        private Valdavia.Framework.Controls.ICatLabel iCatLabel19;
-        private Valdavia.Framework.Controls.ICatCheckBox ckLevel2;
+        List<Microsoft.Office.Interop.Word.Range> sentList = new List<Microsoft.Office.Interop.Word.Range>();
         /// <summary>
-        /// The word-count labels start at "0". Translate compares their text with "0" to decide
-        /// whether anything matched at all.
+        /// Translatable pieces cut out of sentList. They are the input to the memory lookup.
         /// </summary>
-        private Valdavia.Framework.Controls.ICatLabel lblLevel1Word;
-        private Valdavia.Framework.Controls.ICatLabel lblLvevl1Sentence;
-        private Valdavia.Framework.Controls.ICatLabel iCatLabel14;
+        List<Microsoft.Office.Interop.Word.Range> sentSrcList = new List<Microsoft.Office.Interop.Word.Range>();
         /// <summary>
-        /// plOp and plProBar sit at the same spot at the bottom of iCatPanel2, and ShowProBar keeps
-        /// exactly one of them visible.
+        /// One entry per sentence that matched at 70% or more, tagged with its band. Translate
+        /// replaces this list with the filtered subset before filling.
         /// </summary>
-        private System.Windows.Forms.Panel plOp;
+        List<SentencesInfo> sentSrcWithTarDic = new List<SentencesInfo>();
+        private int matchRate = 100;
+        private StringBuilder sb = new StringBuilder();
+        private Range selectRange;
+        private Range partOfRange;
+        public static int BookMarktCount;
+        private bool isTeamWorkORUseWTM;
+        private int srcLangID;
+        private int sentenceCount;
+        private int yuliaoCount;
+        private Thread AnalysisTh;
+        private Thread TranslateTh;
+        private Form myWin;
+        private Microsoft.Office.Interop.Word.Document myDoc;
+        private Microsoft.Office.Interop.Word.Application myApp;
         /// <summary>
-        /// txtBig and txtSmall share their Enter and Leave handlers. The TextChanged handler tells
-        /// them apart only by the Name "txtSmall", so renaming that control changes behaviour.
+        /// These record the page range that was analysed, so that Translate can refuse a fill range
+        /// outside it.
         /// </summary>
-        private System.Windows.Forms.TextBox txtBig;
-        private Valdavia.Framework.Controls.ICatLabel iCatLabel27;
-        private System.Windows.Forms.TextBox txtSmall;
-        private Valdavia.Framework.Controls.ICatLabel iCatLabel26;
-        private Valdavia.Framework.Controls.ICatLabel iCatLabel28;
-        private Valdavia.Framework.Controls.ICatButton iCatButton6;
-        private System.Windows.Forms.Panel plProBar;
-        private System.Windows.Forms.ProgressBar myProbar;
-        private System.Windows.Forms.Label lblMissionCounter;
-        private System.Windows.Forms.Label lblState;
-        private System.Windows.Forms.Panel panel5;
+        private int workPageStart;
+        private int workPageEnd;
+
         /// <summary>
-        /// btnOk and btnFill share one position, and ReadyForTranslate shows exactly one of them.
+        /// srcID decides in FillTranslateData whether matches are counted in characters or in Word
+        /// words.
         /// </summary>
-        private Valdavia.Framework.Controls.QQButton btnOk;
-        private Valdavia.Framework.Controls.QQButton btnFill;
-        /// <summary>
-        /// 清理所有正在使用的资源。
-        /// </summary>
-        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
-        protected override void Dispose(bool disposing)
+        public PretreatmentForm(Document workDoc, int srcID)
         {
-            // Only the designer container is disposed here. base.Dispose takes care of the child
-            // controls.
-            if (disposing && (components != null))
+            InitializeComponent();
+            srcLangID = srcID;
+            myDoc = workDoc;
+            myApp = myDoc.Application;
+        }
+
+        private void iCatPanel1_MouseDown(object sender, MouseEventArgs e)
+        {
+            ReleaseCapture();
+            SendMessage(this.Handle, 274, 61458, 0);
+        }
+
+        private void panel1_MouseEnter(object sender, EventArgs e)
+        {
+            Panel p = sender as Panel;
+            if (p != null)
             {
-                components.Dispose();
+                p.BackColor = Color.FromArgb(240, 249, 255);
             }
-            base.Dispose(disposing);
         }
 
-        #region Windows 窗体设计器生成的代码
+        private void panel1_MouseLeave(object sender, EventArgs e)
+        {
+            Panel p = sender as Panel;
+            if (p != null)
+            {
+                p.BackColor = Color.White;
+            }
+        }
+
+        private delegate void Command(bool info);
 
         /// <summary>
-        /// 设计器支持所需的方法 - 不要修改
-        /// 使用代码编辑器修改此方法的内容。
+        /// This is write-only. Once analysis finishes it hides the page-range inputs.
         /// </summary>
-        private void InitializeComponent()
+        public bool ShowPageInfo
         {
-            this.panel5 = new System.Windows.Forms.Panel();
-            this.iCatPanel1 = new Valdavia.Framework.Controls.ICatPanel();
-            this.iCatButton6 = new Valdavia.Framework.Controls.ICatButton();
-            this.iCatLabel28 = new Valdavia.Framework.Controls.ICatLabel();
-            this.iCatPanel2 = new Valdavia.Framework.Controls.ICatPanel();
-            this.plProBar = new System.Windows.Forms.Panel();
-            this.lblMissionCounter = new System.Windows.Forms.Label();
-            this.lblState = new System.Windows.Forms.Label();
-            this.myProbar = new System.Windows.Forms.ProgressBar();
-            this.plOp = new System.Windows.Forms.Panel();
-            this.btnOk = new Valdavia.Framework.Controls.QQButton();
-            this.btnFill = new Valdavia.Framework.Controls.QQButton();
-            this.txtBig = new System.Windows.Forms.TextBox();
-            this.iCatLabel27 = new Valdavia.Framework.Controls.ICatLabel();
-            this.txtSmall = new System.Windows.Forms.TextBox();
-            this.iCatLabel26 = new Valdavia.Framework.Controls.ICatLabel();
-            this.pictureBox3 = new System.Windows.Forms.PictureBox();
-            this.panel4 = new System.Windows.Forms.Panel();
-            this.lblLevel4Word = new Valdavia.Framework.Controls.ICatLabel();
-            this.lblLvevl4Sentence = new Valdavia.Framework.Controls.ICatLabel();
-            this.iCatLabel25 = new Valdavia.Framework.Controls.ICatLabel();
-            this.ckLevel4 = new Valdavia.Framework.Controls.ICatCheckBox();
-            this.panel3 = new System.Windows.Forms.Panel();
-            this.lblLevel3Word = new Valdavia.Framework.Controls.ICatLabel();
-            this.lblLvevl3Sentence = new Valdavia.Framework.Controls.ICatLabel();
-            this.iCatLabel22 = new Valdavia.Framework.Controls.ICatLabel();
-            this.ckLevel3 = new Valdavia.Framework.Controls.ICatCheckBox();
-            this.panel2 = new System.Windows.Forms.Panel();
-            this.lblLevel2Word = new Valdavia.Framework.Controls.ICatLabel();
-            this.lblLvevl2Sentence = new Valdavia.Framework.Controls.ICatLabel();
-            this.iCatLabel19 = new Valdavia.Framework.Controls.ICatLabel();
-            this.ckLevel2 = new Valdavia.Framework.Controls.ICatCheckBox();
-            this.panel1 = new System.Windows.Forms.Panel();
-            this.lblLevel1Word = new Valdavia.Framework.Controls.ICatLabel();
-            this.lblLvevl1Sentence = new Valdavia.Framework.Controls.ICatLabel();
-            this.iCatLabel14 = new Valdavia.Framework.Controls.ICatLabel();
-            this.ckLevel1 = new Valdavia.Framework.Controls.ICatCheckBox();
-            this.iCatLabel13 = new Valdavia.Framework.Controls.ICatLabel();
-            this.iCatLabel12 = new Valdavia.Framework.Controls.ICatLabel();
-            this.iCatLabel11 = new Valdavia.Framework.Controls.ICatLabel();
-            this.iCatLabel10 = new Valdavia.Framework.Controls.ICatLabel();
-            this.pictureBox2 = new System.Windows.Forms.PictureBox();
-            this.iCatLabel9 = new Valdavia.Framework.Controls.ICatLabel();
-            this.pictureBox1 = new System.Windows.Forms.PictureBox();
-            this.lblEastCharacters = new Valdavia.Framework.Controls.ICatLabel();
-            this.lblCharactersCount = new Valdavia.Framework.Controls.ICatLabel();
-            this.lblWordCount = new Valdavia.Framework.Controls.ICatLabel();
-            this.lblPageCount = new Valdavia.Framework.Controls.ICatLabel();
-            this.iCatLabel5 = new Valdavia.Framework.Controls.ICatLabel();
-            this.iCatLabel4 = new Valdavia.Framework.Controls.ICatLabel();
-            this.iCatLabel3 = new Valdavia.Framework.Controls.ICatLabel();
-            this.iCatLabel2 = new Valdavia.Framework.Controls.ICatLabel();
-            this.pictureBox4 = new System.Windows.Forms.PictureBox();
-            this.iCatLabel1 = new Valdavia.Framework.Controls.ICatLabel();
-            this.panel5.SuspendLayout();
-            this.iCatPanel1.SuspendLayout();
-            this.iCatPanel2.SuspendLayout();
-            this.plProBar.SuspendLayout();
-            this.plOp.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox3)).BeginInit();
-            this.panel4.SuspendLayout();
-            this.panel3.SuspendLayout();
-            this.panel2.SuspendLayout();
-            this.panel1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox4)).BeginInit();
-            this.SuspendLayout();
-            // 
-            // panel5
-            // 
-            this.panel5.BackColor = System.Drawing.Color.FromArgb(233, 237, 241);
-            this.panel5.Controls.Add(this.iCatPanel1);
-            this.panel5.Controls.Add(this.iCatPanel2);
-            this.panel5.Location = new System.Drawing.Point(0, 0);
-            this.panel5.Name = "panel5";
-            this.panel5.Size = new System.Drawing.Size(422, 372);
-            this.panel5.TabIndex = 2;
-            this.panel5.Paint += new System.Windows.Forms.PaintEventHandler(this.panel1_Paint);
-            // 
-            // iCatPanel1
-            // 
-            this.iCatPanel1.CanvasColor = System.Drawing.SystemColors.Control;
-            this.iCatPanel1.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.iCatPanel1.Controls.Add(this.iCatButton6);
-            this.iCatPanel1.Controls.Add(this.iCatLabel28);
-            this.iCatPanel1.Location = new System.Drawing.Point(1, 1);
-            this.iCatPanel1.Name = "iCatPanel1";
-            this.iCatPanel1.Size = new System.Drawing.Size(420, 30);
-            this.iCatPanel1.Style.Alignment = System.Drawing.StringAlignment.Center;
-            this.iCatPanel1.Style.BackColor1.Color = System.Drawing.Color.FromArgb(233, 237, 241);
-            this.iCatPanel1.Style.BackColor2.Color = System.Drawing.Color.FromArgb(233, 237, 241);
-            this.iCatPanel1.Style.BorderColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelBorder;
-            this.iCatPanel1.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
-            this.iCatPanel1.Style.GradientAngle = 90;
-            this.iCatPanel1.TabIndex = 0;
-            this.iCatPanel1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.iCatPanel1_MouseDown);
-            // 
-            // iCatButton6
-            // 
-            this.iCatButton6.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
-            this.iCatButton6.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.iCatButton6.BackColor = System.Drawing.Color.Transparent;
-            this.iCatButton6.ColorTable = DevComponents.DotNetBar.eButtonColor.OrangeWithBackground;
-            this.iCatButton6.Image = global::Valdavia.VstoAddin.Vsto.Properties.Resources.pic_close;
-            this.iCatButton6.ImageFixedSize = new System.Drawing.Size(16, 16);
-            this.iCatButton6.ImageTextSpacing = -5;
-            this.iCatButton6.Location = new System.Drawing.Point(396, 6);
-            this.iCatButton6.Name = "iCatButton6";
-            this.iCatButton6.Size = new System.Drawing.Size(16, 16);
-            this.iCatButton6.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.iCatButton6.TabIndex = 9;
-            this.iCatButton6.Click += new System.EventHandler(this.iCatButton6_Click);
-            // 
-            // iCatLabel28
-            // 
-            this.iCatLabel28.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.iCatLabel28.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.iCatLabel28.ForeColor = System.Drawing.Color.FromArgb(51, 51, 51);
-            this.iCatLabel28.Location = new System.Drawing.Point(10, 3);
-            this.iCatLabel28.Name = "iCatLabel28";
-            this.iCatLabel28.Size = new System.Drawing.Size(75, 23);
-            this.iCatLabel28.TabIndex = 1;
-            this.iCatLabel28.Text = "预处理";
-            // 
-            // iCatPanel2
-            // 
-            this.iCatPanel2.CanvasColor = System.Drawing.SystemColors.Control;
-            this.iCatPanel2.ColorSchemeStyle = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.iCatPanel2.Controls.Add(this.plProBar);
-            this.iCatPanel2.Controls.Add(this.plOp);
-            this.iCatPanel2.Controls.Add(this.pictureBox3);
-            this.iCatPanel2.Controls.Add(this.panel4);
-            this.iCatPanel2.Controls.Add(this.panel3);
-            this.iCatPanel2.Controls.Add(this.panel2);
-            this.iCatPanel2.Controls.Add(this.panel1);
-            this.iCatPanel2.Controls.Add(this.iCatLabel13);
-            this.iCatPanel2.Controls.Add(this.iCatLabel12);
-            this.iCatPanel2.Controls.Add(this.iCatLabel11);
-            this.iCatPanel2.Controls.Add(this.iCatLabel10);
-            this.iCatPanel2.Controls.Add(this.pictureBox2);
-            this.iCatPanel2.Controls.Add(this.iCatLabel9);
-            this.iCatPanel2.Controls.Add(this.pictureBox1);
-            this.iCatPanel2.Controls.Add(this.lblEastCharacters);
-            this.iCatPanel2.Controls.Add(this.lblCharactersCount);
-            this.iCatPanel2.Controls.Add(this.lblWordCount);
-            this.iCatPanel2.Controls.Add(this.lblPageCount);
-            this.iCatPanel2.Controls.Add(this.iCatLabel5);
-            this.iCatPanel2.Controls.Add(this.iCatLabel4);
-            this.iCatPanel2.Controls.Add(this.iCatLabel3);
-            this.iCatPanel2.Controls.Add(this.iCatLabel2);
-            this.iCatPanel2.Controls.Add(this.pictureBox4);
-            this.iCatPanel2.Controls.Add(this.iCatLabel1);
-            this.iCatPanel2.Location = new System.Drawing.Point(10, 30);
-            this.iCatPanel2.Name = "iCatPanel2";
-            this.iCatPanel2.Size = new System.Drawing.Size(400, 330);
-            this.iCatPanel2.Style.Alignment = System.Drawing.StringAlignment.Center;
-            this.iCatPanel2.Style.BackColor1.Color = System.Drawing.Color.White;
-            this.iCatPanel2.Style.BackColor2.Color = System.Drawing.Color.White;
-            this.iCatPanel2.Style.Border = DevComponents.DotNetBar.eBorderType.SingleLine;
-            this.iCatPanel2.Style.BorderColor.Color = System.Drawing.Color.FromArgb(211, 214, 216);
-            this.iCatPanel2.Style.ForeColor.ColorSchemePart = DevComponents.DotNetBar.eColorSchemePart.PanelText;
-            this.iCatPanel2.Style.GradientAngle = 90;
-            this.iCatPanel2.TabIndex = 1;
-            // 
-            // plProBar
-            // 
-            this.plProBar.BackColor = System.Drawing.Color.FromArgb(248, 253, 254);
-            this.plProBar.Controls.Add(this.lblMissionCounter);
-            this.plProBar.Controls.Add(this.lblState);
-            this.plProBar.Controls.Add(this.myProbar);
-            this.plProBar.Location = new System.Drawing.Point(1, 289);
-            this.plProBar.Name = "plProBar";
-            this.plProBar.Padding = new System.Windows.Forms.Padding(3);
-            this.plProBar.Size = new System.Drawing.Size(398, 40);
-            this.plProBar.TabIndex = 34;
-            // 
-            // lblMissionCounter
-            // 
-            this.lblMissionCounter.AutoSize = true;
-            this.lblMissionCounter.Location = new System.Drawing.Point(287, 7);
-            this.lblMissionCounter.Name = "lblMissionCounter";
-            this.lblMissionCounter.Size = new System.Drawing.Size(0, 12);
-            this.lblMissionCounter.TabIndex = 2;
-            // 
-            // lblState
-            // 
-            this.lblState.AutoSize = true;
-            this.lblState.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lblState.Location = new System.Drawing.Point(13, 6);
-            this.lblState.Name = "lblState";
-            this.lblState.Size = new System.Drawing.Size(0, 17);
-            this.lblState.TabIndex = 1;
-            // 
-            // myProbar
-            // 
-            this.myProbar.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.myProbar.Location = new System.Drawing.Point(3, 27);
-            this.myProbar.Name = "myProbar";
-            this.myProbar.Size = new System.Drawing.Size(392, 10);
-            this.myProbar.TabIndex = 0;
-            // 
-            // plOp
-            // 
-            this.plOp.BackColor = System.Drawing.Color.FromArgb(248, 253, 254);
-            this.plOp.Controls.Add(this.btnOk);
-            this.plOp.Controls.Add(this.btnFill);
-            this.plOp.Controls.Add(this.txtBig);
-            this.plOp.Controls.Add(this.iCatLabel27);
-            this.plOp.Controls.Add(this.txtSmall);
-            this.plOp.Controls.Add(this.iCatLabel26);
-            this.plOp.Location = new System.Drawing.Point(1, 289);
-            this.plOp.Name = "plOp";
-            this.plOp.Size = new System.Drawing.Size(398, 40);
-            this.plOp.TabIndex = 33;
-            // 
-            // btnOk
-            // 
-            this.btnOk.AlwaysShowBorder = true;
-            this.btnOk.BackColor = System.Drawing.Color.Transparent;
-            this.btnOk.BackgroundImage = global::Valdavia.VstoAddin.Vsto.Properties.Resources.pic_btnBk;
-            this.btnOk.BaseColor = System.Drawing.Color.FromArgb(((int)(((byte)(10)))), ((int)(((byte)(66)))), ((int)(((byte)(204)))), ((int)(((byte)(255)))));
-            this.btnOk.BaseColorEnd = System.Drawing.Color.FromArgb(((int)(((byte)(200)))), ((int)(((byte)(66)))), ((int)(((byte)(204)))), ((int)(((byte)(255)))));
-            this.btnOk.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.btnOk.Location = new System.Drawing.Point(307, 8);
-            this.btnOk.Name = "btnOk";
-            this.btnOk.Size = new System.Drawing.Size(75, 23);
-            this.btnOk.TabIndex = 30;
-            this.btnOk.Text = "开始分析";
-            this.btnOk.UseVisualStyleBackColor = true;
-            this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
-            // 
-            // btnFill
-            // 
-            this.btnFill.AlwaysShowBorder = true;
-            this.btnFill.BackColor = System.Drawing.Color.Transparent;
-            this.btnFill.BackgroundImage = global::Valdavia.VstoAddin.Vsto.Properties.Resources.pic_btnBk;
-            this.btnFill.BaseColor = System.Drawing.Color.FromArgb(((int)(((byte)(10)))), ((int)(((byte)(66)))), ((int)(((byte)(204)))), ((int)(((byte)(255)))));
-            this.btnFill.BaseColorEnd = System.Drawing.Color.FromArgb(((int)(((byte)(200)))), ((int)(((byte)(66)))), ((int)(((byte)(204)))), ((int)(((byte)(255)))));
-            this.btnFill.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.btnFill.Location = new System.Drawing.Point(307, 8);
-            this.btnFill.Name = "btnFill";
-            this.btnFill.Size = new System.Drawing.Size(75, 23);
-            this.btnFill.TabIndex = 29;
-            this.btnFill.Text = "填充语料";
-            this.btnFill.UseVisualStyleBackColor = true;
-            this.btnFill.Click += new System.EventHandler(this.btnFill_Click);
-            // 
-            // txtBig
-            // 
-            this.txtBig.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.txtBig.Location = new System.Drawing.Point(115, 8);
-            this.txtBig.Name = "txtBig";
-            this.txtBig.Size = new System.Drawing.Size(41, 23);
-            this.txtBig.TabIndex = 26;
-            this.txtBig.Text = "10页";
-            this.txtBig.Leave += new System.EventHandler(this.txtSmall_Leave);
-            this.txtBig.Enter += new System.EventHandler(this.txtSmall_Enter);
-            // 
-            // iCatLabel27
-            // 
-            this.iCatLabel27.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.iCatLabel27.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.iCatLabel27.ForeColor = System.Drawing.Color.Black;
-            this.iCatLabel27.Location = new System.Drawing.Point(95, 7);
-            this.iCatLabel27.Name = "iCatLabel27";
-            this.iCatLabel27.Size = new System.Drawing.Size(18, 23);
-            this.iCatLabel27.TabIndex = 25;
-            this.iCatLabel27.Text = "至";
-            // 
-            // txtSmall
-            // 
-            this.txtSmall.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.txtSmall.Location = new System.Drawing.Point(52, 8);
-            this.txtSmall.Name = "txtSmall";
-            this.txtSmall.Size = new System.Drawing.Size(41, 23);
-            this.txtSmall.TabIndex = 24;
-            this.txtSmall.Text = "1页";
-            this.txtSmall.Leave += new System.EventHandler(this.txtSmall_Leave);
-            this.txtSmall.Enter += new System.EventHandler(this.txtSmall_Enter);
-            // 
-            // iCatLabel26
-            // 
-            this.iCatLabel26.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.iCatLabel26.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.iCatLabel26.ForeColor = System.Drawing.Color.Black;
-            this.iCatLabel26.Location = new System.Drawing.Point(16, 7);
-            this.iCatLabel26.Name = "iCatLabel26";
-            this.iCatLabel26.Size = new System.Drawing.Size(43, 23);
-            this.iCatLabel26.TabIndex = 23;
-            this.iCatLabel26.Text = "范围：";
-            // 
-            // pictureBox3
-            // 
-            this.pictureBox3.BackColor = System.Drawing.Color.LightGray;
-            this.pictureBox3.Location = new System.Drawing.Point(0, 288);
-            this.pictureBox3.Name = "pictureBox3";
-            this.pictureBox3.Size = new System.Drawing.Size(400, 1);
-            this.pictureBox3.TabIndex = 32;
-            this.pictureBox3.TabStop = false;
-            // 
-            // panel4
-            // 
-            this.panel4.Controls.Add(this.lblLevel4Word);
-            this.panel4.Controls.Add(this.lblLvevl4Sentence);
-            this.panel4.Controls.Add(this.iCatLabel25);
-            this.panel4.Controls.Add(this.ckLevel4);
-            this.panel4.Location = new System.Drawing.Point(26, 239);
-            this.panel4.Name = "panel4";
-            this.panel4.Size = new System.Drawing.Size(338, 27);
-            this.panel4.TabIndex = 31;
-            this.panel4.MouseLeave += new System.EventHandler(this.panel1_MouseLeave);
-            this.panel4.MouseEnter += new System.EventHandler(this.panel1_MouseEnter);
-            // 
-            // lblLevel4Word
-            // 
-            this.lblLevel4Word.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.lblLevel4Word.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lblLevel4Word.ForeColor = System.Drawing.Color.Black;
-            this.lblLevel4Word.Location = new System.Drawing.Point(279, 3);
-            this.lblLevel4Word.Name = "lblLevel4Word";
-            this.lblLevel4Word.Size = new System.Drawing.Size(32, 23);
-            this.lblLevel4Word.TabIndex = 28;
-            this.lblLevel4Word.Text = "0";
-            // 
-            // lblLvevl4Sentence
-            // 
-            this.lblLvevl4Sentence.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.lblLvevl4Sentence.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lblLvevl4Sentence.ForeColor = System.Drawing.Color.Black;
-            this.lblLvevl4Sentence.Location = new System.Drawing.Point(192, 3);
-            this.lblLvevl4Sentence.Name = "lblLvevl4Sentence";
-            this.lblLvevl4Sentence.Size = new System.Drawing.Size(32, 23);
-            this.lblLvevl4Sentence.TabIndex = 27;
-            this.lblLvevl4Sentence.Text = "0";
-            // 
-            // iCatLabel25
-            // 
-            this.iCatLabel25.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.iCatLabel25.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.iCatLabel25.ForeColor = System.Drawing.Color.Black;
-            this.iCatLabel25.Location = new System.Drawing.Point(88, 2);
-            this.iCatLabel25.Name = "iCatLabel25";
-            this.iCatLabel25.Size = new System.Drawing.Size(73, 23);
-            this.iCatLabel25.TabIndex = 26;
-            this.iCatLabel25.Text = "70% - 84%";
-            // 
-            // ckLevel4
-            // 
-            this.ckLevel4.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.ckLevel4.Checked = true;
-            this.ckLevel4.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.ckLevel4.CheckValue = "Y";
-            this.ckLevel4.Enabled = false;
-            this.ckLevel4.Location = new System.Drawing.Point(30, 3);
-            this.ckLevel4.Name = "ckLevel4";
-            this.ckLevel4.Size = new System.Drawing.Size(21, 23);
-            this.ckLevel4.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.ckLevel4.TabIndex = 0;
-            this.ckLevel4.TextColor = System.Drawing.Color.Black;
-            // 
-            // panel3
-            // 
-            this.panel3.Controls.Add(this.lblLevel3Word);
-            this.panel3.Controls.Add(this.lblLvevl3Sentence);
-            this.panel3.Controls.Add(this.iCatLabel22);
-            this.panel3.Controls.Add(this.ckLevel3);
-            this.panel3.Location = new System.Drawing.Point(26, 212);
-            this.panel3.Name = "panel3";
-            this.panel3.Size = new System.Drawing.Size(338, 27);
-            this.panel3.TabIndex = 30;
-            this.panel3.MouseLeave += new System.EventHandler(this.panel1_MouseLeave);
-            this.panel3.MouseEnter += new System.EventHandler(this.panel1_MouseEnter);
-            // 
-            // lblLevel3Word
-            // 
-            this.lblLevel3Word.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.lblLevel3Word.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lblLevel3Word.ForeColor = System.Drawing.Color.Black;
-            this.lblLevel3Word.Location = new System.Drawing.Point(279, 3);
-            this.lblLevel3Word.Name = "lblLevel3Word";
-            this.lblLevel3Word.Size = new System.Drawing.Size(32, 23);
-            this.lblLevel3Word.TabIndex = 28;
-            this.lblLevel3Word.Text = "0";
-            // 
-            // lblLvevl3Sentence
-            // 
-            this.lblLvevl3Sentence.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.lblLvevl3Sentence.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lblLvevl3Sentence.ForeColor = System.Drawing.Color.Black;
-            this.lblLvevl3Sentence.Location = new System.Drawing.Point(192, 3);
-            this.lblLvevl3Sentence.Name = "lblLvevl3Sentence";
-            this.lblLvevl3Sentence.Size = new System.Drawing.Size(32, 23);
-            this.lblLvevl3Sentence.TabIndex = 27;
-            this.lblLvevl3Sentence.Text = "0";
-            // 
-            // iCatLabel22
-            // 
-            this.iCatLabel22.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.iCatLabel22.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.iCatLabel22.ForeColor = System.Drawing.Color.Black;
-            this.iCatLabel22.Location = new System.Drawing.Point(88, 2);
-            this.iCatLabel22.Name = "iCatLabel22";
-            this.iCatLabel22.Size = new System.Drawing.Size(73, 23);
-            this.iCatLabel22.TabIndex = 26;
-            this.iCatLabel22.Text = "85% - 94%";
-            // 
-            // ckLevel3
-            // 
-            this.ckLevel3.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.ckLevel3.Checked = true;
-            this.ckLevel3.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.ckLevel3.CheckValue = "Y";
-            this.ckLevel3.Enabled = false;
-            this.ckLevel3.Location = new System.Drawing.Point(30, 3);
-            this.ckLevel3.Name = "ckLevel3";
-            this.ckLevel3.Size = new System.Drawing.Size(21, 23);
-            this.ckLevel3.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.ckLevel3.TabIndex = 0;
-            this.ckLevel3.TextColor = System.Drawing.Color.Black;
-            // 
-            // panel2
-            // 
-            this.panel2.Controls.Add(this.lblLevel2Word);
-            this.panel2.Controls.Add(this.lblLvevl2Sentence);
-            this.panel2.Controls.Add(this.iCatLabel19);
-            this.panel2.Controls.Add(this.ckLevel2);
-            this.panel2.Location = new System.Drawing.Point(26, 185);
-            this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(338, 27);
-            this.panel2.TabIndex = 29;
-            this.panel2.MouseLeave += new System.EventHandler(this.panel1_MouseLeave);
-            this.panel2.MouseEnter += new System.EventHandler(this.panel1_MouseEnter);
-            // 
-            // lblLevel2Word
-            // 
-            this.lblLevel2Word.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.lblLevel2Word.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lblLevel2Word.ForeColor = System.Drawing.Color.Black;
-            this.lblLevel2Word.Location = new System.Drawing.Point(279, 3);
-            this.lblLevel2Word.Name = "lblLevel2Word";
-            this.lblLevel2Word.Size = new System.Drawing.Size(32, 23);
-            this.lblLevel2Word.TabIndex = 28;
-            this.lblLevel2Word.Text = "0";
-            // 
-            // lblLvevl2Sentence
-            // 
-            this.lblLvevl2Sentence.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.lblLvevl2Sentence.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lblLvevl2Sentence.ForeColor = System.Drawing.Color.Black;
-            this.lblLvevl2Sentence.Location = new System.Drawing.Point(192, 3);
-            this.lblLvevl2Sentence.Name = "lblLvevl2Sentence";
-            this.lblLvevl2Sentence.Size = new System.Drawing.Size(32, 23);
-            this.lblLvevl2Sentence.TabIndex = 27;
-            this.lblLvevl2Sentence.Text = "0";
-            // 
-            // iCatLabel19
-            // 
-            this.iCatLabel19.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.iCatLabel19.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.iCatLabel19.ForeColor = System.Drawing.Color.Black;
-            this.iCatLabel19.Location = new System.Drawing.Point(88, 2);
-            this.iCatLabel19.Name = "iCatLabel19";
-            this.iCatLabel19.Size = new System.Drawing.Size(74, 23);
-            this.iCatLabel19.TabIndex = 26;
-            this.iCatLabel19.Text = "95% - 99%";
-            // 
-            // ckLevel2
-            // 
-            this.ckLevel2.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.ckLevel2.Checked = true;
-            this.ckLevel2.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.ckLevel2.CheckValue = "Y";
-            this.ckLevel2.Enabled = false;
-            this.ckLevel2.Location = new System.Drawing.Point(30, 3);
-            this.ckLevel2.Name = "ckLevel2";
-            this.ckLevel2.Size = new System.Drawing.Size(21, 23);
-            this.ckLevel2.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.ckLevel2.TabIndex = 0;
-            this.ckLevel2.TextColor = System.Drawing.Color.Black;
-            // 
-            // panel1
-            // 
-            this.panel1.Controls.Add(this.lblLevel1Word);
-            this.panel1.Controls.Add(this.lblLvevl1Sentence);
-            this.panel1.Controls.Add(this.iCatLabel14);
-            this.panel1.Controls.Add(this.ckLevel1);
-            this.panel1.Location = new System.Drawing.Point(26, 158);
-            this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(338, 27);
-            this.panel1.TabIndex = 25;
-            this.panel1.MouseLeave += new System.EventHandler(this.panel1_MouseLeave);
-            this.panel1.MouseEnter += new System.EventHandler(this.panel1_MouseEnter);
-            // 
-            // lblLevel1Word
-            // 
-            this.lblLevel1Word.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.lblLevel1Word.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lblLevel1Word.ForeColor = System.Drawing.Color.Black;
-            this.lblLevel1Word.Location = new System.Drawing.Point(279, 3);
-            this.lblLevel1Word.Name = "lblLevel1Word";
-            this.lblLevel1Word.Size = new System.Drawing.Size(32, 23);
-            this.lblLevel1Word.TabIndex = 28;
-            this.lblLevel1Word.Text = "0";
-            // 
-            // lblLvevl1Sentence
-            // 
-            this.lblLvevl1Sentence.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.lblLvevl1Sentence.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lblLvevl1Sentence.ForeColor = System.Drawing.Color.Black;
-            this.lblLvevl1Sentence.Location = new System.Drawing.Point(192, 3);
-            this.lblLvevl1Sentence.Name = "lblLvevl1Sentence";
-            this.lblLvevl1Sentence.Size = new System.Drawing.Size(32, 23);
-            this.lblLvevl1Sentence.TabIndex = 27;
-            this.lblLvevl1Sentence.Text = "0";
-            // 
-            // iCatLabel14
-            // 
-            this.iCatLabel14.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.iCatLabel14.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.iCatLabel14.ForeColor = System.Drawing.Color.Black;
-            this.iCatLabel14.Location = new System.Drawing.Point(102, 2);
-            this.iCatLabel14.Name = "iCatLabel14";
-            this.iCatLabel14.Size = new System.Drawing.Size(37, 23);
-            this.iCatLabel14.TabIndex = 26;
-            this.iCatLabel14.Text = "100%";
-            // 
-            // ckLevel1
-            // 
-            this.ckLevel1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.ckLevel1.Checked = true;
-            this.ckLevel1.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.ckLevel1.CheckValue = "Y";
-            this.ckLevel1.Enabled = false;
-            this.ckLevel1.Location = new System.Drawing.Point(30, 3);
-            this.ckLevel1.Name = "ckLevel1";
-            this.ckLevel1.Size = new System.Drawing.Size(21, 23);
-            this.ckLevel1.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
-            this.ckLevel1.TabIndex = 0;
-            this.ckLevel1.TextColor = System.Drawing.Color.Black;
-            // 
-            // iCatLabel13
-            // 
-            this.iCatLabel13.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.iCatLabel13.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.iCatLabel13.ForeColor = System.Drawing.Color.Black;
-            this.iCatLabel13.Location = new System.Drawing.Point(303, 134);
-            this.iCatLabel13.Name = "iCatLabel13";
-            this.iCatLabel13.Size = new System.Drawing.Size(43, 23);
-            this.iCatLabel13.TabIndex = 24;
-            this.iCatLabel13.Text = "字数";
-            // 
-            // iCatLabel12
-            // 
-            this.iCatLabel12.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.iCatLabel12.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.iCatLabel12.ForeColor = System.Drawing.Color.Black;
-            this.iCatLabel12.Location = new System.Drawing.Point(216, 134);
-            this.iCatLabel12.Name = "iCatLabel12";
-            this.iCatLabel12.Size = new System.Drawing.Size(43, 23);
-            this.iCatLabel12.TabIndex = 23;
-            this.iCatLabel12.Text = "句数";
-            // 
-            // iCatLabel11
-            // 
-            this.iCatLabel11.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.iCatLabel11.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.iCatLabel11.ForeColor = System.Drawing.Color.Black;
-            this.iCatLabel11.Location = new System.Drawing.Point(124, 134);
-            this.iCatLabel11.Name = "iCatLabel11";
-            this.iCatLabel11.Size = new System.Drawing.Size(43, 23);
-            this.iCatLabel11.TabIndex = 22;
-            this.iCatLabel11.Text = "匹配度";
-            // 
-            // iCatLabel10
-            // 
-            this.iCatLabel10.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.iCatLabel10.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.iCatLabel10.ForeColor = System.Drawing.Color.Black;
-            this.iCatLabel10.Location = new System.Drawing.Point(50, 134);
-            this.iCatLabel10.Name = "iCatLabel10";
-            this.iCatLabel10.Size = new System.Drawing.Size(43, 23);
-            this.iCatLabel10.TabIndex = 21;
-            this.iCatLabel10.Text = "选择";
-            // 
-            // pictureBox2
-            // 
-            this.pictureBox2.BackColor = System.Drawing.Color.LightGray;
-            this.pictureBox2.Location = new System.Drawing.Point(10, 128);
-            this.pictureBox2.Name = "pictureBox2";
-            this.pictureBox2.Size = new System.Drawing.Size(380, 1);
-            this.pictureBox2.TabIndex = 20;
-            this.pictureBox2.TabStop = false;
-            // 
-            // iCatLabel9
-            // 
-            this.iCatLabel9.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.iCatLabel9.Font = new System.Drawing.Font("微软雅黑", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.iCatLabel9.ForeColor = System.Drawing.Color.Black;
-            this.iCatLabel9.Location = new System.Drawing.Point(10, 103);
-            this.iCatLabel9.Name = "iCatLabel9";
-            this.iCatLabel9.Size = new System.Drawing.Size(93, 23);
-            this.iCatLabel9.TabIndex = 19;
-            this.iCatLabel9.Text = "匹配统计";
-            // 
-            // pictureBox1
-            // 
-            this.pictureBox1.BackColor = System.Drawing.Color.LightGray;
-            this.pictureBox1.Location = new System.Drawing.Point(10, 94);
-            this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new System.Drawing.Size(380, 1);
-            this.pictureBox1.TabIndex = 18;
-            this.pictureBox1.TabStop = false;
-            // 
-            // lblEastCharacters
-            // 
-            this.lblEastCharacters.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.lblEastCharacters.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lblEastCharacters.ForeColor = System.Drawing.Color.Black;
-            this.lblEastCharacters.Location = new System.Drawing.Point(284, 67);
-            this.lblEastCharacters.Name = "lblEastCharacters";
-            this.lblEastCharacters.Size = new System.Drawing.Size(62, 23);
-            this.lblEastCharacters.TabIndex = 17;
-            // 
-            // lblCharactersCount
-            // 
-            this.lblCharactersCount.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.lblCharactersCount.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lblCharactersCount.ForeColor = System.Drawing.Color.Black;
-            this.lblCharactersCount.Location = new System.Drawing.Point(284, 38);
-            this.lblCharactersCount.Name = "lblCharactersCount";
-            this.lblCharactersCount.Size = new System.Drawing.Size(62, 23);
-            this.lblCharactersCount.TabIndex = 16;
-            // 
-            // lblWordCount
-            // 
-            this.lblWordCount.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.lblWordCount.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lblWordCount.ForeColor = System.Drawing.Color.Black;
-            this.lblWordCount.Location = new System.Drawing.Point(94, 67);
-            this.lblWordCount.Name = "lblWordCount";
-            this.lblWordCount.Size = new System.Drawing.Size(62, 23);
-            this.lblWordCount.TabIndex = 15;
-            // 
-            // lblPageCount
-            // 
-            this.lblPageCount.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.lblPageCount.Font = new System.Drawing.Font("宋体", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lblPageCount.ForeColor = System.Drawing.Color.Black;
-            this.lblPageCount.Location = new System.Drawing.Point(94, 38);
-            this.lblPageCount.Name = "lblPageCount";
-            this.lblPageCount.Size = new System.Drawing.Size(62, 23);
-            this.lblPageCount.TabIndex = 14;
-            // 
-            // iCatLabel5
-            // 
-            this.iCatLabel5.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.iCatLabel5.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.iCatLabel5.ForeColor = System.Drawing.Color.Black;
-            this.iCatLabel5.Location = new System.Drawing.Point(185, 67);
-            this.iCatLabel5.Name = "iCatLabel5";
-            this.iCatLabel5.Size = new System.Drawing.Size(107, 23);
-            this.iCatLabel5.TabIndex = 13;
-            this.iCatLabel5.Text = "中（朝）文字符：";
-            // 
-            // iCatLabel4
-            // 
-            this.iCatLabel4.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.iCatLabel4.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.iCatLabel4.ForeColor = System.Drawing.Color.Black;
-            this.iCatLabel4.Location = new System.Drawing.Point(185, 38);
-            this.iCatLabel4.Name = "iCatLabel4";
-            this.iCatLabel4.Size = new System.Drawing.Size(93, 23);
-            this.iCatLabel4.TabIndex = 12;
-            this.iCatLabel4.Text = "非中文单词：";
-            // 
-            // iCatLabel3
-            // 
-            this.iCatLabel3.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.iCatLabel3.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.iCatLabel3.ForeColor = System.Drawing.Color.Black;
-            this.iCatLabel3.Location = new System.Drawing.Point(51, 67);
-            this.iCatLabel3.Name = "iCatLabel3";
-            this.iCatLabel3.Size = new System.Drawing.Size(93, 23);
-            this.iCatLabel3.TabIndex = 11;
-            this.iCatLabel3.Text = "字数：";
-            // 
-            // iCatLabel2
-            // 
-            this.iCatLabel2.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.iCatLabel2.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.iCatLabel2.ForeColor = System.Drawing.Color.Black;
-            this.iCatLabel2.Location = new System.Drawing.Point(51, 38);
-            this.iCatLabel2.Name = "iCatLabel2";
-            this.iCatLabel2.Size = new System.Drawing.Size(93, 23);
-            this.iCatLabel2.TabIndex = 10;
-            this.iCatLabel2.Text = "页数：";
-            // 
-            // pictureBox4
-            // 
-            this.pictureBox4.BackColor = System.Drawing.Color.LightGray;
-            this.pictureBox4.Location = new System.Drawing.Point(10, 31);
-            this.pictureBox4.Name = "pictureBox4";
-            this.pictureBox4.Size = new System.Drawing.Size(380, 1);
-            this.pictureBox4.TabIndex = 9;
-            this.pictureBox4.TabStop = false;
-            // 
-            // iCatLabel1
-            // 
-            this.iCatLabel1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-            this.iCatLabel1.Font = new System.Drawing.Font("微软雅黑", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.iCatLabel1.ForeColor = System.Drawing.Color.Black;
-            this.iCatLabel1.Location = new System.Drawing.Point(10, 7);
-            this.iCatLabel1.Name = "iCatLabel1";
-            this.iCatLabel1.Size = new System.Drawing.Size(93, 23);
-            this.iCatLabel1.TabIndex = 0;
-            this.iCatLabel1.Text = "字数统计";
-            // 
-            // PretreatmentForm
-            // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(422, 372);
-            this.Controls.Add(this.panel5);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-            this.Name = "PretreatmentForm";
-            this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "PretreatmentForm";
-            this.Load += new System.EventHandler(this.PretreatmentForm_Load);
-            this.panel5.ResumeLayout(false);
-            this.iCatPanel1.ResumeLayout(false);
-            this.iCatPanel2.ResumeLayout(false);
-            this.plProBar.ResumeLayout(false);
-            this.plProBar.PerformLayout();
-            this.plOp.ResumeLayout(false);
-            this.plOp.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox3)).EndInit();
-            this.panel4.ResumeLayout(false);
-            this.panel3.ResumeLayout(false);
-            this.panel2.ResumeLayout(false);
-            this.panel1.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox4)).EndInit();
-            this.ResumeLayout(false);
+            set
+            {
+                if (txtBig.InvokeRequired)
+                {
+                    Command flashhandle = s =>
+                    {
+                        txtBig.Visible = s;
+                        txtSmall.Visible = s;
+                        iCatLabel27.Visible = s;
+                        iCatLabel26.Visible = s;
 
+                    };
+                    this.Invoke(flashhandle, value);
+                }
+                else
+                {
+                    txtBig.Visible = value;
+                    txtSmall.Visible = value;
+                    iCatLabel27.Visible = value;
+                    iCatLabel26.Visible = value;
+                }
+            }
+        }
+        private delegate void MatchNum(int num);
+
+        public int PageCount
+        {
+            get
+            {
+                // The getter returns 0 when the label text is not a number, for example before
+                // Load has filled it.
+                int number = 0;
+                try
+                {
+                    number = int.Parse(lblPageCount.Text);
+                }
+                catch { }
+                return number;
+            }
+            set
+            {
+                if (lblPageCount.InvokeRequired)
+                {
+                    MatchNum flashhandle = s =>
+                    {
+                        lblPageCount.Text = s.ToString();
+                    };
+                    this.Invoke(flashhandle, value);
+                }
+                else
+                {
+                    lblPageCount.Text = value.ToString();
+                }
+
+            }
+        }
+        public int WordCount
+        {
+            get
+            {
+                int number = 0;
+                try
+                {
+                    number = int.Parse(lblWordCount.Text);
+                }
+                catch { }
+                return number;
+            }
+            set
+            {
+                if (lblWordCount.InvokeRequired)
+                {
+                    MatchNum flashhandle = s =>
+                    {
+                        lblWordCount.Text = s.ToString();
+                    };
+                    this.Invoke(flashhandle, value);
+                }
+                else
+                {
+                    lblWordCount.Text = value.ToString();
+                }
+            }
+        }
+        public int CharactersCount
+        {
+            get
+            {
+                int number = 0;
+                try
+                {
+                    number = int.Parse(lblCharactersCount.Text);
+                }
+                catch { }
+                return number;
+            }
+            set
+            {
+                if (lblCharactersCount.InvokeRequired)
+                {
+                    MatchNum flashhandle = s =>
+                    {
+                        lblCharactersCount.Text = s.ToString();
+                    };
+                    this.Invoke(flashhandle, value);
+                }
+                else
+                {
+                    lblCharactersCount.Text = value.ToString();
+                }
+            }
+        }
+        public int EastCharactersCount
+        {
+            get
+            {
+                int number = 0;
+                try
+                {
+                    number = int.Parse(lblEastCharacters.Text);
+                }
+                catch { }
+                return number;
+            }
+            set
+            {
+                if (lblEastCharacters.InvokeRequired)
+                {
+                    MatchNum flashhandle = s =>
+                    {
+                        lblEastCharacters.Text = s.ToString();
+                    };
+                    this.Invoke(flashhandle, value);
+                }
+                else
+                {
+                    lblEastCharacters.Text = value.ToString();
+                }
+
+            }
         }
 
-        #endregion
+        private List<AnalysisInfo> analysisData;
+        public List<AnalysisInfo> AnalysisData
+        {
+            get { return analysisData; }
+            set { analysisData = value; }
+        }
+        private bool readyForTranslate;
+        public bool ReadyForTranslate
+        {
+            // Read back from the button's visibility. True means the fill button is shown and the
+            // analyse button is hidden.
+            get { return btnFill.Visible; }
+            set
+            {
+                if (btnFill.InvokeRequired)
+                {
+                    Command flashhandle = delegate (bool s)
+                    {
+                        btnFill.Visible = s;
+                        btnOk.Visible = !s;
+                    };
+                    this.Invoke(flashhandle, value);
+                }
+                else
+                {
+                    btnFill.Visible = value;
+                    btnOk.Visible = !value;
+                }
+            }
+        }
+        private bool analysisBtnVisibly;
+        public bool AnalysisBtnVisibly
+        {
+            get { return analysisBtnVisibly; }
+            set { analysisBtnVisibly = value; }
+        }
+        private bool translateBtnVisibly;
+        public bool TranslateBtnVisibly
+        {
+            get { return translateBtnVisibly; }
+            set { translateBtnVisibly = value; }
+        }
+        private List<string> pageList;
+        public List<string> PageList
+        {
+            get { return pageList; }
+            set { pageList = value; }
+        }
+        private string startPage;
+        public string StartPage
+        {
+            // After Leave, the text already ends in "页", so this can give "3页页". Callers strip
+            // every "页" before parsing, so both forms parse as 3.
+            get { return string.Format("{0}页", txtSmall.Text); }
+            set
+            {
+                if (txtSmall.InvokeRequired)
+                {
+                    StatusWriter flashhandle = (s) =>
+                    {
+                        txtSmall.Text = s;
+                    };
+                    this.Invoke(flashhandle, value);
+                }
+                else
+                {
+                    txtSmall.Text = value;
+                }
 
+            }
+        }
+        private string endPage;
+        public string EndPage
+        {
+            get { return string.Format("{0}页", txtBig.Text); }
+            set
+            {
+                if (txtBig.InvokeRequired)
+                {
+                    StatusWriter flashhandle = (s) =>
+                    {
+                        txtBig.Text = s;
+                    };
+                    this.Invoke(flashhandle, value);
+                }
+                else
+                {
+                    txtBig.Text = value;
+                }
+
+            }
+        }
+
+        private delegate void ProBarIniter(int initValue);
+        private delegate void ProBarChanger(int changeValue);
+        private int maxValue;
+        /// <summary>
+        /// This is set before ProValue is reset in each phase, so the bar's value always lies
+        /// within the new maximum.
+        /// </summary>
+        public int MaxValue
+        {
+            get { return myProbar.Maximum; }
+            set
+            {
+                if (myProbar.InvokeRequired)
+                {
+                    ProBarIniter piinit = (s) =>
+                    {
+                        myProbar.Maximum = s;
+                    };
+                    this.Invoke(piinit, value);
+                }
+                else
+                {
+                    myProbar.Maximum = value;
+                }
+
+            }
+        }
+        private int proValue;
+        public int ProValue
+        {
+            get
+            {
+                return myProbar.Value;
+            }
+            set
+            {
+                if (myProbar.InvokeRequired)
+                {
+                    ProBarIniter pichange = (s) =>
+                    {
+                        myProbar.Value = s;
+                    };
+                    this.Invoke(pichange, value);
+                }
+                else
+                {
+                    myProbar.Value = value;
+                }
+
+            }
+        }
+        private string statusString;
+        private delegate void StatusWriter(string statusContent);
+
+        public string StatusString
+        {
+            get
+            {
+                return lblState.Text;
+            }
+            set
+            {
+                if (lblState.InvokeRequired)
+                {
+                    StatusWriter flashhandle = (s) =>
+                    {
+                        lblState.Text = s;
+                    };
+                    this.Invoke(flashhandle, value);
+                }
+                else
+                {
+                    lblState.Text = value;
+                }
+            }
+        }
+
+        private bool showProBar;
+        public bool ShowProBar
+        {
+            get { return plProBar.Visible; }
+            set
+            {
+                // The progress panel and the range/button panel occupy one place. Exactly one of
+                // them is visible.
+                Command flashhandle =
+                    (s) =>
+                    {
+                        plProBar.Visible = s;
+                        plOp.Visible = !s;
+                    };
+                if (plProBar.InvokeRequired)
+                {
+                    this.Invoke(flashhandle, value);
+                }
+                else
+                {
+                    plProBar.Visible = value;
+                    plOp.Visible = !value;
+                }
+
+            }
+        }
+        private bool indeterminate;
+        public bool Indeterminate
+        {
+            get { return indeterminate; }
+            set { indeterminate = value; }
+        }
+        private int Level1SentenceCount
+        {
+            get
+            {
+                int number = 0;
+                try
+                {
+                    number = int.Parse(lblLvevl1Sentence.Text);
+
+                }
+                catch { }
+                return number;
+            }
+            // On the marshalled path, a positive count also makes the band's checkbox usable.
+            set
+            {
+                if (lblLvevl1Sentence.InvokeRequired)
+                {
+                    MatchNum flashhandle = delegate (int s)
+                    {
+                        lblLvevl1Sentence.Text = s.ToString();
+                        if (s > 0)
+                        {
+                            ckLevel1.Enabled = true;
+                        }
+                    };
+                    this.Invoke(flashhandle, value);
+                }
+                else
+                {
+                    lblLvevl1Sentence.Text = value.ToString();
+                }
+
+            }
+        }
+
+        private int Level1Word
+        {
+            get
+            {
+                int number = 0;
+                try
+                {
+                    number = int.Parse(lblLevel1Word.Text);
+                }
+                catch { }
+                return number;
+            }
+            set
+            {
+                if (lblLevel1Word.InvokeRequired)
+                {
+                    MatchNum flashhandle = (s) =>
+                    {
+                        lblLevel1Word.Text = s.ToString();
+                    };
+                    this.Invoke(flashhandle, value);
+                }
+                else
+                {
+                    lblLevel1Word.Text = value.ToString();
+                }
+
+            }
+        }
+
+        private int Level2SentenceCount
+        {
+            get
+            {
+                int number = 0;
+                try
+                {
+                    number = int.Parse(lblLvevl2Sentence.Text);
+
+                }
+                catch { }
+                return number;
+            }
+            set
+            {
+                if (lblLvevl2Sentence.InvokeRequired)
+                {
+                    MatchNum flashhandle = (s) =>
+                    {
+                        lblLvevl2Sentence.Text = s.ToString();
+                        if (s > 0)
+                        {
+                            ckLevel2.Enabled = true;
+                        }
+                    };
+                    this.Invoke(flashhandle, value);
+                }
+                else
+                {
+                    lblLvevl2Sentence.Text = value.ToString();
+                }
+
+            }
+        }
+
+        private int Level2Word
+        {
+            get
+            {
+                int number = 0;
+                try
+                {
+                    number = int.Parse(lblLevel2Word.Text);
+                }
+                catch { }
+                return number;
+            }
+            set
+            {
+                if (lblLevel2Word.InvokeRequired)
+                {
+                    MatchNum flashhandle = (s) =>
+                    {
+                        lblLevel2Word.Text = s.ToString();
+                    };
+                    this.Invoke(flashhandle, value);
+                }
+                else
+                {
+                    lblLevel2Word.Text = value.ToString();
+                }
+
+            }
+        }
+
+        private int Level3SentenceCount
+        {
+            get
+            {
+                int number = 0;
+                try
+                {
+                    number = int.Parse(lblLvevl3Sentence.Text);
+
+                }
+                catch { }
+                return number;
+            }
+            set
+            {
+                if (lblLvevl3Sentence.InvokeRequired)
+                {
+                    MatchNum flashhandle = (s) =>
+                    {
+                        lblLvevl3Sentence.Text = s.ToString();
+                        if (s > 0)
+                        {
+                            ckLevel3.Enabled = true;
+                        }
+                    };
+                    this.Invoke(flashhandle, value);
+                }
+                else
+                {
+                    lblLvevl3Sentence.Text = value.ToString();
+                }
+
+            }
+        }
+
+        private int Level3Word
+        {
+            get
+            {
+                int number = 0;
+                try
+                {
+                    number = int.Parse(lblLevel3Word.Text);
+                }
+                catch { }
+                return number;
+            }
+            set
+            {
+                if (lblLevel3Word.InvokeRequired)
+                {
+                    MatchNum flashhandle = (s) =>
+                    {
+                        lblLevel3Word.Text = s.ToString();
+                    };
+                    this.Invoke(flashhandle, value);
+                }
+                else
+                {
+                    lblLevel3Word.Text = value.ToString();
+                }
+
+            }
+        }
+
+        private int Level4SentenceCount
+        {
+            get
+            {
+                int number = 0;
+                try
+                {
+                    number = int.Parse(lblLvevl4Sentence.Text);
+
+                }
+                catch { }
+                return number;
+            }
+            set
+            {
+                if (lblLvevl4Sentence.InvokeRequired)
+                {
+                    MatchNum flashhandle = (s) =>
+                    {
+                        lblLvevl4Sentence.Text = s.ToString();
+                        if (s > 0)
+                        {
+                            ckLevel4.Enabled = true;
+                        }
+                    };
+                    this.Invoke(flashhandle, value);
+                }
+                else
+                {
+                    lblLvevl4Sentence.Text = value.ToString();
+                }
+
+            }
+        }
+
+        private int Level4Word
+        {
+            get
+            {
+                int number = 0;
+                try
+                {
+                    number = int.Parse(lblLevel4Word.Text);
+                }
+                catch { }
+                return number;
+            }
+            set
+            {
+                if (lblLevel4Word.InvokeRequired)
+                {
+                    MatchNum flashhandle = (s) =>
+                    {
+                        lblLevel4Word.Text = s.ToString();
+                    };
+                    this.Invoke(flashhandle, value);
+                }
+                else
+                {
+                    lblLevel4Word.Text = value.ToString();
+                }
+
+            }
+        }
+
+        /// <summary>
+        /// The getter reads Enabled, not Checked, so it reports whether the band has matches rather
+        /// than whether the user wants it filled.
+        /// </summary>
+        private bool Level1Check
+        {
+            get { return ckLevel1.Enabled; }
+            set
+            {
+                if (ckLevel1.InvokeRequired)
+                {
+                    Command flashhandle = (s) =>
+                    {
+                        ckLevel1.Enabled = s;
+                        ckLevel1.Checked = s;
+                    };
+                    this.Invoke(flashhandle, value);
+                }
+                else
+                {
+                    ckLevel1.Enabled = value;
+                    ckLevel1.Checked = value;
+                }
+            }
+        }
+
+        private bool Level2Check
+        {
+            get { return ckLevel2.Enabled; }
+            set
+            {
+                if (ckLevel2.InvokeRequired)
+                {
+                    Command flashhandle = (s) =>
+                    {
+                        ckLevel2.Enabled = s;
+                        ckLevel2.Checked = s;
+                    };
+                    this.Invoke(flashhandle, value);
+                }
+                else
+                {
+                    ckLevel2.Enabled = value;
+                    ckLevel2.Checked = value;
+                }
+            }
+        }
+
+        private bool Level3Check
+        {
+            get { return ckLevel3.Enabled; }
+            set
+            {
+                if (ckLevel3.InvokeRequired)
+                {
+                    Command flashhandle = (s) =>
+                    {
+                        ckLevel3.Enabled = s;
+                        ckLevel3.Checked = s;
+                    };
+                    this.Invoke(flashhandle, value);
+                }
+                else
+                {
+                    ckLevel3.Enabled = value;
+                    ckLevel3.Checked = value;
+                }
+            }
+        }
+
+        private bool Level4Check
+        {
+            get { return ckLevel4.Enabled; }
+            set
+            {
+                if (ckLevel4.InvokeRequired)
+                {
+                    Command flashhandle = (s) =>
+                    {
+                        ckLevel4.Enabled = s;
+                        ckLevel4.Checked = s;
+                    };
+                    this.Invoke(flashhandle, value);
+                }
+                else
+                {
+                    ckLevel4.Enabled = value;
+                    ckLevel4.Checked = value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Footnotes and endnotes are included in every statistic.
+        /// </summary>
+        private void PretreatmentForm_Load(object sender, EventArgs e)
+        {
+            myWin = this;
+            object includeFootnotesAndEndnotes = true;
+            EastCharactersCount = myDoc.ComputeStatistics(Microsoft.Office.Interop.Word.WdStatistic.wdStatisticFarEastCharacters, ref includeFootnotesAndEndnotes);
+            WordCount = myDoc.ComputeStatistics(Microsoft.Office.Interop.Word.WdStatistic.wdStatisticWords, ref includeFootnotesAndEndnotes);
+            PageCount = myDoc.ComputeStatistics(Microsoft.Office.Interop.Word.WdStatistic.wdStatisticPages, ref includeFootnotesAndEndnotes);
+            // The non-East-Asian word count is the remainder. For example, 1200 words of which 300
+            // are Far East characters shows 900.
+            CharactersCount = WordCount - EastCharactersCount;
+            InitPageData();
+            ReadyForTranslate = false;
+            ShowProBar = false;
+            ShowPageInfo = true;
+            AnalysisBtnVisibly = true;
+            TranslateBtnVisibly = false;
+        }
+
+        /// <summary>
+        /// The default range is the first five pages, or the whole document if it is shorter. A
+        /// 3-page file gives 1–3, and a 12-page file gives 1–5.
+        /// </summary>
+        private void InitPageData()
+        {
+            List<string> pageLi = new List<string>();
+            for (int index = 1; index <= PageCount; index++)
+            {
+                pageLi.Add(string.Format("{0}页", index.ToString()));
+            }
+            PageList = pageLi;
+            StartPage = "1页";
+            EndPage = string.Format("{0}页", PageCount < 5 ? PageCount : 5);
+        }
+
+        /// <summary>
+        /// The "页" suffix is stripped so the user edits a bare number. TextChanged is hooked only
+        /// while the box has focus, so programmatic text changes never trigger it.
+        /// </summary>
+        private void txtSmall_Enter(object sender, EventArgs e)
+        {
+            TextBox tb = sender as TextBox;
+            tb.Text = tb.Text.Replace("页", "");
+            tb.Focus();
+            tb.SelectAll();
+            tb.TextChanged += txtSmall_TextChanged;
+        }
+
+        private void txtSmall_Leave(object sender, EventArgs e)
+        {
+            TextBox tb = sender as TextBox;
+            // The handler is unhooked before the suffix goes back, so appending "页" does not count
+            // as an edit.
+            tb.TextChanged -= txtSmall_TextChanged;
+            tb.Text = tb.Text + "页";
+        }
+
+        private void txtSmall_TextChanged(object sender, EventArgs e)
+        {
+            TextBox box = sender as TextBox;
+            // The handler is detached while it runs, so resetting box.Text below does not re-enter
+            // it.
+            box.TextChanged -= txtSmall_TextChanged;
+            int startPage = 0;
+            try
+            {
+                startPage = int.Parse(box.Text);
+            }
+            catch
+            {
+                if (box.InvokeRequired)
+                {
+                    StatusWriter hand = (s) =>
+                    {
+                        box.Text = s;
+                    };
+                    this.Invoke(hand, "1");
+                }
+                else
+                {
+                    // Empty or non-numeric input falls back to page 1.
+                    box.Text = "1";
+                    startPage = 1;
+                }
+            }
+            if (box.Name == "txtSmall")
+            {
+                // Editing the start page moves the end page to start+4, capped at the page count.
+                // Start 3 in a 6-page file gives 7, which is capped to 6.
+                startPage = startPage + 4;
+                if (startPage > PageCount)
+                {
+                    startPage = PageCount;
+                }
+                txtBig.Text = string.Format("{0}页", startPage.ToString());
+            }
+            box.TextChanged += txtSmall_TextChanged;
+        }
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+            // Without a chosen corpus, the settings dialog is offered. The check is repeated after
+            // it closes, because the user may still have chosen nothing.
+            if (ConfigFactory.DocumentConfig.CloudCorpusCheckedChoose == null || ConfigFactory.DocumentConfig.CloudCorpusCheckedChoose.Count < 1)
+            {
+                Msg.ShowInfo("您未勾选任何语料库，预翻译将无法匹配到任何语料，请您打开“设置”界面并选择您要使用的语料库。");
+                if (Globals.SetOptionForm != null)
+                {
+                    Globals.SetOptionForm.LocalCorpusSettingTab();
+                    Globals.SetOptionForm.ShowDialog();
+                }
+                if (ConfigFactory.DocumentConfig.CloudCorpusCheckedChoose == null || ConfigFactory.DocumentConfig.CloudCorpusCheckedChoose.Count < 1)
+                {
+                    return;
+                }
+            }
+            int startIndex = 0;
+            int endIndex = 0;
+            // The range is validated on the UI thread first, so messages appear before any worker
+            // starts. AutoTrans repeats the call only to get the character offsets.
+            bool isRangeValidate = CheckPageValue(out startIndex, out endIndex);
+            if (!isRangeValidate)
+            {
+                return;
+            }
+            AnalysisTh = new Thread(new ThreadStart(AutoTrans));
+            AnalysisTh.IsBackground = true;
+            AnalysisTh.Start();
+            AnalysisBtnVisibly = false;
+        }
+        public void AutoTrans()
+        {
+            ShowProBar = true;
+            try
+            {
+                // These values bound what Translate will later accept as a fill range.
+                workPageStart = int.Parse(StartPage.Replace("页", ""));
+                workPageEnd = int.Parse(EndPage.Replace("页", ""));
+                int startIndex = 0;
+                int endIndex = 0;
+                CheckPageValue(out startIndex, out endIndex);
+                Indeterminate = true;
+                StatusString = "正在准备分析...";
+                selectRange = myDoc.Content.Duplicate;
+                selectRange.SetRange(startIndex, endIndex);
+                sentenceCount = selectRange.Sentences.Count;
+                List<int> starList = new List<int>();
+                // The range is processed in chunks of 150 sentences. With 320 sentences, the
+                // boundaries are the ends of sentences 150 and 300, and then the range end for the
+                // remaining 20. With exactly 300, no extra boundary is added.
+                int temp = selectRange.Sentences.Count / 150;
+                for (int i = 1; i <= temp; i++)
+                {
+                    Range r = selectRange.Sentences[i * 150];
+                    starList.Add(r.End);
+                }
+                if (selectRange.Sentences.Count > (temp * 150))
+                {
+                    starList.Add(selectRange.End);
+                }
+                starList.Sort();
+                StatusString = "开始整理所选区域所有句子...";
+                Indeterminate = false;
+                MaxValue = selectRange.Sentences.Count;
+                ProValue = 0;
+                partOfRange = selectRange.Duplicate;
+                int ss = selectRange.Start;
+                foreach (int count in starList)
+                {
+                    // Each chunk runs from the previous boundary to this one. Sentence indexes
+                    // inside a worker are therefore relative to the chunk.
+                    partOfRange.Start = ss;
+                    partOfRange.End = count;
+                    // GetThreadCount also sets thCount and preMissionCount. The wait loop below
+                    // spins until the workers have counted thCount down to zero.
+                    loopCount = GetThreadCount(partOfRange.Sentences.Count);
+                    for (int i = 0; i < loopCount; i++)
+                    {
+                        Thread th = new Thread(new ParameterizedThreadStart(GetAllSents));
+                        th.IsBackground = true;
+                        th.Start(i * preMissionCount);
+                    }
+                    // The next phase overwrites preMissionCount, so it must not start until every
+                    // worker of this phase has finished.
+                    while (thCount != 0)
+                    {
+                        Thread.Sleep(1);
+                    }
+                    ss = count;
+                }
+                Indeterminate = true;
+                StatusString = "收集文本框等对象中的所有句子...";
+                // The whole document is passed here, not the page range.
+                List<Range> shapesRanges = GetAllShapesRange(myDoc);
+                sentList.AddRange(shapesRanges);
+                Indeterminate = false;
+                StatusString = "断句处理中...";
+                MaxValue = sentList.Count;
+                ProValue = 0;
+                loopCount = GetThreadCount(sentList.Count);
+                for (int i = 0; i < loopCount; i++)
+                {
+                    Thread th = new Thread(new ParameterizedThreadStart(SpliteSentsList));
+                    th.IsBackground = true;
+                    th.Start(i * preMissionCount);
+                }
+                while (thCount != 0)
+                {
+                    Thread.Sleep(1);
+                }
+                StatusString = "正在比对语料库,寻找匹配语料...";
+                MaxValue = sentSrcList.Count;
+                ProValue = 0;
+                // With no items, the thread count and thCount are 0. The loop starts nothing and
+                // the wait returns at once.
+                loopCount = GetThreadCount(sentSrcList.Count, true);
+                for (int i = 0; i < loopCount; i++)
+                {
+                    Thread th = new Thread(new ParameterizedThreadStart(GetTrasnlateString));
+                    th.IsBackground = true;
+                    th.Start(i * preMissionCount);
+                }
+                while (thCount != 0)
+                {
+                    Thread.Sleep(1);
+                }
+                // Only a successful run switches to the fill button and hides the progress panel.
+                // On an exception both stay as they were, and only the flag in finally changes.
+                ReadyForTranslate = true;
+                ShowProBar = false;
+                ShowPageInfo = false;
+            }
+
+            catch (Exception)
+            {
+
+            }
+            finally
+            {
+                TranslateBtnVisibly = true;
+            }
+        }
+
+        private void StartAddBK()
+        {
+            ShowProBar = true;
+            StatusString = "正在填充语料...";
+            MaxValue = sentSrcWithTarDic.Count;
+            ProValue = 0;
+            loopCount = GetThreadCount(sentSrcWithTarDic.Count);
+            for (int i = 0; i < loopCount; i++)
+            {
+                Thread th = new Thread(new ParameterizedThreadStart(AddBookmarks));
+                th.IsBackground = true;
+                th.Start(i * preMissionCount);
+            }
+            while (thCount != 0)
+            {
+                Thread.Sleep(1);
+            }
+            // The closing message depends on whether Stop was called. The form is closed on the UI
+            // thread in both branches.
+            Command showmes = (s) =>
+            {
+                if (s)
+                {
+                    Msg.ShowInfo("预翻译完成！");
+                }
+                else
+                {
+                    Msg.ShowInfo("预翻译终止！");
+                }
+                myWin.Close();
+            };
+            if (this.InvokeRequired)
+            {
+                this.Invoke(showmes, !isStop);
+            }
+            else
+            {
+                if (!isStop)
+                {
+                    Msg.ShowInfo("预翻译完成！");
+                }
+                else
+                {
+                    Msg.ShowInfo("预翻译终止！");
+                }
+                myWin.Close();
+            }
+        }
+
+        private void GetAllSents(object index)
+        {
+            try
+            {
+                // Word's Sentences collection is 1-based, so the index is advanced before use. A
+                // start of 0 reads sentences 1 to preMissionCount.
+                int start = (int)index;
+                for (int i = 0; i < preMissionCount; i++)
+                {
+                    start++;
+                    if (start > partOfRange.Sentences.Count || isStop)
+                    {
+                        break;
+                    }
+                    sentList.Add(partOfRange.Sentences[start]);
+                    ProValue = ProValue + 1;
+                }
+                Interlocked.Decrement(ref thCount);
+            }
+            catch (Exception ex)
+            {
+                ex.ToString();
+                Interlocked.Decrement(ref thCount);
+            }
+        }
+
+        private void SpliteSentsList(object start)
+        {
+            try
+            {
+                int index = (int)start;
+                Range sentRange = null;
+                int startIndx = 0;
+                int endIndex = 0;
+                string texts = "";
+                string srcText = "";
+                for (int i = 0; i < preMissionCount; i++)
+                {
+                    if (isStop || index + i > sentList.Count)
+                    {
+                        break;
+                    }
+                    sentRange = sentList[index + i];
+                    // Each sentence is first divided at bookmarks, and every resulting piece is
+                    // segmented on its own.
+                    var bookList = WordManager.SplitSentenceByBookmark2(sentRange);
+                    foreach (var trgSentRange in bookList)
+                    {
+                        texts = trgSentRange.Text;
+                        //分词
+                        var cutPoints = ModuleDataManager.Instance.WrapSentencePos(texts, ConfigFactory.DocumentConfig.SrcLanID);
+                        srcText = trgSentRange.Text.GetTranslatablilityText();
+                        var r = trgSentRange.Duplicate;
+                        for (var count = 0; count < cutPoints.Count(); count++)
+                        {
+                            if (cutPoints[count].IndexOf("=") != -1)
+                            {
+                                // Each cut point has the form "start=length". The start is
+                                // 1-based, and the second number is a length, not an end offset.
+                                // "3=5" covers 5 characters from offset 2 of the piece.
+                                startIndx = int.Parse(cutPoints[count].Split('=')[0]) - 1;
+                                endIndex = int.Parse(cutPoints[count].Split('=')[1]);
+                                if (endIndex > 0 && texts.Substring(startIndx, endIndex).Trim() != "")
+                                {
+                                    if (startIndx >= srcText.Length) continue;
+                                    //句子范围
+                                    r.Start = r.Start + startIndx;
+                                    r.End = r.Start + endIndex;
+                                    r.End = WordManager.GetSentWithHLEnd(r, r.Start, r.End);
+                                    if (r.Text == null)
+                                    {
+                                        continue;
+                                    }
+                                    // Each of these checks drops one trailing character, so a
+                                    // trailing paragraph mark or cell marker is not sent for
+                                    // matching.
+                                    if (r.Text.EndsWith("\r"))
+                                    {
+                                        r.End = r.End - 1;
+                                    }
+                                    if (r.Text.EndsWith("\r\a"))
+                                    {
+                                        r.End = r.End - 1;
+                                    }
+                                    if (r.Text != null && r.Text.GetTranslatablilityText() != ""
+                                   && r.Text.NeedTrans())
+                                    {
+                                        r = WordManager.GetRangeWithOutInLineShapes(r);
+                                        sentSrcList.Add(r);
+                                    }
+                                }
+                            }
+                            // Cut offsets are relative to the piece, so r is reset to the whole
+                            // piece before the next cut point.
+                            r = trgSentRange.Duplicate;
+                        }
+                    }
+                    ProValue = ProValue + 1;
+                }
+                Interlocked.Decrement(ref thCount);
+            }
+            catch
+            {
+                Interlocked.Decrement(ref thCount);
+            }
+        }
+        private void GetTrasnlateString(object start)
+        {
+            try
+            {
+                int index = (int)start;
+                string tartxt = "";
+                List<MatchSent> tarObjList = new List<MatchSent>();
+                SentencesInfo si = new SentencesInfo();
+                string srctxt = "";
+                int rate = 0;
+
+                for (int i = 0; i < preMissionCount; i++)
+                {
+                    if (isStop || index + i > sentSrcList.Count)
+                    {
+                        break;
+                    }
+                    var srcRange = sentSrcList[index + i];
+                    srctxt = srcRange.Text.Trim();
+                    tarObjList = tarObjList = ModuleDataManager.Instance.GetLocalMatchSentTrans(srctxt,0);
+
+                    if (tarObjList.Count <= 0 || tarObjList.FindAll(c => { return c.MatchRate >= 100; }).Count <= 0)
+                    {
+                        tarObjList = ModuleDataManager.Instance.GetLocalMatchSentTrans(srctxt.Trim(), 0);
+                    }
+                    if (tarObjList.Count > 0)
+                    {
+                        // Results below 70% come back as an empty string. The rate is still passed
+                        // to FillTranslateData, which ignores rates under 70.
+                        tartxt = ArrangeTarObj(tarObjList, matchRate, out rate, srctxt.Trim());
+                        FillTranslateData(rate, srcRange, srcLangID);
+                        if (!Level1Check)
+                        {
+                            Level1Check = false;
+                        }
+                        if (!Level2Check)
+                        {
+                            Level2Check = false;
+                        }
+
+                        if (!Level3Check)
+                        {
+                            Level3Check = false;
+                        }
+
+                        if (!Level4Check)
+                        {
+                            Level4Check = false;
+                        }
+                    }
+                    if (tartxt != "")
+                    {
+                        si.SenRange = srcRange.Duplicate;
+                        si.TarString = tartxt;
+                        // Bands: 100 is 1, 95–99 is 2, 85–94 is 3, and 70–84 is 4. A rate of 92
+                        // gives band 3. Band 5 cannot occur here, because tartxt is empty below
+                        // 70.
+                        si.RateLevel = rate == 100 ? 1 : (rate < 100 && rate >= 95) ? 2 : (rate < 95 && rate >= 85) ? 3 : (rate < 85 && rate >= 70) ? 4 : 5;
+                        sentSrcWithTarDic.Add(si);
+                        // A fresh SentencesInfo follows every add, so entries in the list never
+                        // share an instance.
+                        si = new SentencesInfo();
+                        tarObjList = new List<MatchSent>();
+                        tartxt = "";
+                        ProValue = ProValue + 1;
+                    }
+                    else
+                    {
+                        ProValue = ProValue + 1;
+                    }
+                }
+                Interlocked.Decrement(ref thCount);
+            }
+            catch
+            {
+                // One exception ends the rest of this worker's items. The progress bar advances
+                // once, and the worker still counts itself out.
+                ProValue = ProValue + 1;
+                Interlocked.Decrement(ref thCount);
+            }
+        }
+
+        private void AddBookmarks(object start)
+        {
+            try
+            {
+                int i21 = (int)start;
+                for (int i = 0; i < preMissionCount; i++)
+                {
+                    if (isStop || i21 + i > sentSrcWithTarDic.Count)
+                    {
+                        break;
+                    }
+                    SentencesInfo infoSentence = sentSrcWithTarDic[i + i21];
+                    var sourceRange = infoSentence.SenRange.Duplicate;
+                    // Entries with no translatable text but flagged as needing translation are
+                    // skipped without advancing the progress bar.
+                    if (sourceRange.Text.GetTranslatablilityText() == "" && sourceRange.Text.NeedTrans())
+                    {
+                        continue;
+                    }
+                    else
+                    {
+                        Bookmark bm;
+                        WordManager.AddTCloudRangeAndBookmarks(sourceRange, infoSentence.TarString.Trim(), out bm);
+                        // Anything below a 100% match is double-underlined in red, so fuzzy fills
+                        // stand out. A failure to underline does not stop the fill.
+                        if (infoSentence.RateLevel != 1)
+                        {
+                            try
+                            {
+                                bm.Range.Font.Underline = WdUnderline.wdUnderlineDouble;
+                                bm.Range.Font.UnderlineColor = WdColor.wdColorRed;
+                            }
+                            catch
+                            {
+                            }
+                        }
+                        ProValue = ProValue + 1;
+                    }
+                }
+                Interlocked.Decrement(ref thCount);
+            }
+            catch
+            {
+                Interlocked.Decrement(ref thCount);
+            }
+        }
+
+        /// <summary>
+        /// The list must be non-empty, because the caller checks Count before calling. The list is
+        /// sorted in place, highest rate first.
+        /// </summary>
+        private string ArrangeTarObj(List<MatchSent> serviceSentList, int matchRate, out int topRate, string srcString)
+        {
+            MatchSent untifyMatchSent = new MatchSent();
+            Reverser<MatchSent> rr =
+                new Reverser<MatchSent>(untifyMatchSent.GetType(), "MatchRate", ReverserInfo.Direction.FromBigToSmall);
+            serviceSentList.Sort(rr);
+            topRate = serviceSentList[0].MatchRate;
+            // A 90–99 hit whose stored source equals the trimmed sentence is promoted to 100 in
+            // the list entry itself. It is then counted in band 1 and filled without the fuzzy
+            // underline.
+            if (topRate < 100 && topRate >= 90)
+            {
+                string s_source = serviceSentList[0].Source;
+                if (srcString == s_source.Trim())
+                {
+                    serviceSentList[0].MatchRate = 100;
+                    topRate = 100;
+                }
+            }
+            if (serviceSentList[0].MatchRate < 70)
+            {
+                return "";
+            }
+            return serviceSentList[0].Target;
+        }
+        public void FillTranslateData(int rate, Range srcRange, int srcID)
+        {
+            int wordCount = 0;
+            // For source IDs 2052 and 1028 the count is the character length of the trimmed text,
+            // so "ab cd" counts 5. Other languages use Word's word count.
+            if (srcID == 2052 || srcID == 1028)
+            {
+                wordCount = (srcRange.Text.Trim()).Length;
+            }
+            else
+            {
+                wordCount = srcRange.Words.Count;
+            }
+            // Rates outside 70–100 are counted in no band.
+            if (rate == 100)
+            {
+                Level1SentenceCount = Level1SentenceCount + 1;
+                Level1Word = Level1Word + wordCount;
+                Level1Check = true;
+            }
+            else if (rate >= 95 && rate <= 99)
+            {
+                Level2SentenceCount = Level2SentenceCount + 1;
+                Level2Word = Level2Word + wordCount;
+                Level2Check = true;
+            }
+            else if (rate >= 85 && rate <= 94)
+            {
+                Level3SentenceCount = Level3SentenceCount + 1;
+                Level3Word = Level3Word + wordCount;
+                Level3Check = true;
+            }
+            else if (rate >= 70 && rate <= 84)
+            {
+                Level4SentenceCount = Level4SentenceCount + 1;
+                Level4Word = Level4Word + wordCount;
+                Level4Check = true;
+            }
+        }
+        /// <summary>
+        /// 中止
+        /// </summary>
+        public void Stop()
+        {
+            isStop = true;
+        }
+        private int GetMissionCount(int bmsCount, bool isSingle)
+        {
+            // This always returns 1, so every phase runs a single worker that takes all items.
+            return 1;
+        }
+        private int GetThreadCount(int missionCount)
+        {
+            return GetThreadCount(missionCount, false);
+        }
+        /// <summary>
+        /// Worked through for 320 items: 1 thread, 320 per thread, remainder 0, so 1 thread. For 0
+        /// items, thCount becomes 0 and preMissionCount keeps its previous value.
+        /// </summary>
+        private int GetThreadCount(int missionCount, bool isSingle)
+        {
+            int threadCount = 0;
+            if (missionCount >= 1)
+            {
+                threadCount = GetMissionCount(missionCount, isSingle);
+                preMissionCount = missionCount / threadCount;
+                int leftMissionCount = missionCount - preMissionCount * threadCount;
+                threadCount = threadCount + leftMissionCount / preMissionCount;
+                threadCount = preMissionCount * threadCount < missionCount ? threadCount + 1 : threadCount;
+            }
+            thCount = threadCount;
+            return threadCount;
+        }
+        private int preMissionCount;
+        private int loopCount;
+        private bool isStop;
+        private int pageCount;
+        private int wordCount;
+        private int charactersCount;
+        private int eastCharactersCount;
+        private int thCount;
+        private bool CheckPageValue(out int startIndex, out int endIndex)
+        {
+            startIndex = 0;
+            endIndex = 0;
+            try
+            {
+
+                int startPage = int.Parse(StartPage.Replace("页", ""));
+                int endPage = int.Parse(EndPage.Replace("页", ""));
+
+                // Either rejection resets the inputs to the default range.
+                if (startPage > endPage)
+                {
+                    Msg.ShowInfo("起始页不能大于结束页，请您核对后重新输入", Globals.ThisWin32Window);
+                    InitPageData();
+                    return false;
+                }
+                if (endPage > PageCount)
+                {
+                    Msg.ShowInfo("选择的翻译范围超出了文档范围", Globals.ThisWin32Window);
+                    InitPageData();
+                    return false;
+                }
+                int pos = -1;
+                int posEnd = -1;
+                // The user's selection is saved because GoTo below moves the selection. It is put
+                // back after the offsets are read.
+                if(Globals.Application.Selection != null && Globals.Application.ActiveDocument.FullName == Globals.DocmentObj.Doc.FullName)
+                {
+                    pos = Globals.Application.Selection.Range.Start;
+                    posEnd = Globals.Application.Selection.Range.End;
+                }
+                object unite = WdGoToItem.wdGoToPage;
+                object direction = WdGoToDirection.wdGoToFirst;
+                object count = 1;
+                object missingValue = "";
+                count = startPage;
+                Range r = myApp.Selection.GoTo(ref unite, ref direction, ref count, ref missingValue);
+                startIndex = r.Start;
+                // The end offset is the start of the page after the last chosen page, or the end
+                // of the story when the last chosen page is the final page. Pages 2–4 of 10 run
+                // from the start of page 2 to the start of page 5.
+                if (endPage + 1 > PageCount)
+                {
+                    r.WholeStory();
+                    endIndex = r.End;
+                }
+                else
+                {
+                    count = endPage + 1;
+                    r = myApp.Selection.GoTo(ref unite, ref direction, ref count, ref missingValue);
+                    endIndex = r.Start;
+                }
+                Range selectRange = Globals.DocmentObj.Doc.Content.Duplicate;
+                selectRange.SetRange(pos, posEnd);
+                selectRange.Select();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                LogHelper.ErrorLog("自动翻译中核对页面序号以及选取翻译范围出错", ex);
+                return false;
+            }
+        }
+
+        public void Translate()
+        {
+            List<SentencesInfo> fillData = new List<SentencesInfo>();
+            // All four band word counts being "0" means analysis found nothing to fill.
+            if (lblLevel1Word.Text == "0" && lblLevel2Word.Text == "0" && lblLevel3Word.Text == "0" && lblLevel4Word.Text == "0")
+            {
+                Msg.ShowInfo("未能找到匹配语料，无法进行语料填充", Globals.ThisWin32Window);
+                return;
+            }
+
+            if (!ckLevel1.Checked && !ckLevel2.Checked && !ckLevel3.Checked && !ckLevel4.Checked)
+            {
+                Msg.ShowInfo("请选择您需要填充的语料后再次点击填充按钮", Globals.ThisWin32Window);
+                return;
+            }
+            if (ckLevel1.Checked)
+            {
+                fillData.AddRange(sentSrcWithTarDic.FindAll(c => { return c.RateLevel == 1; }));
+            }
+            if (ckLevel2.Checked)
+            {
+                fillData.AddRange(sentSrcWithTarDic.FindAll(c => { return c.RateLevel == 2; }));
+            }
+            if (ckLevel3.Checked)
+            {
+                fillData.AddRange(sentSrcWithTarDic.FindAll(c => { return c.RateLevel == 3; }));
+            }
+            if (ckLevel4.Checked)
+            {
+                fillData.AddRange(sentSrcWithTarDic.FindAll(c => { return c.RateLevel == 4; }));
+            }
+            var tempStart = int.Parse(StartPage.Replace("页", ""));
+            var tempEnd = int.Parse(EndPage.Replace("页", ""));
+            // Both fill pages must lie within the analysed pages. With pages 1–5 analysed, 2–4 is
+            // accepted and 3–7 is rejected.
+            if (tempStart < workPageStart || tempStart > workPageEnd || tempEnd < workPageStart || tempEnd > workPageEnd)
+            {
+                Msg.ShowInfo("填充语料的范围请设定在分析范围之内", Globals.ThisWin32Window);
+                return;
+            }
+            int startIndex = 0;
+            int endIndex = 0;
+            bool isRangeValidate = CheckPageValue(out startIndex, out endIndex);
+            if (isRangeValidate)
+            {
+                // A sentence is kept only if both its start and its end fall inside the fill
+                // offsets.
+                fillData = fillData.FindAll(c => { return c.SenRange.Start >= startIndex && c.SenRange.Start <= endIndex; });
+                fillData = fillData.FindAll(c => { return c.SenRange.End >= startIndex && c.SenRange.End <= endIndex; });
+                if (fillData.Count < 1)
+                {
+                    Msg.ShowInfo("所选范围内未能匹配到语料，请尝试修改填充范围", Globals.ThisWin32Window);
+                    return;
+                }
+                // The match list is replaced by this subset, so a later fill sees only these
+                // entries.
+                sentSrcWithTarDic = fillData;
+                TranslateTh = new Thread(new ThreadStart(StartAddBK));
+                TranslateTh.IsBackground = true;
+                TranslateTh.Start();
+                TranslateBtnVisibly = false;
+            }
+        }
+
+        private void btnFill_Click(object sender, EventArgs e)
+        {
+            Translate();
+        }
+
+        private void panel1_Paint(object sender, PaintEventArgs e)
+        {
+            // The form has no border of its own, so a one-pixel frame is drawn around the outer
+            // panel.
+            ControlPaint.DrawBorder(e.Graphics, panel5.ClientRectangle, Color.FromArgb(137, 145, 150), 1, ButtonBorderStyle.Solid, Color.FromArgb(137, 145, 150), 1, ButtonBorderStyle.Solid, Color.FromArgb(137, 145, 150), 1, ButtonBorderStyle.Solid, Color.FromArgb(137, 145, 150), 1, ButtonBorderStyle.Solid);
+        }
+
+        private void iCatButton6_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
     }
 }
+#pragma warning restore 1591
