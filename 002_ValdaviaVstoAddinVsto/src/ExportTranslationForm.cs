@@ -1499,19 +1499,19 @@ namespace Valdavia.VstoAddin.Vsto
 		/// </summary>
 		private void DeleteTarBookmarks(object startIndex)
 		{
-			int num = (int)startIndex;
+			int index = (int)startIndex;
 			for (int i = 0; i < preMissionCount; i++)
 			{
 				try
 				{
-					if (needStop || num >= tarBookMarkList.Count)
+					if (needStop || index >= tarBookMarkList.Count)
 					{
 						break;
 					}
-					object Name = Type.Missing;
-					object Name2 = Type.Missing;
-					Range range = tarBookMarkList[num].Range.Duplicate;
-					range.Delete(ref Name, ref Name2);
+					object unit = Type.Missing;
+					object count = Type.Missing;
+					Range range = tarBookMarkList[index].Range.Duplicate;
+					range.Delete(ref unit, ref count);
 				}
 				catch (Exception)
 				{
@@ -1520,7 +1520,7 @@ namespace Valdavia.VstoAddin.Vsto
 				finally
 				{
 					ProgressBarValue++;
-					num++;
+					index++;
 				}
 			}
 			Interlocked.Decrement(ref thCount);
@@ -1534,32 +1534,32 @@ namespace Valdavia.VstoAddin.Vsto
 		/// </summary>
 		private void DealSrcBookmarks(object startIndex)
 		{
-			int num = (int)startIndex;
-			int num2 = 0;
+			int index = (int)startIndex;
+			int lastParagraph = 0;
 			for (int i = 0; i < preMissionCount; i++)
 			{
-				if (needStop || num >= srcBookMarkList.Count)
+				if (needStop || index >= srcBookMarkList.Count)
 				{
 					break;
 				}
-				if (srcBookMarkList[num] != null)
+				if (srcBookMarkList[index] != null)
 				{
 					try
 					{
-						if (tarContentDic.ContainsKey(srcBookMarkList[num].Name))
+						if (tarContentDic.ContainsKey(srcBookMarkList[index].Name))
 						{
-							num2 = srcBookMarkList[num].Range.Paragraphs.Count;
-							Range range = srcBookMarkList[num].Range.Paragraphs[num2].Range.Duplicate;
+							lastParagraph = srcBookMarkList[index].Range.Paragraphs.Count;
+							Range range = srcBookMarkList[index].Range.Paragraphs[lastParagraph].Range.Duplicate;
 							// Stepping back one character keeps the point in front of the
 							// paragraph mark. Example: for "Hello¶" spanning 0 to 6, End becomes 5
 							// and the range collapses at 5, so inserting "\rBonjour" gives
 							// "Hello¶Bonjour¶".
 							range.End -= 1;
 							range.Start = range.End;
-							tarStringPosition.Add(srcBookMarkList[num].Name, range);
+							tarStringPosition.Add(srcBookMarkList[index].Name, range);
 						}
 						ProgressBarValue++;
-						num++;
+						index++;
 					}
 					catch (Exception ex)
 					{
@@ -1570,20 +1570,20 @@ namespace Valdavia.VstoAddin.Vsto
 						{
 							if (!(ex.Message == "对象已被删除。"))
 							{
-								Range range2 = srcBookMarkList[num].Range.Paragraphs[num2].Range.Duplicate;
-								range2.End -= 1;
-								range2.Start = range2.End;
-								tarStringPosition.Add(srcBookMarkList[num].Name, range2);
+								Range retried = srcBookMarkList[index].Range.Paragraphs[lastParagraph].Range.Duplicate;
+								retried.End -= 1;
+								retried.Start = retried.End;
+								tarStringPosition.Add(srcBookMarkList[index].Name, retried);
 							}
 						}
 						catch
 						{
 						}
 						ProgressBarValue++;
-						num++;
+						index++;
 						try
 						{
-							LogHelper.ErrorLog("段段对照处理原文书签出错" + srcBookMarkList[num - 1].Range.Text + "\r", ex);
+							LogHelper.ErrorLog("段段对照处理原文书签出错" + srcBookMarkList[index - 1].Range.Text + "\r", ex);
 						}
 						catch
 						{
@@ -1601,45 +1601,45 @@ namespace Valdavia.VstoAddin.Vsto
 		/// </summary>
 		private void DealSrcBookmarksInvert(object startIndex)
 		{
-			int num = (int)startIndex;
-			int num2 = 0;
+			int index = (int)startIndex;
+			int lastParagraph = 0;
 			for (int i = 0; i < preMissionCount; i++)
 			{
-				if (needStop || num >= srcBookMarkList.Count)
+				if (needStop || index >= srcBookMarkList.Count)
 				{
 					break;
 				}
-				if (srcBookMarkList[num] != null)
+				if (srcBookMarkList[index] != null)
 				{
 					try
 					{
-						if (tarContentDic.ContainsKey(srcBookMarkList[num].Name))
+						if (tarContentDic.ContainsKey(srcBookMarkList[index].Name))
 						{
-							num2 = srcBookMarkList[num].Range.Paragraphs.Count;
-							Range range = srcBookMarkList[num].Range.Paragraphs[num2].Range.Duplicate;
+							lastParagraph = srcBookMarkList[index].Range.Paragraphs.Count;
+							Range range = srcBookMarkList[index].Range.Paragraphs[lastParagraph].Range.Duplicate;
 							// Example: for "Hello¶" starting at 0 the range collapses to 0, and
 							// inserting "Bonjour" then "\r" gives "Bonjour¶Hello¶".
 							range.End = range.Start;
-							tarStringPosition.Add(srcBookMarkList[num].Name, range);
+							tarStringPosition.Add(srcBookMarkList[index].Name, range);
 						}
 						ProgressBarValue++;
-						num++;
+						index++;
 					}
 					catch (Exception ex)
 					{
 						try
 						{
-							Range range2 = srcBookMarkList[num].Range.Paragraphs[num2].Range.Duplicate;
-							range2.End = range2.Start;
-							tarStringPosition.Add(srcBookMarkList[num].Name, range2);
+							Range retried = srcBookMarkList[index].Range.Paragraphs[lastParagraph].Range.Duplicate;
+							retried.End = retried.Start;
+							tarStringPosition.Add(srcBookMarkList[index].Name, retried);
 							ProgressBarValue++;
-							num++;
-							LogHelper.ErrorLog("段段对照处理原文书签出错" + srcBookMarkList[num - 1].Range.Text + "\r", ex);
+							index++;
+							LogHelper.ErrorLog("段段对照处理原文书签出错" + srcBookMarkList[index - 1].Range.Text + "\r", ex);
 						}
 						catch
 						{
 							ProgressBarValue++;
-							num++;
+							index++;
 						}
 					}
 				}
@@ -1653,27 +1653,27 @@ namespace Valdavia.VstoAddin.Vsto
 		/// </summary>
 		private void DeleteSrcBookmarksData(object startIndex)
 		{
-			int num = (int)startIndex;
+			int index = (int)startIndex;
 			for (int i = 0; i < preMissionCount; i++)
 			{
-				if (needStop || num >= srcBookMarkList.Count)
+				if (needStop || index >= srcBookMarkList.Count)
 				{
 					break;
 				}
-				if (srcBookMarkList[num] != null)
+				if (srcBookMarkList[index] != null)
 				{
 					try
 					{
-						srcBookMarkList[num].Range.Font.Hidden = 0;
-						srcBookMarkList[num].Range.Shading.BackgroundPatternColor = WdColor.wdColorWhite;
-						srcBookMarkList[num].Delete();
+						srcBookMarkList[index].Range.Font.Hidden = 0;
+						srcBookMarkList[index].Range.Shading.BackgroundPatternColor = WdColor.wdColorWhite;
+						srcBookMarkList[index].Delete();
 						ProgressBarValue++;
-						num++;
+						index++;
 					}
 					catch (Exception ex)
 					{
 						ProgressBarValue++;
-						num++;
+						index++;
 						LogHelper.ErrorLog("段段对照删除译文书签出错", ex);
 					}
 				}
@@ -1688,34 +1688,34 @@ namespace Valdavia.VstoAddin.Vsto
 		/// </summary>
 		private void CompleteDDPutOut(object startIndex)
 		{
-			int num = (int)startIndex;
-			string text = "";
+			int index = (int)startIndex;
+			string name = "";
 			Range range = null;
 			for (int i = 0; i < preMissionCount; i++)
 			{
-				if (needStop || num >= traNameList.Count)
+				if (needStop || index >= traNameList.Count)
 				{
 					break;
 				}
-				text = traNameList[num];
+				name = traNameList[index];
 				try
 				{
-					if (!tarContentDic.ContainsKey(text) || !tarStringPosition.ContainsKey(text))
+					if (!tarContentDic.ContainsKey(name) || !tarStringPosition.ContainsKey(name))
 					{
 						ProgressBarValue++;
-						num++;
+						index++;
 						continue;
 					}
-					range = tarStringPosition[text];
-					object Name = Missing.Value;
-					object Name2 = Missing.Value;
+					range = tarStringPosition[name];
+					object unit = Missing.Value;
+					object count = Missing.Value;
 					if (range.ListParagraphs.Count > 0)
 					{
 						object WdNumberType = Microsoft.Office.Interop.Word.WdNumberType.wdNumberParagraph;
 						// Assigning Text to the collapsed range widens it over the new text, so
 						// the append that follows extends the same range.
 						range.Text = "\r";
-						range.Text += tarContentDic[text];
+						range.Text += tarContentDic[name];
 						// In a list, each even-positioned list paragraph in the range has its
 						// number turned into literal text; if that added 1 to 4 characters they
 						// are deleted again. Example: a number "12." adds 3 characters, which are
@@ -1726,22 +1726,22 @@ namespace Valdavia.VstoAddin.Vsto
 							{
 								continue;
 							}
-							Range range2 = range.ListParagraphs[j].Range.Duplicate;
-							int end = range2.End;
-							range2.ListFormat.ConvertNumbersToText(ref WdNumberType);
-							int end2 = range2.End;
-							int num2 = end2 - end;
-							if (num2 > 0 && num2 < 5)
+							Range listParagraph = range.ListParagraphs[j].Range.Duplicate;
+							int end = listParagraph.End;
+							listParagraph.ListFormat.ConvertNumbersToText(ref WdNumberType);
+							int end2 = listParagraph.End;
+							int added = end2 - end;
+							if (added > 0 && added < 5)
 							{
-								range2.End = range2.Start + num2;
-								range2.Delete(ref Name, ref Name2);
+								listParagraph.End = listParagraph.Start + added;
+								listParagraph.Delete(ref unit, ref count);
 							}
 						}
 					}
 					else
 					{
 						range.Text = "\r";
-						range.Text += tarContentDic[text];
+						range.Text += tarContentDic[name];
 					}
 					// Only gray 10% shading on the inserted text is reset to white; other colours
 					// stay.
@@ -1750,12 +1750,12 @@ namespace Valdavia.VstoAddin.Vsto
 						range.Shading.BackgroundPatternColor = WdColor.wdColorWhite;
 					}
 					ProgressBarValue++;
-					num++;
+					index++;
 				}
 				catch (Exception)
 				{
 					ProgressBarValue++;
-					num++;
+					index++;
 				}
 			}
 			Interlocked.Decrement(ref thCount);
@@ -1767,31 +1767,31 @@ namespace Valdavia.VstoAddin.Vsto
 		/// </summary>
 		private void CompleteDDPutOutInvert(object startIndex)
 		{
-			int num = (int)startIndex;
-			string text = "";
+			int index = (int)startIndex;
+			string name = "";
 			Range range = null;
 			for (int i = 0; i < preMissionCount; i++)
 			{
-				if (needStop || num >= traNameList.Count)
+				if (needStop || index >= traNameList.Count)
 				{
 					break;
 				}
-				text = traNameList[num];
+				name = traNameList[index];
 				try
 				{
-					if (!tarContentDic.ContainsKey(text) || !tarStringPosition.ContainsKey(text))
+					if (!tarContentDic.ContainsKey(name) || !tarStringPosition.ContainsKey(name))
 					{
 						ProgressBarValue++;
-						num++;
+						index++;
 						continue;
 					}
-					range = tarStringPosition[text];
-					object Name = Missing.Value;
-					object Name2 = Missing.Value;
+					range = tarStringPosition[name];
+					object unit = Missing.Value;
+					object count = Missing.Value;
 					if (range.ListParagraphs.Count > 0)
 					{
 						object WdNumberType = Microsoft.Office.Interop.Word.WdNumberType.wdNumberParagraph;
-						range.Text = tarContentDic[text];
+						range.Text = tarContentDic[name];
 						range.Text += "\r";
 						for (int j = 1; j <= range.ListParagraphs.Count; j++)
 						{
@@ -1799,31 +1799,31 @@ namespace Valdavia.VstoAddin.Vsto
 							{
 								continue;
 							}
-							Range range2 = range.ListParagraphs[j].Range.Duplicate;
-							int end = range2.End;
-							range2.ListFormat.ConvertNumbersToText(ref WdNumberType);
-							int end2 = range2.End;
-							int num2 = end2 - end;
-							if (num2 > 0 && num2 < 5)
+							Range listParagraph = range.ListParagraphs[j].Range.Duplicate;
+							int end = listParagraph.End;
+							listParagraph.ListFormat.ConvertNumbersToText(ref WdNumberType);
+							int end2 = listParagraph.End;
+							int added = end2 - end;
+							if (added > 0 && added < 5)
 							{
-								range2.End = range2.Start + num2;
-								range2.Delete(ref Name, ref Name2);
+								listParagraph.End = listParagraph.Start + added;
+								listParagraph.Delete(ref unit, ref count);
 							}
 						}
 					}
 					else
 					{
-						range.Text = tarContentDic[text];
+						range.Text = tarContentDic[name];
 						range.Text += "\r";
 					}
 					ProgressBarValue++;
-					num++;
+					index++;
 				}
 				catch (Exception ex)
 				{
 					LogHelper.ErrorLog(ex);
 					ProgressBarValue++;
-					num++;
+					index++;
 				}
 			}
 			Interlocked.Decrement(ref thCount);
@@ -1835,18 +1835,18 @@ namespace Valdavia.VstoAddin.Vsto
 		/// </summary>
 		private void DeleteAllBookmarks(object startIndex)
 		{
-			int num = (int)startIndex;
-			object obj = Type.Missing;
-			object obj2 = Type.Missing;
+			int index = (int)startIndex;
+			object unit = Type.Missing;
+			object count = Type.Missing;
 			for (int i = 0; i < preMissionCount; i++)
 			{
 				try
 				{
-					if (needStop || num >= allBks.Count)
+					if (needStop || index >= allBks.Count)
 					{
 						break;
 					}
-					allBks[num].Range.Delete(ref obj, ref obj2);
+					allBks[index].Range.Delete(ref unit, ref count);
 				}
 				catch (Exception ex)
 				{
@@ -1855,7 +1855,7 @@ namespace Valdavia.VstoAddin.Vsto
 				}
 				finally
 				{
-					num++;
+					index++;
 					ProgressBarValue++;
 				}
 			}
@@ -1863,7 +1863,7 @@ namespace Valdavia.VstoAddin.Vsto
 		}
 
 		/// <summary>
-		/// Worker: Word rows are 1-based, so row num takes srcBookInfoList[num - 1]. Target text
+		/// Worker: Word rows are 1-based, so row takes srcBookInfoList[row - 1]. Target text
 		/// comes from the bookmark name with Src swapped for Tar; a missing target leaves the
 		/// second cell empty. thCount is decremented on both the normal and the error path.
 		/// </summary>
@@ -1871,31 +1871,31 @@ namespace Valdavia.VstoAddin.Vsto
 		{
 			try
 			{
-				int num = (int)startIndex;
-				num++;
-				string text = "";
-				string text2 = "";
-				string text3 = "";
+				int row = (int)startIndex;
+				row++;
+				string target = "";
+				string source = "";
+				string targetName = "";
 				for (int i = 0; i < preMissionCount; i++)
 				{
-					if (needStop || num > newTable.Rows.Count || num - 1 >= srcBookInfoList.Count)
+					if (needStop || row > newTable.Rows.Count || row - 1 >= srcBookInfoList.Count)
 					{
 						break;
 					}
-					text2 = srcBookInfoList[num - 1].Text;
-					text3 = srcBookInfoList[num - 1].BookmarkName.Replace("myBookMark_Src", "myBookMark_Tar");
-					if (tarBkContentDic.ContainsKey(text3))
+					source = srcBookInfoList[row - 1].Text;
+					targetName = srcBookInfoList[row - 1].BookmarkName.Replace("myBookMark_Src", "myBookMark_Tar");
+					if (tarBkContentDic.ContainsKey(targetName))
 					{
-						text = tarBkContentDic[text3];
+						target = tarBkContentDic[targetName];
 					}
 					else
 					{
-						text = "";
+						target = "";
 					}
-					newTable.Rows[num].Cells[1].Range.Text = text2;
-					newTable.Rows[num].Cells[2].Range.Text = text;
+					newTable.Rows[row].Cells[1].Range.Text = source;
+					newTable.Rows[row].Cells[2].Range.Text = target;
 					ProgressBarValue++;
-					num++;
+					row++;
 				}
 				Interlocked.Decrement(ref thCount);
 			}
@@ -1908,22 +1908,22 @@ namespace Valdavia.VstoAddin.Vsto
 
 		private void DeleteSrcBookmarks(object startIndex)
 		{
-			int num = (int)startIndex;
-			object obj = Type.Missing;
-			object obj2 = Type.Missing;
+			int index = (int)startIndex;
+			object unit = Type.Missing;
+			object count = Type.Missing;
 			for (int i = 0; i < preMissionCount; i++)
 			{
 				try
 				{
-					if (needStop || num >= srcBookMarkList.Count)
+					if (needStop || index >= srcBookMarkList.Count)
 					{
 						break;
 					}
-					if (srcBookMarkList[num] == null)
+					if (srcBookMarkList[index] == null)
 					{
 						continue;
 					}
-					srcBookMarkList[num].Range.Delete(ref obj, ref obj2);
+					srcBookMarkList[index].Range.Delete(ref unit, ref count);
 				}
 				catch (Exception ex)
 				{
@@ -1933,7 +1933,7 @@ namespace Valdavia.VstoAddin.Vsto
 				finally
 				{
 					ProgressBarValue++;
-					num++;
+					index++;
 				}
 			}
 			Interlocked.Decrement(ref thCount);
@@ -1945,24 +1945,24 @@ namespace Valdavia.VstoAddin.Vsto
 		/// </summary>
 		private void DealTarBookmarks(object startIndex)
 		{
-			int num = (int)startIndex;
+			int index = (int)startIndex;
 			for (int i = 0; i < preMissionCount; i++)
 			{
-				if (!needStop && num < tarBookMarkList.Count && tarBookMarkList[num] != null)
+				if (!needStop && index < tarBookMarkList.Count && tarBookMarkList[index] != null)
 				{
 					try
 					{
-						tarBookMarkList[num].Delete();
+						tarBookMarkList[index].Delete();
 					}
 					catch (Exception ex)
 					{
 						ProgressBarValue++;
-						num++;
+						index++;
 						LogHelper.ErrorLog("纯译文导删除所有译文书签出错", ex);
 						continue;
 					}
 					ProgressBarValue++;
-					num++;
+					index++;
 				}
 			}
 			Interlocked.Decrement(ref thCount);
