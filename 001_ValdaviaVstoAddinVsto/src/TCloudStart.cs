@@ -52,13 +52,13 @@ namespace Valdavia.VstoAddin.Vsto
                 try
                 {
                     this.Notify("iCAT正在初始化...", 0);
-                    foreach (Action action4 in ps)
+                    foreach (Action action in ps)
                     {
-                        if (action4 != null)
+                        if (action != null)
                         {
                             try
                             {
-                                action4();
+                                action();
                             }
                             catch (Exception actionException)
                             {
