@@ -56,9 +56,8 @@ namespace Valdavia.VstoAddin.Vsto
         {
             // HtmlMark is a bit set: term = 1, meaning = 2, sentences = 4. For example, term and
             // sentences gives 1 + 4 = 5. Init reads it back with the same masks.
-            int s1 = ckbTerm.Checked == true ? 1 : 0; int s2 = ckbTranslate.Checked == true ? 2 : 0; int s3 = ckbSent.Checked == true ? 4 : 0;
-            int ss = s1 + s2 + s3;
-            SystemConfig.TranslationEngine.HtmlMark = ss;
+            int term = ckbTerm.Checked ? (int)HtmlMarkEnum.TermHtmlMark : 0; int translate = ckbTranslate.Checked ? (int)HtmlMarkEnum.TranslateHtmlMark : 0; int sentence = ckbSent.Checked ? (int)HtmlMarkEnum.SentenceHtmlMark : 0;
+            SystemConfig.TranslationEngine.HtmlMark = term + translate + sentence;
             SystemConfig.TranslationEngine.IsAutoSearch = ckbAutoSearch.Checked;
             // Dictionary codes are Youdao = 1, Aiciba = 2, QianYi = 4. They must match the checks
             // in Init. If no button is checked, the cloned value stays as it was.
@@ -123,9 +122,9 @@ namespace Valdavia.VstoAddin.Vsto
             var htmlMark = SystemConfig.TranslationEngine.HtmlMark;
             // Each service is tested by its own bit, so any mix from 0 to 7 maps onto the three
             // boxes.
-            ckbTerm.Checked = (htmlMark & 1) > 0;
-            ckbTranslate.Checked = (htmlMark & 2) > 0;
-            ckbSent.Checked = (htmlMark & 4) > 0;
+            ckbTerm.Checked = (htmlMark & (int)HtmlMarkEnum.TermHtmlMark) > 0;
+            ckbTranslate.Checked = (htmlMark & (int)HtmlMarkEnum.TranslateHtmlMark) > 0;
+            ckbSent.Checked = (htmlMark & (int)HtmlMarkEnum.SentenceHtmlMark) > 0;
             ckbAutoSearch.Checked = SystemConfig.TranslationEngine.IsAutoSearch;
             // A code with no matching button leaves the radio buttons as they were.
             if (SystemConfig.TranslationEngine.NetworkMeaning == 1)
