@@ -25,7 +25,7 @@ namespace Valdavia.Common.Service
                 // Nine fields after the tag "2": user, time, exception message, full exception
                 // text, 0, product version, CLR version, OS version, and an empty last field.
                 sb.AppendFormat("2|{0}|{1}|{2}|{3}|{4}|{5}|{6}|{7}|{8}", ConfigEnvironment.GetUserName(),
-            DateTime.Now.ToString(), loggingEvent.ExceptionObject.Message, loggingEvent.GetExceptionString(), (int)0, productVersion, Environment.Version.ToString(),
+            DateTime.Now.ToString(), loggingEvent.ExceptionObject.Message, loggingEvent.GetExceptionString(), 0, productVersion, Environment.Version.ToString(),
             Environment.OSVersion.VersionString, "");
 
                 // The new event copies the original's context but not its exception, so only the
