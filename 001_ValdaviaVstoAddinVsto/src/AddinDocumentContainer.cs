@@ -53,9 +53,9 @@ namespace Valdavia.VstoAddin.Vsto
 
         public bool IsActiveDocumentCanTranslate()
         {
-            // Only the workbook whose name matches the recorded executing name counts as
+            // Only the workbook whose full path matches the recorded executing name counts as
             // translatable; the comparison is case-sensitive, and a null active workbook throws.
-            return (Globals.Application as Excel.Application).ActiveWorkbook.Name == Globals.ExcuteName;
+            return (Globals.Application as Excel.Application).ActiveWorkbook.FullName == Globals.ExcuteName;
         }
 
 

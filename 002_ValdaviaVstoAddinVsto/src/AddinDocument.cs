@@ -79,7 +79,7 @@ namespace Valdavia.VstoAddin.Vsto
         /// <summary>关闭前：the document stops being the one in translation.</summary>
         public void VstoDoc_BeforeClose(ref bool Cancel)
         {
-            if (!Cancel && Globals.ExcuteName == Doc.Name)
+            if (!Cancel && Globals.ExcuteName == Doc.FullName)
             {
                 Globals.ExcuteName = "";
             }

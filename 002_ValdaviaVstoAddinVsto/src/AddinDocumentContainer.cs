@@ -43,9 +43,9 @@ namespace Valdavia.VstoAddin.Vsto
         /// <returns></returns>
         public bool IsActiveDocumentCanTranslate()
         {
-            // Only the document whose name equals ExcuteName counts as translatable; any other
-            // active document returns false.
-            return Globals.Application.ActiveDocument.Name == Globals.ExcuteName;
+            // Only the document whose full path equals ExcuteName counts as translatable; any
+            // other active document returns false.
+            return Globals.Application.ActiveDocument.FullName == Globals.ExcuteName;
         }
 
         public void CheckState(Document doc)

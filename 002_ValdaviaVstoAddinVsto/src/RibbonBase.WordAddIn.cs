@@ -135,11 +135,10 @@ namespace Valdavia.VstoAddin.Vsto
                     return;
                 }
                 // Only one document may be in translation mode at a time. ExcuteName holds its
-                // name, and an empty string means none is active.
+                // full path, and an empty string means none is active.
                 if(Globals.ExcuteName!=null && Globals.ExcuteName!="")
                 {
-                    if(Globals.ExcuteName != wordApp.ActiveDocument.Name
-                        || (Globals.ThisDocument != null && Globals.ThisDocument.FullName != wordApp.ActiveDocument.FullName))
+                    if(Globals.ExcuteName != wordApp.ActiveDocument.FullName)
                     {
                         if (control != null)
                         {
@@ -150,7 +149,7 @@ namespace Valdavia.VstoAddin.Vsto
                 }
                 // The name is claimed before the document is set up, so a second document is
                 // turned away by the check above.
-                Globals.ExcuteName = wordApp.ActiveDocument.Name;
+                Globals.ExcuteName = wordApp.ActiveDocument.FullName;
                 Globals.ThisDocument = wordApp.ActiveDocument;
 
                 // View settings can throw for some windows. The failure is ignored so that
