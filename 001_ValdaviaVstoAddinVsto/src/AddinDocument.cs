@@ -70,6 +70,12 @@ namespace Valdavia.VstoAddin.Vsto
             // Clearing the executing workbook name makes IsActiveDocumentCanTranslate return false
             // until it is set again.
             Globals.ExcuteName = "";
+            // A workbook that closes stops following the shared pane, which would otherwise keep
+            // it alive and let its state hide the pane of a workbook opened later.
+            if (!Cancel)
+            {
+                customTaskPaneComponent.VisibleChanged -= customTaskPaneComponent_VisibleChanged;
+            }
         }
 
         private void WordController_SelectTextChanged(ITransRecord obj)

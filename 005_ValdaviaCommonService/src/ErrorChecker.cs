@@ -40,7 +40,7 @@ namespace Valdavia.Common.Service
         /// 检查xlf内容是否匹配
         /// </summary>
         /// <param name="inputText">指定字符串</param>
-        /// <param name="item">正则表达式</param>
+        /// <param name="item">术语文本，多个译文以“|”分隔，按原样匹配</param>
         /// <param name="matchedList">匹配到的集合</param>
         /// <returns>是否匹配</returns>
         private bool IsMatch(String inputText, String item, bool isSrcSentenceLikeEnglish, out List<String> matchedList)
@@ -51,11 +51,11 @@ namespace Valdavia.Common.Service
             {
                 const String splitStr = "|";
                 List<String> opList = item.Split(new String[] { splitStr }, StringSplitOptions.None).ToList();
-                pattern = String.Join(splitStr, opList.ConvertAll(s => String.Format(@"\b{0}\b", s)).ToArray());
+                pattern = String.Join(splitStr, opList.ConvertAll(s => String.Format(@"(?<!\w){0}(?!\w)", Regex.Escape(s))).ToArray());
             }
             else
             {
-                pattern = String.Format(@"{0}", item);
+                pattern = String.Join("|", item.Split('|').Select(s => Regex.Escape(s)).ToArray());
             }
             RegexOptions regexOptions = RegexOptions.IgnorePatternWhitespace | RegexOptions.Singleline | RegexOptions.Multiline;
             bool result = Regex.IsMatch(inputText, pattern, regexOptions);

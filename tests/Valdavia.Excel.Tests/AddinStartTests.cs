@@ -115,6 +115,18 @@ namespace Valdavia.Excel.Tests
             Assert.Equal(7, Current.DocConfig.HangYeID);
             Assert.Equal("项目七", Current.DocConfig.XMID);
             Assert.Equal(XlSheetVisibility.xlSheetHidden, ((Worksheet)reopened.Worksheets["Sheet1_TRDATA"]).Visible);
+            // the closed workbook's document no longer follows the pane: 辅助视图 shows the reopened one's
+            RibbonControl sideBar = new RibbonControl("sbSideBar", null);
+            addin.OnToggle(start, true);
+            try
+            {
+                addin.OnToggle(sideBar, true);
+                Assert.True(addin.GetPressed(sideBar));
+            }
+            finally
+            {
+                addin.OnToggle(start, false);
+            }
             reopened.Close(false);
         }
     }

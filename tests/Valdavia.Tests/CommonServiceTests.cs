@@ -125,6 +125,16 @@ namespace Valdavia.Tests
             Assert.NotEqual("", checker.DicCheckResult[ErrorCheckType.Punctuation]);
             checker.CheckSentError("我们有3个产品。", "We have 3 products.", config);
             Assert.Equal("", checker.DicCheckResult[ErrorCheckType.Default]);
+
+            // terms are matched as written: a space between words counts, and + is a plain character
+            checker.TermFile = Path.Combine(TestEnvironment.Home, "terms-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllLines(checker.TermFile, new[] { "机器翻译=machine translation", "C++=C++" });
+            checker.CheckSentError("机器翻译很有用。", "We like machine translation.", config);
+            Assert.Equal("", checker.DicCheckResult[ErrorCheckType.Term]);
+            checker.CheckSentError("我们用C++写代码。", "We write code in C++.", config);
+            Assert.Equal("", checker.DicCheckResult[ErrorCheckType.Term]);
+            checker.CheckSentError("我们用C++写代码。", "We write code in C.", config);
+            Assert.Contains("术语漏译：(C++)", checker.DicCheckResult[ErrorCheckType.Term]);
         }
 
         [Fact]
